@@ -1,0 +1,84 @@
+using System;
+using Microsoft.Win32;
+using AxSHDocVw;
+
+
+namespace dortefen
+{
+	public class ChaiText
+	{
+		string text;
+		public string text1;
+		public string text2;
+
+		public ChaiText(string l)
+		{
+			text=l;
+		}
+		/// <summary>
+		/// Lower-cases and strips spaces, then cuts the text around the first biao between the
+		/// enclosing '&gt;' and '&lt;'; text1 is what precedes the last '&lt;', text2 what follows
+		/// the last '&gt;'.
+		/// </summary>
+		public void chai(string biao)
+		{
+			text=text.ToLower ();
+			text=text.Replace (" ","");
+			int m,n;
+			m=0;n=0;
+			int lb=text.IndexOf (biao);
+			if (lb!=-1)
+			{
+				m=-1;
+				for (int i=lb;i>=0;i--)
+				{
+					if (text[i]=='>')
+					{
+						m=i;
+						break;
+					}
+				}
+				text=text.Substring (m+1,text.Length -m-1);
+			}
+			lb=text.IndexOf (biao);
+			if (lb!=-1)
+			{
+				m=text.Length ;
+				for (int i=lb+biao.Length ;i<text.Length ;i++)
+				{
+					if (text[i]=='<')
+					{
+						m=i;
+						break;
+					}
+				}
+				text=text.Substring (0,m);
+			}
+			for (int i=0;i<text.Length ;i++)
+			{
+				if (text[i]=='<')
+				{
+					m=i;
+				}
+				if (text[i]=='>')
+				{
+					n=i;
+				}
+			}
+			// If no '<' remains, m keeps an earlier value, which may exceed the length and throw.
+			text1=text.Substring (0,m);
+			text2=text.Substring (n+1,text.Length -n-1);
+		}
+		public string chaifile()
+		{
+			text=text.ToLower ();
+			text=text.Replace ("/","\\");
+			// Device home prefixes are removed so only the name relative to the home folder
+			// remains.
+			text=text.Replace ("\\ipsm\\application data\\home\\","");
+			text=text.Replace ("\\application data\\home\\","");
+			text=text.Replace ("\\storage\\application data\\home\\","");
+			return text;
+		}
+	}
+}
