@@ -1,122 +1,235 @@
 using System;
 using System.IO;
-using System.Xml;
 using System.Diagnostics;
+using System.Xml;
+using Microsoft.Win32;
+using System.Text;
 
 namespace dortefen
 {
-	public class setupxml
-	{
-		public setupxml()
-		{
-		}
-		private string t;
-		/// <summary>
-		/// This works in a temp folder under the current directory, while Form1 uses the folder
-		/// beside the executable. The two coincide only when those directories are the same. cabarc
-		/// "x" first extracts _setup.xml alone.
-		/// </summary>
-		public string openhme(string fn)
-		{
-			t="";
-			Process GsCmdExec=new Process();
-			GsCmdExec.StartInfo.FileName =Directory.GetCurrentDirectory()+"\\cabarc.exe";
-			GsCmdExec.StartInfo.Arguments ="x \""+fn+"\" "+Directory.GetCurrentDirectory()+"\\temp\\ _setup.xml";
-			GsCmdExec.Start();
-			GsCmdExec.WaitForExit();
-			StreamReader sr=new StreamReader(Directory.GetCurrentDirectory()+"\\temp\\_setup.xml");
-			string hs,st;
-			hs=sr.ReadToEnd();
-			sr.Close();
-			int hh1,hh2;
-			// Only a CDATA section after position 0 is found. The returned value is the setup
-			// path, a '?', and the CDATA content.
-			hh1=hs.IndexOf("<![CDATA[");
-			if (hh1>0)
-			{
-				hh2=hs.IndexOf("]]>");
-				t=Directory.GetCurrentDirectory()+"\\temp\\_setup.xml";
-				return t+"?"+hs.Substring(hh1+9,hh2-hh1-9);
-			}
-			XmlDocument xmlDoc1=new XmlDocument();
-			xmlDoc1.XmlResolver=null;
-			xmlDoc1.LoadXml(hs);
-			XmlElement rootNode= (XmlElement)xmlDoc1.SelectSingleNode("wap-provisioningdoc");
-			XmlNodeList xnl =rootNode.SelectNodes("characteristic");
-			foreach (XmlNode mynode in xnl)
-			{
-				st=((XmlElement)mynode).GetAttribute("type");
-				if (st=="FileOperation") 
-				{
-					xnl = mynode.SelectNodes("characteristic");
-					foreach (XmlNode mynode1 in xnl)
-					{
-						// Only the first child's type is kept, and it names the file extracted
-						// next.
-						st=((XmlElement)mynode1).GetAttribute("type");
-						break;
-					}
+    public delegate void RewEventHandler(object sender, RewEventArgs e);
 
-					GsCmdExec.StartInfo.FileName =Directory.GetCurrentDirectory()+"\\cabarc.exe";
-					GsCmdExec.StartInfo.Arguments ="x \""+fn+"\" "+Directory.GetCurrentDirectory()+"\\temp\\ \""+st.Replace("\"","")+"\"";
-					GsCmdExec.Start();
-					GsCmdExec.WaitForExit();
-					UpCharacteristic(mynode);
-				}
-			}
-			xmlDoc1.Save(Directory.GetCurrentDirectory()+"\\temp\\_setup.xml");
-			GsCmdExec.StartInfo.FileName =Directory.GetCurrentDirectory()+"\\cabarc.exe";
-			// cabarc "n" recreates the cabinet at fn from the temp folder, replacing the opened
-			// file. t is still empty on this path, so the caller receives an empty string.
-			GsCmdExec.StartInfo.Arguments ="n \""+fn+"\" "+Directory.GetCurrentDirectory()+"\\temp ";
-			GsCmdExec.Start();
-			GsCmdExec.WaitForExit();
-			return t;
-		}
-		/// <summary>
-		/// This walks every nested characteristic. Install and Unchanged entries whose type fails
-		/// isHomeLp get the full temp folder path prefixed. The translation attribute is removed
-		/// and added again, so it ends up after type.
-		/// </summary>
-		private void UpCharacteristic(XmlNode rootNode)
-		{
-			string st;
-			XmlNodeList xnl =rootNode.SelectNodes("characteristic");
-			foreach (XmlNode mynode in xnl)
-			{
-				st=((XmlElement)mynode).GetAttribute("translation");
-				if (st=="install") 
-				{
-					((XmlElement)mynode).RemoveAttribute("translation");
-					st=((XmlElement)mynode).GetAttribute("type");
-					if (!isHomeLp(st))
-					{
-						((XmlElement)mynode).SetAttribute("type",GetDirectoryName(Directory.GetCurrentDirectory()+"\\temp")+"\\"+st);
-					}
-					((XmlElement)mynode).SetAttribute("translation","install");
-				}
-				else if (st=="Unchanged")
-				{
-					((XmlElement)mynode).RemoveAttribute("translation");
-					st=((XmlElement)mynode).GetAttribute("type");
-					if (!isHomeLp(st))
-					{
-						((XmlElement)mynode).SetAttribute("type",GetDirectoryName(Directory.GetCurrentDirectory()+"\\temp")+"\\"+st);
-					}
-					((XmlElement)mynode).SetAttribute("translation","Unchanged");
-				}
-				UpCharacteristic(mynode);
-			}
-		}
-		private string GetDirectoryName(string fn)
-		{
-			// FullName turns the folder path into an absolute, normalised one.
-			DirectoryInfo d =new DirectoryInfo(fn);
-			return d.FullName;
-		}
-		private bool isHomeLp(string strpath)
-		{
-			return true;
-		}
-	}
+    public class RewEventArgs : EventArgs
+    {
+        public readonly long Value;
+        public RewEventArgs(long Value)
+        {
+            this.Value = Value;
+        }
+    }
+
+    public class setupxml
+    {
+        /// <summary>
+        /// Empty lists mean "no files", which openhme tests before copying.
+        /// </summary>
+        public setupxml()
+        {
+            lp1 = "";
+            lp2 = "";
+            ls1 = "";
+            ls2 = "";
+            ld1 = "";
+            ld2 = "";
+        }
+
+        public string openhme(string file)
+        {
+            string hmef = "";
+
+            DirectoryInfo d = new DirectoryInfo(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\temp");
+            if (!d.Exists)
+            {
+                d.Create();
+            }
+            Process p = new Process();
+            p.StartInfo.FileName = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\cabarc.exe";
+            // cabarc gets 8.3 short names so paths with spaces survive the unquoted argument line;
+            // WaitForExit makes sure _setup.xml exists before it is parsed.
+            p.StartInfo.Arguments = "-o x " + getpath(file) + " *.* " + getpath(d.FullName) + "\\";
+            p.Start();
+            p.WaitForExit();
+            if (!opensetupxml(d.FullName + "\\_setup.xml"))
+            {
+                return hmef;
+            }
+            char[] sep;
+            if (ls1 != "")
+            {
+                sep = new Char[] { '\'' };
+                string[] s1 = ld1.ToLower().Split(sep);
+                string[] s2 = ls1.ToLower().Split(sep);
+
+                DirectoryInfo d1 = new DirectoryInfo(d.FullName + lp1);
+                if (!d1.Exists && inbase(d.FullName, d1.FullName))
+                {
+                    d1.Create();
+                }
+
+                // Each list ends with a quote, so Split yields one trailing empty entry; stopping
+                // at Length - 1 skips it. The two lists pair by index, e.g. "a.xml'b.gif'" with
+                // "x.home.xml'y.gif'".
+                for (int n = 0; n < s1.Length - 1; n++)
+                {
+                    string src = d.FullName + "\\" + s1[n];
+                    string dest = d.FullName + lp1 + "\\" + s2[n];
+                    // Names come from the package's setup file, so any source or target that
+                    // resolves outside the temp folder is skipped.
+                    if (!inbase(d.FullName, src) || !inbase(d.FullName, dest))
+                    {
+                        continue;
+                    }
+
+                    // A failed copy is ignored, but the name is still checked as the home layout.
+                    try
+                    {
+                        File.Copy(src, dest, true);
+                    }
+                    catch
+                    { }
+                    // When several targets end in .home.xml, the last one copied wins.
+                    if (s2[n].EndsWith(".home.xml"))
+                    {
+                        hmef = dest;
+                    }
+                }
+            }
+            if (ls2 != "")
+            {
+                sep = new Char[] { '\'' };
+                string[] s1 = ld2.ToLower().Split(sep);
+                string[] s2 = ls2.ToLower().Split(sep);
+
+                DirectoryInfo d2 = new DirectoryInfo(d.FullName + lp2);
+                // The second folder is handled the same way as the first.
+                if (!d2.Exists && inbase(d.FullName, d2.FullName))
+                {
+                    d2.Create();
+                }
+                for (int n = 0; n < s1.Length - 1; n++)
+                {
+                    string src = d.FullName + "\\" + s1[n];
+                    string dest = d.FullName + lp2 + "\\" + s2[n];
+                    if (!inbase(d.FullName, src) || !inbase(d.FullName, dest))
+                    {
+                        continue;
+                    }
+                    try
+                    {
+                        File.Copy(src, dest, true);
+                    }
+                    catch
+                    { }
+                    if (s2[n].EndsWith(".home.xml"))
+                    {
+                        hmef = dest;
+                    }
+                }
+            }
+            return hmef;
+        }	//读packcab文件
+
+        /// <summary>
+        /// Compares full paths case-insensitively; requiring the trailing backslash keeps "temp2"
+        /// from matching "temp". Any path error counts as outside.
+        /// </summary>
+        bool inbase(string basedir, string path)
+        {
+            try
+            {
+                string root = Path.GetFullPath(basedir).TrimEnd('\\');
+                string full = Path.GetFullPath(path).TrimEnd('\\');
+                return full.Equals(root, StringComparison.OrdinalIgnoreCase)
+                    || full.StartsWith(root + "\\", StringComparison.OrdinalIgnoreCase);
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        string getpath(string path)
+        {
+            StringBuilder shortPath = new StringBuilder(255);
+            Win32Support.GetShortPathName(path, shortPath, shortPath.Capacity);
+            return shortPath.ToString();
+        }
+
+        bool opensetupxml(string filename)
+        {
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                // No resolver, so external DTDs and entities in the package file are never
+                // fetched.
+                doc.XmlResolver = null;
+                doc.Load(filename);
+                XmlNode xe = doc.SelectSingleNode("wap-provisioningdoc");
+                XmlNode xe2 = xe.SelectSingleNode("characteristic");
+                XmlNodeList xe3 = xe2.SelectNodes("parm");
+                foreach (XmlNode xe4 in xe3)
+                {
+                    this.ll = ((XmlElement)xe4).GetAttribute("name");
+                    if (this.ll.ToLower() == "numdirs")
+                    {
+                        this.ll = ((XmlElement)xe4).GetAttribute("value");
+                        this.dirnum = long.Parse(this.ll);
+                    }
+                }
+                // The file set is expected in the sibling right after the first characteristic; a
+                // missing node throws and is reported by the catch.
+                XmlNode xe5 = xe2.NextSibling;
+                XmlNode xe6 = xe5.SelectSingleNode("characteristic");
+                this.lp1 = ((XmlElement)xe6).GetAttribute("type").ToLower();
+                // Strips the device home macro so lp1 is relative to the temp folder, e.g.
+                // "%ce19%\home\skin" becomes "\skin".
+                this.lp1 = this.lp1.Replace(@"%ce19%\home", "");
+                XmlNodeList xe7 = xe5.FirstChild.SelectNodes("characteristic");
+                foreach (XmlNode xe8 in xe7)
+                {
+                    this.ll = ((XmlElement)xe8).GetAttribute("translation");
+                    if (this.ll == "install")
+                    {
+                        // Names are appended quote-terminated; lists grow on every call, so one
+                        // instance should parse one package.
+                        this.ls1 = this.ls1 + ((XmlElement)xe8).GetAttribute("type") + "'";
+                        this.ld1 = this.ld1 + ((XmlElement)(xe8.FirstChild.FirstChild)).GetAttribute("value") + "'";
+                    }
+                }
+                // Only a second sibling folder is read; any further ones are ignored.
+                if (xe6.NextSibling != null)
+                {
+                    xe6 = xe6.NextSibling;
+                    this.lp2 = ((XmlElement)xe6).GetAttribute("type").ToLower();
+                    this.lp2 = this.lp2.Replace(@"%ce19%\home", "");
+                    xe7 = xe6.SelectNodes("characteristic");
+                    foreach (XmlNode xe9 in xe7)
+                    {
+                        this.ll = ((XmlElement)xe9).GetAttribute("translation");
+                        if (this.ll == "install")
+                        {
+                            this.ls2 = this.ls2 + ((XmlElement)xe9).GetAttribute("type") + "'";
+                            this.ld2 = this.ld2 + ((XmlElement)(xe9.FirstChild.FirstChild)).GetAttribute("value") + "'";
+                        }
+                    }
+                }
+                return true;
+            }
+            catch (Exception exc)
+            {
+                System.Windows.Forms.MessageBox.Show(exc.ToString(), "错误", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                return false;
+            }
+        }  //读setup.xml
+
+        //域
+        long dirnum;
+        string ll;
+        string lp1;
+        string lp2;
+        string ls1;
+        string ls2;
+        string ld1;
+        string ld2;
+    }
 }

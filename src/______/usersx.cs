@@ -61,7 +61,7 @@ namespace dortefen.插件属性控件
 		private void InitializeComponent()
 		{
 			this.textBox11 = new System.Windows.Forms.TextBox();
-			this.updownbutton26 = new dortefen.插件属性控件.updownbutton();
+			this.updownbutton26 = new dortefen.updownbutton();
 			this.label72 = new System.Windows.Forms.Label();
 			this.label73 = new System.Windows.Forms.Label();
 			this.textBox1 = new System.Windows.Forms.TextBox();

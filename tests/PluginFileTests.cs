@@ -1,0 +1,65 @@
+using System.Drawing;
+using System.IO;
+using System.Xml;
+using dortefen;
+using Xunit;
+
+public class PluginFileTests
+{
+	[Fact]
+	public void IconBarComesBackFromItsHomeXml()
+	{
+		homecolor scheme = new homecolor(0);
+		plugico ico = new plugico();
+		ico.bgcolor = Color.FromArgb(255, 10, 20, 30);
+		ico.Titlebg = false;
+		ico.b_borderWidth = 3;
+		XmlDocument doc = new XmlDocument();
+		XmlElement home = doc.CreateElement("home");
+		ico.SaveXml(home, doc, scheme);
+
+		plugico back = new plugico();
+		Assert.True(back.LoadXml(home.FirstChild, scheme));
+		Assert.Equal(ico.bgcolor, back.bgcolor);
+		Assert.False(back.Titlebg);
+		Assert.Equal(3, back.b_borderWidth);
+	}
+
+	[Fact]
+	public void TransparentBackgroundKeepsTheColourOutOfTheXml()
+	{
+		homecolor scheme = new homecolor(0);
+		plugico ico = new plugico();
+		ico.Tbg = true;
+		XmlDocument doc = new XmlDocument();
+		XmlElement home = doc.CreateElement("home");
+		ico.SaveXml(home, doc, scheme);
+		Assert.Equal("transparent", ((XmlElement)home.SelectSingleNode("plugin/background")).GetAttribute("bgcolor"));
+
+		plugico back = new plugico();
+		Assert.True(back.LoadXml(home.FirstChild, scheme));
+		Assert.True(back.Tbg);
+	}
+
+	[Fact]
+	public void MruBarComesBackFromTheShsRecord()
+	{
+		plugmru mru = new plugmru();
+		mru.IconNum = 4;
+		mru.appx = -12;
+		mru.appfontname = "Tahoma";
+		mru.ButtonBmp = new Bitmap(8, 6);
+		MemoryStream stream = new MemoryStream();
+		mru.Write(new BinaryWriter(stream));
+		stream.Position = 0;
+
+		plugmru back = new plugmru();
+		back.Read(new BinaryReader(stream));
+		Assert.Equal(4, back.IconNum);
+		Assert.Equal(-12, back.appx);
+		Assert.Equal("Tahoma", back.appfontname);
+		Assert.Equal(new Size(8, 6), back.ButtonBmp.Size);
+		Assert.Null(back.SelBmp);
+		Assert.Equal(stream.Length, stream.Position);
+	}
+}
