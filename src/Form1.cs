@@ -2372,12 +2372,13 @@ namespace dortefen
 			StreamWriter sw=new StreamWriter(lf);
 			sw.Write(str);
 			sw.Close();
+			// A file whose colour scheme can't be read leaves the current theme. After that the
+			// theme is reset, and any failed step returns at once and leaves the partly rebuilt
+			// list and plugarray as they are.
+			if (!homescreen1.ColorData.LoadXml(lf)) {return;}
 			listBox1.Items.Clear();
-			// The theme is reset before loading. Any failed step returns at once and leaves the
-			// partly rebuilt list and plugarray as they are.
 			homescreen1.plugarray=null;
 			title1.LoadXml(lf);
-			if (!homescreen1.ColorData.LoadXml(lf)) {return;}
 			color1.Color=homescreen1.ColorData;
 			obj=new plugdef(null);
 			homescreen1.AddPlug(obj);

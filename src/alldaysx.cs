@@ -156,6 +156,7 @@ namespace dortefen
 			this.updownbutton1.Maxnum = 200;
 			this.updownbutton1.Minnum = 0;
 			this.updownbutton1.Size = new System.Drawing.Size(70, 21);
+			this.updownbutton1.Value = 0;
 			this.updownbutton1.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton1_ShuXingChange);
 			this.updownbutton1.Name = "updownbutton1";
 			// 
@@ -223,6 +224,7 @@ namespace dortefen
 			this.updownbutton2.Maxnum = 10;
 			this.updownbutton2.Minnum = 0;
 			this.updownbutton2.Size = new System.Drawing.Size(70, 21);
+			this.updownbutton2.Value = 0;
 			this.updownbutton2.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton2_ShuXingChange);
 			this.updownbutton2.Name = "updownbutton2";
 			// 
@@ -325,6 +327,7 @@ namespace dortefen
 			this.updownbutton3.Maxnum = 176;
 			this.updownbutton3.Minnum = 0;
 			this.updownbutton3.Size = new System.Drawing.Size(60, 21);
+			this.updownbutton3.Value = 0;
 			this.updownbutton3.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton3_ShuXingChange);
 			this.updownbutton3.Name = "updownbutton3";
 			// 
@@ -342,6 +345,7 @@ namespace dortefen
 			this.updownbutton4.Maxnum = 220;
 			this.updownbutton4.Minnum = 0;
 			this.updownbutton4.Size = new System.Drawing.Size(60, 21);
+			this.updownbutton4.Value = 0;
 			this.updownbutton4.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton4_ShuXingChange);
 			this.updownbutton4.Name = "updownbutton4";
 			// 

@@ -202,6 +202,7 @@ namespace dortefen
 			this.updownbutton1.Maxnum = 200;
 			this.updownbutton1.Minnum = 0;
 			this.updownbutton1.Size = new System.Drawing.Size(70, 21);
+			this.updownbutton1.Value = 0;
 			this.updownbutton1.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton1_ShuXingChange);
 			this.updownbutton1.Name = "updownbutton1";
 			// 
@@ -269,6 +270,7 @@ namespace dortefen
 			this.updownbutton2.Maxnum = 10;
 			this.updownbutton2.Minnum = 0;
 			this.updownbutton2.Size = new System.Drawing.Size(70, 21);
+			this.updownbutton2.Value = 0;
 			this.updownbutton2.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton2_ShuXingChange);
 			this.updownbutton2.Name = "updownbutton2";
 			// 
@@ -362,6 +364,7 @@ namespace dortefen
 			this.updownbutton3.Maxnum = 176;
 			this.updownbutton3.Minnum = 0;
 			this.updownbutton3.Size = new System.Drawing.Size(60, 21);
+			this.updownbutton3.Value = 0;
 			this.updownbutton3.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton3_ShuXingChange);
 			this.updownbutton3.Name = "updownbutton3";
 			// 
@@ -379,6 +382,7 @@ namespace dortefen
 			this.updownbutton4.Maxnum = 220;
 			this.updownbutton4.Minnum = 0;
 			this.updownbutton4.Size = new System.Drawing.Size(60, 21);
+			this.updownbutton4.Value = 0;
 			this.updownbutton4.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton4_ShuXingChange);
 			this.updownbutton4.Name = "updownbutton4";
 			// 
@@ -473,6 +477,7 @@ namespace dortefen
 			this.updownbutton5.Maxnum = 176;
 			this.updownbutton5.Minnum = 0;
 			this.updownbutton5.Size = new System.Drawing.Size(60, 21);
+			this.updownbutton5.Value = 0;
 			this.updownbutton5.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton5_ShuXingChange);
 			this.updownbutton5.Name = "updownbutton5";
 			// 
@@ -490,6 +495,7 @@ namespace dortefen
 			this.updownbutton6.Maxnum = 220;
 			this.updownbutton6.Minnum = 0;
 			this.updownbutton6.Size = new System.Drawing.Size(60, 21);
+			this.updownbutton6.Value = 0;
 			this.updownbutton6.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton6_ShuXingChange);
 			this.updownbutton6.Name = "updownbutton6";
 			// 
@@ -584,6 +590,7 @@ namespace dortefen
 			this.updownbutton7.Maxnum = 176;
 			this.updownbutton7.Minnum = 0;
 			this.updownbutton7.Size = new System.Drawing.Size(60, 21);
+			this.updownbutton7.Value = 0;
 			this.updownbutton7.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton7_ShuXingChange);
 			this.updownbutton7.Name = "updownbutton7";
 			// 
@@ -601,6 +608,7 @@ namespace dortefen
 			this.updownbutton8.Maxnum = 220;
 			this.updownbutton8.Minnum = 0;
 			this.updownbutton8.Size = new System.Drawing.Size(60, 21);
+			this.updownbutton8.Value = 0;
 			this.updownbutton8.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton8_ShuXingChange);
 			this.updownbutton8.Name = "updownbutton8";
 			// 

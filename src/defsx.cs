@@ -149,6 +149,7 @@ namespace dortefen.插件组件
 			this.updownbutton1.Maxnum = 176;
 			this.updownbutton1.Minnum = 0;
 			this.updownbutton1.Size = new System.Drawing.Size(70, 21);
+			this.updownbutton1.Value = 0;
 			this.updownbutton1.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton1_ShuXingChange);
 			this.updownbutton1.Name = "updownbutton1";
 			// 
@@ -166,6 +167,7 @@ namespace dortefen.插件组件
 			this.updownbutton2.Maxnum = 176;
 			this.updownbutton2.Minnum = 0;
 			this.updownbutton2.Size = new System.Drawing.Size(70, 21);
+			this.updownbutton2.Value = 0;
 			this.updownbutton2.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton2_ShuXingChange);
 			this.updownbutton2.Name = "updownbutton2";
 			// 
@@ -183,6 +185,7 @@ namespace dortefen.插件组件
 			this.updownbutton3.Maxnum = 220;
 			this.updownbutton3.Minnum = 0;
 			this.updownbutton3.Size = new System.Drawing.Size(70, 21);
+			this.updownbutton3.Value = 0;
 			this.updownbutton3.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton3_ShuXingChange);
 			this.updownbutton3.Name = "updownbutton3";
 			// 
@@ -241,6 +244,7 @@ namespace dortefen.插件组件
 			this.updownbutton4.Maxnum = 10;
 			this.updownbutton4.Minnum = 0;
 			this.updownbutton4.Size = new System.Drawing.Size(70, 21);
+			this.updownbutton4.Value = 0;
 			this.updownbutton4.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton4_ShuXingChange);
 			this.updownbutton4.Name = "updownbutton4";
 			// 

@@ -152,6 +152,7 @@ namespace dortefen
 			this.updownbutton1.Maxnum = 10;
 			this.updownbutton1.Minnum = 0;
 			this.updownbutton1.Size = new System.Drawing.Size(70, 21);
+			this.updownbutton1.Value = 0;
 			this.updownbutton1.ShuXingChange += new dortefen.RewEventHandler(this.updownbutton1_ShuXingChange);
 			this.updownbutton1.Name = "updownbutton1";
 			// 

@@ -155,7 +155,7 @@ namespace dortefen
 					}
 					else
 					{
-						this.SelBmp=new Bitmap(path+"\\"+go.chaifile());
+						this.SelBmp=new Bitmap(System.IO.Path.Combine(path,go.chaifile()));
 					}
 				}
 

@@ -346,7 +346,7 @@ namespace dortefen
 										}
 										else
 										{
-											SelBmp = new Bitmap(DirName + "\\" + cnstr.chaifile());
+											SelBmp = new Bitmap(System.IO.Path.Combine(DirName, cnstr.chaifile()));
 										}
 									}
 								}

@@ -478,7 +478,7 @@ namespace dortefen
 											}
 											else
 											{
-												SelBmp = new Bitmap(li + "\\" + z.chaifile());
+												SelBmp = new Bitmap(System.IO.Path.Combine(li, z.chaifile()));
 											}
 										}
 									}

@@ -475,7 +475,7 @@ namespace dortefen
 											}
 											else
 											{
-												SelBmp=new Bitmap(fileN+"\\"+vcv.chaifile());
+												SelBmp=new Bitmap(System.IO.Path.Combine(fileN,vcv.chaifile()));
 											}
 										}
 									}

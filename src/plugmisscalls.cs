@@ -362,7 +362,7 @@ namespace dortefen
                                             }
                                             else
                                             {
-                                                SelBmp = new Bitmap(folder + @"\" + lc0.chaifile());
+                                                SelBmp = new Bitmap(System.IO.Path.Combine(folder, lc0.chaifile()));
                                             }
                                         }
 

@@ -236,7 +236,7 @@ namespace dortefen
 								}
 								else
 								{
-									ButtonBmp=new Bitmap(diskname+"\\"+ct.chaifile());
+									ButtonBmp=new Bitmap(System.IO.Path.Combine(diskname,ct.chaifile()));
 								}
 							}
 						}
@@ -381,7 +381,7 @@ namespace dortefen
 											}
 											else
 											{
-												SelBmp=new Bitmap(diskname+"\\"+ct.chaifile());
+												SelBmp=new Bitmap(System.IO.Path.Combine(diskname,ct.chaifile()));
 											}
 										}
 									}

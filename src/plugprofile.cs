@@ -351,7 +351,7 @@ namespace dortefen
                                             }
                                             else
                                             {
-                                                SelBmp = new Bitmap(lstr + "\\" + laop.chaifile());
+                                                SelBmp = new Bitmap(System.IO.Path.Combine(lstr, laop.chaifile()));
                                             }
 
                                         }

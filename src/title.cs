@@ -116,16 +116,29 @@ namespace dortefen.窗体控件
 			home.AppendChild(e);
 		}
 
+		/// <summary>
+		/// A file that can't be read leaves both boxes empty; the colour scheme, read next,
+		/// reports the error.
+		/// </summary>
 		public void LoadXml(string fileName)
 		{
-			XmlDocument doc = new XmlDocument();
-			doc.XmlResolver = null;
-			doc.Load(fileName);
-			XmlNode home = doc.SelectSingleNode("home");
-			XmlNode e = home.SelectSingleNode("title");
-			textBox1.Text = e == null ? "" : e.InnerText;
-			e = home.SelectSingleNode("author");
-			textBox2.Text = e == null ? "" : e.InnerText;
+			title1();
+			try
+			{
+				XmlDocument doc = new XmlDocument();
+				doc.XmlResolver = null;
+				doc.Load(fileName);
+				XmlNode home = doc.SelectSingleNode("home");
+				XmlNode e = home.SelectSingleNode("title");
+				if (e != null)
+					textBox1.Text = e.InnerText;
+				e = home.SelectSingleNode("author");
+				if (e != null)
+					textBox2.Text = e.InnerText;
+			}
+			catch (Exception)
+			{
+			}
 		}
 
 		public void Write(BinaryWriter w)
