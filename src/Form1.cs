@@ -1711,8 +1711,8 @@ namespace dortefen
 			// and the image files appended after. Short 8.3 paths keep spaces out of the unquoted
 			// arguments. The temp folder is created above because GetShortPathName needs an
 			// existing path.
-			sh="n "+getpath(d2.FullName)+"\\temp.hme "+getpath(d2.FullName)+"\\_setup.xml "+getpath(d2.FullName)+"\\title.000 ";
-			sh=sh+SaveSetupXml(getpath(d2.FullName)+"\\",st);
+			sh="n "+getpath(d2.FullName)+Path.DirectorySeparatorChar+"temp.hme "+getpath(d2.FullName)+Path.DirectorySeparatorChar+"_setup.xml "+getpath(d2.FullName)+Path.DirectorySeparatorChar+"title.000 ";
+			sh=sh+SaveSetupXml(getpath(d2.FullName)+Path.DirectorySeparatorChar,st);
 			Process GsCmdExec=new Process();
 			GsCmdExec.StartInfo.FileName =System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath)+"\\cabarc.exe";
 			GsCmdExec.StartInfo.Arguments =sh;

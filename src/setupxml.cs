@@ -46,7 +46,7 @@ namespace dortefen
             p.StartInfo.FileName = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\cabarc.exe";
             // cabarc gets 8.3 short names so paths with spaces survive the unquoted argument line;
             // WaitForExit makes sure _setup.xml exists before it is parsed.
-            p.StartInfo.Arguments = "-o x " + getpath(file) + " *.* " + getpath(d.FullName) + "\\";
+            p.StartInfo.Arguments = "-o x " + getpath(file) + " *.* " + getpath(d.FullName) + Path.DirectorySeparatorChar;
             p.Start();
             p.WaitForExit();
             if (!opensetupxml(d.FullName + "\\_setup.xml"))
@@ -130,17 +130,17 @@ namespace dortefen
         }	//读packcab文件
 
         /// <summary>
-        /// Compares full paths case-insensitively; requiring the trailing backslash keeps "temp2"
+        /// Compares full paths case-insensitively; requiring the trailing separator keeps "temp2"
         /// from matching "temp". Any path error counts as outside.
         /// </summary>
         bool inbase(string basedir, string path)
         {
             try
             {
-                string root = Path.GetFullPath(basedir).TrimEnd('\\');
-                string full = Path.GetFullPath(path).TrimEnd('\\');
+                string root = Path.GetFullPath(basedir).TrimEnd(Path.DirectorySeparatorChar);
+                string full = Path.GetFullPath(path).TrimEnd(Path.DirectorySeparatorChar);
                 return full.Equals(root, StringComparison.OrdinalIgnoreCase)
-                    || full.StartsWith(root + "\\", StringComparison.OrdinalIgnoreCase);
+                    || full.StartsWith(root + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
             }
             catch
             {

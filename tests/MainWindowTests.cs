@@ -166,11 +166,11 @@ public class MainWindowTests
 	{
 		Window window = new Window();
 		Control help = window.Get<Control>("axWebBrowser1");
-		Assert.Contains("index.htm", help.Controls[0].Text);
+		Assert.StartsWith("主题编辑器帮助", help.Controls[0].Text);
 		window.Plugins.SelectedIndex = 4;
-		Assert.Contains("cal.htm", help.Controls[0].Text);
+		Assert.StartsWith("近期约会", help.Controls[0].Text);
 		window.Menu("menuItem17");
-		Assert.Contains("about.htm", help.Controls[0].Text);
+		Assert.StartsWith("关于", help.Controls[0].Text);
 	}
 
 	[Fact]
