@@ -2251,7 +2251,7 @@ namespace dortefen
 			// SaveXml1 fills ls and ld as a side effect, and the copy loop below reads them. It
 			// must therefore run before that loop. ls[p] is the local file and ld[p] its name on
 			// the phone.
-			SaveXml1(d2+"\\"+st+".home.xml",d2+"\\");
+			SaveXml1(d2+"\\"+st+".home.xml",d2.FullName+Path.DirectorySeparatorChar);
 			stateform.label1.Text="连接手机...";
 			stateform.label2.Text="";
 			stateform.Refresh();
