@@ -130,10 +130,34 @@ public class MainWindowTests
 		show.Checked = !show.Checked;
 		Assert.Equal(show.Checked, ((misscalls)window.Screen.plugarray[8]).misscalls1.showmiss);
 
+		window.Plugins.SelectedIndex = 6;
+		Toggle(window, "messagesx1", "checkBox33");
+		Assert.Equal(Checked(window, "messagesx1", "checkBox33"), ((message)window.Screen.plugarray[6]).message1.Tbg);
+		window.Plugins.SelectedIndex = 7;
+		Toggle(window, "ownerinfosx1", "checkBox43");
+		Assert.Equal(Checked(window, "ownerinfosx1", "checkBox43"), ((ownerinfo)window.Screen.plugarray[7]).ownerinfo1.Tbg);
+		window.Plugins.SelectedIndex = 9;
+		Toggle(window, "profilesx1", "checkBox53");
+		Assert.Equal(Checked(window, "profilesx1", "checkBox53"), ((profile)window.Screen.plugarray[9]).profile1.Tbg);
+		window.Add("自定义插件");
+		window.Get<Control>("usersx1").Controls["textBox1"].Text = "weather";
+		Assert.Equal("weather", ((user)window.Screen.plugarray[10]).user1.name);
+
 		window.Plugins.SelectedIndex = 0;
 		updownbutton padding = (updownbutton)window.Get<Control>("defsx1").Controls["updownbutton1"];
 		padding.Value = 11;
 		Assert.Equal(11, ((plugdef)window.Screen.plugarray[0]).paddLeft);
+	}
+
+	static bool Checked(Window window, string panel, string box)
+	{
+		return ((CheckBox)window.Get<Control>(panel).Controls.Find(box, true)[0]).Checked;
+	}
+
+	static void Toggle(Window window, string panel, string box)
+	{
+		CheckBox check = (CheckBox)window.Get<Control>(panel).Controls.Find(box, true)[0];
+		check.Checked = !check.Checked;
 	}
 
 	[Fact]
