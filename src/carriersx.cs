@@ -161,7 +161,7 @@ namespace dortefen
 			// label1
 			// 
 			this.label1.Location = new System.Drawing.Point(3, 6);
-			this.label1.Size = new System.Drawing.Size(140, 17);
+			this.label1.Size = new System.Drawing.Size(128, 17);
 			this.label1.Text = "插件高度:";
 			this.label1.Name = "label1";
 			// 
@@ -229,7 +229,7 @@ namespace dortefen
 			// label6
 			// 
 			this.label6.Location = new System.Drawing.Point(3, 121);
-			this.label6.Size = new System.Drawing.Size(140, 17);
+			this.label6.Size = new System.Drawing.Size(128, 17);
 			this.label6.Text = "分划线宽度:";
 			this.label6.Name = "label6";
 			// 

@@ -157,7 +157,7 @@ namespace dortefen
 			// label1
 			// 
 			this.label1.Location = new System.Drawing.Point(3, 6);
-			this.label1.Size = new System.Drawing.Size(140, 17);
+			this.label1.Size = new System.Drawing.Size(128, 17);
 			this.label1.Text = "插件高度:";
 			this.label1.Name = "label1";
 			// 
@@ -225,7 +225,7 @@ namespace dortefen
 			// label6
 			// 
 			this.label6.Location = new System.Drawing.Point(3, 121);
-			this.label6.Size = new System.Drawing.Size(140, 17);
+			this.label6.Size = new System.Drawing.Size(128, 17);
 			this.label6.Text = "分划线宽度:";
 			this.label6.Name = "label6";
 			// 
@@ -316,7 +316,7 @@ namespace dortefen
 			// label11
 			// 
 			this.label11.Location = new System.Drawing.Point(3, 65);
-			this.label11.Size = new System.Drawing.Size(140, 17);
+			this.label11.Size = new System.Drawing.Size(128, 17);
 			this.label11.Text = "图标大小:";
 			this.label11.Name = "label11";
 			// 
@@ -334,7 +334,7 @@ namespace dortefen
 			// label12
 			// 
 			this.label12.Location = new System.Drawing.Point(3, 88);
-			this.label12.Size = new System.Drawing.Size(140, 17);
+			this.label12.Size = new System.Drawing.Size(128, 17);
 			this.label12.Text = "图标数量:";
 			this.label12.Name = "label12";
 			// 

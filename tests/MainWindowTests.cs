@@ -172,17 +172,30 @@ public class MainWindowTests
 		alert.Checked = true;
 		Assert.Equal(3, window.Screen.DangShow);
 
-		Label swatch = null;
-		foreach (Control c in editor.Controls.Find("panel1", true)[0].Controls)
-			if (c.Tag is System.Reflection.FieldInfo && ((System.Reflection.FieldInfo)c.Tag).Name == "COLOR_TRAYGRADLEFT")
-				swatch = (Label)c;
-		swatch.BackColor = Color.FromArgb(255, 1, 2, 3);
+		Swatch(editor, "COLOR_TRAYGRADLEFT").BackColor = Color.FromArgb(255, 1, 2, 3);
 		Assert.Equal(Color.FromArgb(255, 1, 2, 3), window.Screen.ColorData.COLOR_TRAYGRADLEFT);
 		Assert.Equal(Color.FromArgb(255, 1, 2, 3), ((icobar)window.Screen.plugarray[1]).icobar1.leftcolor);
+
+		// The start menu's stripes show through the overlay picture, in the scheme's gradient.
+		((RadioButton)editor.Controls.Find("radioButton2", true)[0]).Checked = true;
+		Swatch(editor, "COLOR_GRADRIGHT").BackColor = Color.Red;
+		Bitmap shot = new Bitmap(176, 220);
+		using (Graphics g = Graphics.FromImage(shot))
+			window.Screen.PaintG(g);
+		Color stripe = shot.GetPixel(175, 100);
+		Assert.True(stripe.R > 230 && stripe.G < 30 && stripe.B < 30, stripe.ToString());
 
 		window.Call("toolBar1_ButtonClick", null, new ToolBarButtonClickEventArgs(window.Get<ToolBar>("toolBar1").Buttons[9]));
 		Assert.False(editor.Visible);
 		Assert.Equal(1, window.Screen.DangShow);
+	}
+
+	static Label Swatch(color editor, string field)
+	{
+		foreach (Control c in editor.Controls.Find("panel1", true)[0].Controls)
+			if (c.Tag is System.Reflection.FieldInfo && ((System.Reflection.FieldInfo)c.Tag).Name == field)
+				return (Label)c;
+		return null;
 	}
 
 	[Fact]

@@ -164,6 +164,29 @@ public class PanelTests
 	}
 
 	[Fact]
+	public void NoLabelCoversTheNumberOfASpinner()
+	{
+		foreach (Control panel in new Control[] { new icobarsx(), new mrusx(), new carriersx(), new calendarsx(), new alldaysx(), new defsx() })
+			NoLabelCoversASpinner(panel);
+	}
+
+	static void NoLabelCoversASpinner(Control owner)
+	{
+		foreach (Control spinner in owner.Controls)
+		{
+			if (!(spinner is updownbutton))
+			{
+				NoLabelCoversASpinner(spinner);
+				continue;
+			}
+			// The first digit, inside the text box's 2-pixel border.
+			Rectangle digit = new Rectangle(spinner.Left + 2, spinner.Top, 8, spinner.Height);
+			foreach (Control c in owner.Controls)
+				Assert.False(c is Label && c.Bounds.IntersectsWith(digit), owner.Name + "." + c.Name + " covers " + spinner.Name);
+		}
+	}
+
+	[Fact]
 	public void CancelledPictureDialogLeavesNoPicture()
 	{
 		Panel<defsx> panel = new Panel<defsx>();
