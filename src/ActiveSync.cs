@@ -49,8 +49,8 @@ namespace dortefen
 					components.Dispose();
 				}
 			}
-			// m_rapi is disposed only when setup finished without an exception.
-			if(setupactive==true)
+			// m_rapi is disposed whenever it was created, even when connecting threw.
+			if(m_rapi!=null)
 			{
 				m_rapi.Dispose();
 			}
@@ -128,12 +128,22 @@ namespace dortefen
 				return false;
 			}
 			CERegistryKey rk;
-			// Opens the key under HKEY_CURRENT_USER on the device. Exceptions from opening or
-			// writing reach the caller. Setregistry1 is the LocalMachine variant and returns false
-			// on any exception.
+			// Opens the key under HKEY_CURRENT_USER on the device; a missing key gives false.
+			// Exceptions from writing reach the caller. Setregistry1 is the LocalMachine variant
+			// and returns false on any exception.
 			rk=CERegistry.CurrentUser.OpenSubKey(keyName);
-			rk.SetValue(valueName,strvalue);
-			rk.Close();
+			if(rk==null)
+			{
+				return false;
+			}
+			try
+			{
+				rk.SetValue(valueName,strvalue);
+			}
+			finally
+			{
+				rk.Close();
+			}
 			return (true);
 			
 		}
@@ -148,8 +158,14 @@ namespace dortefen
 				}
 				CERegistryKey rk;
 				rk=CERegistry.LocalMachine.OpenSubKey(keyName);
-				rk.SetValue(valueName,strvalue);
-				rk.Close();
+				try
+				{
+					rk.SetValue(valueName,strvalue);
+				}
+				finally
+				{
+					rk.Close();
+				}
 				return (true);
 			}
 			catch
@@ -181,14 +197,16 @@ namespace dortefen
 		}
 
 
-		public void Run(string file,string cmdline)
+		public bool Run(string file,string cmdline)
 		{
 			try
 			{
 				m_rapi.CreateProcess(file,cmdline);
+				return true;
 			}
 			catch
 			{
+				return false;
 			}
 		}
 

@@ -25,7 +25,7 @@ namespace dortefen
 			text=text.ToLower ();
 			text=text.Replace (" ","");
 			int m,n;
-			m=0;n=0;
+			m=0;n=-1;
 			int lb=text.IndexOf (biao);
 			if (lb!=-1)
 			{
@@ -76,8 +76,8 @@ namespace dortefen
 			// Device home prefixes are removed so only the name relative to the home folder
 			// remains.
 			text=text.Replace ("\\ipsm\\application data\\home\\","");
-			text=text.Replace ("\\application data\\home\\","");
 			text=text.Replace ("\\storage\\application data\\home\\","");
+			text=text.Replace ("\\application data\\home\\","");
 			return text;
 		}
 	}

@@ -1499,94 +1499,100 @@ namespace dortefen
 
 		private bool LoadFile(string FileName) 
 		{
-			FileStream MyFileStream = new FileStream(FileName,FileMode.Open, FileAccess.ReadWrite);
+			FileStream MyFileStream = new FileStream(FileName,FileMode.Open, FileAccess.Read);
 			BinaryReader MyBinaryReader= new BinaryReader(MyFileStream);
-			title1.Read(MyBinaryReader);
-			homescreen1.ColorData.Read(MyBinaryReader);
-			int num=MyBinaryReader.ReadInt32();
-			string tm;
-			// plugarray is cleared so AddPlug rebuilds it from empty. Each case then reads into
-			// plugarray[p], which assumes AddPlug appends the new entry at index p.
-			homescreen1.plugarray=null;
-			listBox1.Items.Clear();
-			for (int p=0;p <num ;p++)
+			try
 			{
-				object tmo=null;
-				tm=MyBinaryReader.ReadString();
-				// Every tag SaveFile can write needs a case here. An unmatched tag adds no entry
-				// and leaves its data unread, so later records and the index p no longer line up.
-				switch (tm)
+				title1.Read(MyBinaryReader);
+				homescreen1.ColorData.Read(MyBinaryReader);
+				int num=MyBinaryReader.ReadInt32();
+				string tm;
+				// plugarray is cleared so AddPlug rebuilds it from empty. Each case then reads into
+				// plugarray[p], which assumes AddPlug appends the new entry at index p.
+				homescreen1.plugarray=null;
+				listBox1.Items.Clear();
+				for (int p=0;p <num ;p++)
 				{
-					case "dortefen.plugdef":
-						tmo=new plugdef(null);
-						homescreen1.AddPlug(tmo);
-						((plugdef)homescreen1.plugarray[p]).Read(MyBinaryReader);
-						listBox1.Items.Add("缺省设置");	
-						break;
-					case "dortefen.icobar":
-						tmo=new icobar();
-						homescreen1.AddPlug(tmo);
-						((icobar)homescreen1.plugarray[p]).icobar1.Read(MyBinaryReader);
-						listBox1.Items.Add("图标栏");								
-						break;
-					case "dortefen.mru":
-						tmo=new mru();
-						homescreen1.AddPlug(tmo);
-						((mru)homescreen1.plugarray[p]).mru1.Read(MyBinaryReader);
-						listBox1.Items.Add("快捷启动栏");				
-						break;
-					case "dortefen.carrier":
-						tmo=new carrier();
-						homescreen1.AddPlug(tmo);
-						((carrier)homescreen1.plugarray[p]).carrier1.Read(MyBinaryReader);
-						listBox1.Items.Add("运营商及时间");				
-						break;
-					case "dortefen.calendar":
-						tmo=new calendar();
-						homescreen1.AddPlug(tmo);
-						((calendar)homescreen1.plugarray[p]).calendar1.Read(MyBinaryReader);
-						listBox1.Items.Add("近期约会");					
-						break;
-					case "dortefen.allday":
-						tmo=new allday();
-						homescreen1.AddPlug(tmo);
-						((allday)homescreen1.plugarray[p]).allday1.Read(MyBinaryReader);
-						listBox1.Items.Add("全天事件");				
-						break;
-					case "dortefen.message":
-						tmo=new message();
-						homescreen1.AddPlug(tmo);
-						((message)homescreen1.plugarray[p]).message1.Read(MyBinaryReader);
-						listBox1.Items.Add("短信、邮件、彩信");									
-						break;
-					case "dortefen.ownerinfo":
-						tmo=new ownerinfo();
-						homescreen1.AddPlug(tmo);
-						((ownerinfo)homescreen1.plugarray[p]).ownerinfo1.Read(MyBinaryReader);
-						listBox1.Items.Add("主人信息");									
-						break;
-					case "dortefen.misscalls":
-						tmo=new misscalls();
-						homescreen1.AddPlug(tmo);
-						((misscalls)homescreen1.plugarray[p]).misscalls1.Read(MyBinaryReader);
-						listBox1.Items.Add("未接电话");									
-						break;
-					case "dortefen.profile":
-						tmo=new profile();
-						homescreen1.AddPlug(tmo);
-						((profile)homescreen1.plugarray[p]).profile1.Read(MyBinaryReader);
-						listBox1.Items.Add("情景模式");									
-						break;
-					case "dortefen.user":
-						tmo=new user();
-						homescreen1.AddPlug(tmo);
-						((user)homescreen1.plugarray[p]).user1.Read(MyBinaryReader);
-						listBox1.Items.Add("自定义插件");									
-						break;						
+					object tmo=null;
+					tm=MyBinaryReader.ReadString();
+					// Every tag SaveFile can write needs a case here. An unmatched tag adds no entry
+					// and leaves its data unread, so later records and the index p no longer line up.
+					switch (tm)
+					{
+						case "dortefen.plugdef":
+							tmo=new plugdef(null);
+							homescreen1.AddPlug(tmo);
+							((plugdef)homescreen1.plugarray[p]).Read(MyBinaryReader);
+							listBox1.Items.Add("缺省设置");	
+							break;
+						case "dortefen.icobar":
+							tmo=new icobar();
+							homescreen1.AddPlug(tmo);
+							((icobar)homescreen1.plugarray[p]).icobar1.Read(MyBinaryReader);
+							listBox1.Items.Add("图标栏");								
+							break;
+						case "dortefen.mru":
+							tmo=new mru();
+							homescreen1.AddPlug(tmo);
+							((mru)homescreen1.plugarray[p]).mru1.Read(MyBinaryReader);
+							listBox1.Items.Add("快捷启动栏");				
+							break;
+						case "dortefen.carrier":
+							tmo=new carrier();
+							homescreen1.AddPlug(tmo);
+							((carrier)homescreen1.plugarray[p]).carrier1.Read(MyBinaryReader);
+							listBox1.Items.Add("运营商及时间");				
+							break;
+						case "dortefen.calendar":
+							tmo=new calendar();
+							homescreen1.AddPlug(tmo);
+							((calendar)homescreen1.plugarray[p]).calendar1.Read(MyBinaryReader);
+							listBox1.Items.Add("近期约会");					
+							break;
+						case "dortefen.allday":
+							tmo=new allday();
+							homescreen1.AddPlug(tmo);
+							((allday)homescreen1.plugarray[p]).allday1.Read(MyBinaryReader);
+							listBox1.Items.Add("全天事件");				
+							break;
+						case "dortefen.message":
+							tmo=new message();
+							homescreen1.AddPlug(tmo);
+							((message)homescreen1.plugarray[p]).message1.Read(MyBinaryReader);
+							listBox1.Items.Add("短信、邮件、彩信");									
+							break;
+						case "dortefen.ownerinfo":
+							tmo=new ownerinfo();
+							homescreen1.AddPlug(tmo);
+							((ownerinfo)homescreen1.plugarray[p]).ownerinfo1.Read(MyBinaryReader);
+							listBox1.Items.Add("主人信息");									
+							break;
+						case "dortefen.misscalls":
+							tmo=new misscalls();
+							homescreen1.AddPlug(tmo);
+							((misscalls)homescreen1.plugarray[p]).misscalls1.Read(MyBinaryReader);
+							listBox1.Items.Add("未接电话");									
+							break;
+						case "dortefen.profile":
+							tmo=new profile();
+							homescreen1.AddPlug(tmo);
+							((profile)homescreen1.plugarray[p]).profile1.Read(MyBinaryReader);
+							listBox1.Items.Add("情景模式");									
+							break;
+						case "dortefen.user":
+							tmo=new user();
+							homescreen1.AddPlug(tmo);
+							((user)homescreen1.plugarray[p]).user1.Read(MyBinaryReader);
+							listBox1.Items.Add("自定义插件");									
+							break;						
+					}
 				}
 			}
-			MyBinaryReader.Close();
-			MyFileStream.Close();
+			finally
+			{
+				MyBinaryReader.Close();
+				MyFileStream.Close();
+			}
 			// This assumes the first record in the file is the plugdef written from slot 0.
 			defsx1.Def=(plugdef)homescreen1.plugarray[0];
 			color1.Color=homescreen1.ColorData;
@@ -1720,6 +1726,13 @@ namespace dortefen
 			// Waiting for cabarc to exit means temp.hme is complete before it is copied. The copy
 			// overwrites an existing target.
 			GsCmdExec.WaitForExit();
+			int exitcode=GsCmdExec.ExitCode;
+			GsCmdExec.Close();
+			if (exitcode!=0)
+			{
+				MessageBox.Show("生成失败！","生成hme文件",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				return;
+			}
 			File.Copy(d2.FullName+"\\temp.hme",saveFileDialog1.FileName,true);
 			MessageBox.Show("生成完毕！","生成hme文件",MessageBoxButtons.OK,MessageBoxIcon.Information);
 		}
@@ -2011,9 +2024,9 @@ namespace dortefen
 		/// <summary>
 		/// This builds the same theme XML as SaveXml for a direct push, without a cabinet. It
 		/// records the local image paths in ls and their names on the phone in ld, kept in the same
-		/// order. Errors while saving the XML are swallowed.
+		/// order. It returns false when the XML can't be saved.
 		/// </summary>
-		public void SaveXml1(string lf,string ph)
+		public bool SaveXml1(string lf,string ph)
 		{
 			string pa="";
 			string pb="";
@@ -2119,7 +2132,9 @@ namespace dortefen
 			}
 			catch
 			{
+				return false;
 			}
+			return true;
 		}
 		public long ReBmpNum()
 		{
@@ -2251,7 +2266,13 @@ namespace dortefen
 			// SaveXml1 fills ls and ld as a side effect, and the copy loop below reads them. It
 			// must therefore run before that loop. ls[p] is the local file and ld[p] its name on
 			// the phone.
-			SaveXml1(d2+"\\"+st+".home.xml",d2.FullName+Path.DirectorySeparatorChar);
+			if (!SaveXml1(d2+"\\"+st+".home.xml",d2.FullName+Path.DirectorySeparatorChar))
+			{
+				MessageBox.Show("生成配置文件失败！","生成配置文件",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				AS.CloseLink();
+				stateform.Hide();
+				return ;
+			}
 			stateform.label1.Text="连接手机...";
 			stateform.label2.Text="";
 			stateform.Refresh();
@@ -2317,7 +2338,13 @@ namespace dortefen
 			}
 			// This starts the phone's settings program with home.cpl.xml. The message below asks
 			// the user to confirm on the phone.
-			AS.Run("\\windows\\settings.exe","home.cpl.xml");
+			if (!AS.Run("\\windows\\settings.exe","home.cpl.xml"))
+			{
+				MessageBox.Show("启动设置程序失败！","设置",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				AS.CloseLink();
+				stateform.Hide();
+				return ;
+			}
 			AS.CloseLink();
 			stateform.Hide();
 			MessageBox.Show("安装完成！请按手机上的\"完成\"，完成主题设置。","完成",MessageBoxButtons.OK,MessageBoxIcon.Information);			
@@ -2386,6 +2413,7 @@ namespace dortefen
 			// The default plugin has to load first, because every plugin constructed below is
 			// seeded from plugarray[0] and the colour data.
 			if (!((plugdef)homescreen1.plugarray[0]).LoadXml(lf,color1.Color,openFileDialog1)) {return;}
+			defsx1.Def=(plugdef)homescreen1.plugarray[0];
 			System.Xml.XmlDocument xmlDoc1=new System.Xml.XmlDocument();
 			// With a null resolver, no external DTD or entity is fetched while parsing.
 			xmlDoc1.XmlResolver=null;

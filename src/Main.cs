@@ -32,6 +32,7 @@ namespace dortefen
  
 			int Port=80;//服务器的端口号。一般Http服务器的端口号都是80.
  
+			System.Net.Sockets.Socket tcpSocket=null;
 			try
 			{
 				System.Net.IPHostEntry ipHostInfo=System.Net.Dns.GetHostByName(dizhi);
@@ -42,7 +43,7 @@ namespace dortefen
     
 				System.Net.IPEndPoint ipEndPoint=new System.Net.IPEndPoint(ipAddress,Port);
     
-				System.Net.Sockets.Socket tcpSocket=new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork,System.Net.Sockets.SocketType.Stream,System.Net.Sockets.ProtocolType.Tcp);
+				tcpSocket=new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork,System.Net.Sockets.SocketType.Stream,System.Net.Sockets.ProtocolType.Tcp);
     
 				tcpSocket.Connect(ipEndPoint);//连接到服务器上。
     
@@ -59,6 +60,7 @@ namespace dortefen
 				}  
 				catch 
 				{
+					tcpSocket.Close();
 					return;
 				}
 				string strData=""; 
@@ -107,6 +109,10 @@ namespace dortefen
 			}
 			catch
 			{
+				if (tcpSocket!=null)
+				{
+					tcpSocket.Close();
+				}
 			}
 		}
 

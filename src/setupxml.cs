@@ -80,13 +80,15 @@ namespace dortefen
                         continue;
                     }
 
-                    // A failed copy is ignored, but the name is still checked as the home layout.
+                    // A failed copy is skipped, so it is never taken as the home layout.
                     try
                     {
                         File.Copy(src, dest, true);
                     }
                     catch
-                    { }
+                    {
+                        continue;
+                    }
                     // When several targets end in .home.xml, the last one copied wins.
                     if (s2[n].EndsWith(".home.xml"))
                     {
@@ -119,7 +121,9 @@ namespace dortefen
                         File.Copy(src, dest, true);
                     }
                     catch
-                    { }
+                    {
+                        continue;
+                    }
                     if (s2[n].EndsWith(".home.xml"))
                     {
                         hmef = dest;

@@ -65,6 +65,12 @@ public class MainWindowTests
 		plugmru mru = ((mru)window.Screen.plugarray[2]).mru1;
 		Assert.Equal(new Size(20, 20), mru.ButtonBmp.Size);
 		Assert.Equal(new Size(40, 30), mru.SelBmp.Size);
+
+		// An edit in the default settings, its entry not chosen again, keeps the loaded defaults.
+		plugdef loaded = (plugdef)window.Screen.plugarray[0];
+		((updownbutton)window.Get<Control>("defsx1").Controls["updownbutton1"]).Value = 11;
+		Assert.Same(loaded, window.Screen.plugarray[0]);
+		Assert.Equal(11, loaded.paddLeft);
 	}
 
 	[Fact]

@@ -42,6 +42,16 @@ public class PluginFileTests
 	}
 
 	[Fact]
+	public void TextsAndPicturePathsAreCutWhole()
+	{
+		ChaiText label = new ChaiText("Hello");
+		label.chai("<carrier/>");
+		Assert.Equal("", label.text1);
+		Assert.Equal("hello", label.text2);
+		Assert.Equal("mis.jpg", new ChaiText(@"\Storage\Application Data\Home\mis.jpg").chaifile());
+	}
+
+	[Fact]
 	public void MruBarComesBackFromTheShsRecord()
 	{
 		plugmru mru = new plugmru();
