@@ -18,7 +18,7 @@ namespace dortefen
 		/// <summary>
 		/// Lower-cases and strips spaces, then cuts the text around the first biao between the
 		/// enclosing '&gt;' and '&lt;'; text1 is what precedes the last '&lt;', text2 what follows
-		/// the last '&gt;'.
+		/// the last '&gt;', both as plain text with their entities decoded.
 		/// </summary>
 		public void chai(string biao)
 		{
@@ -66,8 +66,8 @@ namespace dortefen
 				}
 			}
 			// If no '<' remains, m keeps an earlier value, which may exceed the length and throw.
-			text1=text.Substring (0,m);
-			text2=text.Substring (n+1,text.Length -n-1);
+			text1=System.Net.WebUtility.HtmlDecode (text.Substring (0,m));
+			text2=System.Net.WebUtility.HtmlDecode (text.Substring (n+1,text.Length -n-1));
 		}
 		public string chaifile()
 		{

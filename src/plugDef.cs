@@ -145,17 +145,17 @@ namespace dortefen
 					{
 						lopen.FileName=go.chaifile();
 						lopen.Filter="所有图片文件|*.jpg;*.gif;*.bmp";
-						lopen.ShowDialog();
+						if(lopen.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
 						string ff=lopen.FileName;
 						if (ff=="")
 						{
 							return false;
 						}
-						this.SelBmp=new Bitmap(lopen.FileName);
+						using (Bitmap picture=new Bitmap(lopen.FileName)) this.SelBmp=new Bitmap(picture);
 					}
 					else
 					{
-						this.SelBmp=new Bitmap(System.IO.Path.Combine(path,go.chaifile()));
+						using (Bitmap picture=new Bitmap(System.IO.Path.Combine(path,go.chaifile()))) this.SelBmp=new Bitmap(picture);
 					}
 				}
 
@@ -231,6 +231,7 @@ namespace dortefen
 				Bitmap img=new Bitmap(SelBmp);
 				//使用指定格式将此Image对象保存到指定的流
 				img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg );
+				img.Dispose();
 				//  获取图像数据缓冲区  
 				byte [] imagebyte=ms.ToArray();
 				w.Write(imagebyte.Length);
@@ -268,6 +269,7 @@ namespace dortefen
 
 				Bitmap img=new Bitmap(ms);
 				this.SelBmp=new Bitmap(img);
+				img.Dispose();
 				ms.Close();
 			}
 			this.fontleft=r.ReadBoolean();

@@ -209,10 +209,9 @@ namespace dortefen
 								jc2.SetAttribute("fgcolor",lc.ReturnColor(subjectcolorsel));
 							jc1.AppendChild(jc2);
 							jc2 = doc.CreateElement("text");
-								// Assigned as InnerXml, so subjecttext and subjecttext1 must be
-								// well-formed XML fragments; a bare "<" or "&" in them throws
-								// here.
-								jc2.InnerXml = subjecttext + "<subject/>" + subjecttext1 ;
+								// The texts are escaped, so a "<" or "&" in them stays plain text around the
+								// <subject/> element.
+								jc2.InnerXml = System.Security.SecurityElement.Escape(subjecttext) + "<subject/>" + System.Security.SecurityElement.Escape(subjecttext1);
 							jc1.AppendChild(jc2);
 					jc.AppendChild(jc1);			
 				}
@@ -341,12 +340,12 @@ namespace dortefen
 											// with false, leaving fields already read changed.
 											if(lopen.ShowDialog() != DialogResult.OK) return false;
 											if(lopen.FileName == "") return false;
-											SelBmp = new Bitmap(lopen.FileName);
+											using (Bitmap picture=new Bitmap(lopen.FileName)) SelBmp = new Bitmap(picture);
 											
 										}
 										else
 										{
-											SelBmp = new Bitmap(System.IO.Path.Combine(DirName, cnstr.chaifile()));
+											using (Bitmap picture=new Bitmap(System.IO.Path.Combine(DirName, cnstr.chaifile()))) SelBmp = new Bitmap(picture);
 										}
 									}
 								}
@@ -484,6 +483,7 @@ namespace dortefen
 				// works on that copy rather than on SelBmp itself.
 				Bitmap memymap = new Bitmap(SelBmp);
 				memymap.Save(memst,System.Drawing.Imaging.ImageFormat.Jpeg);
+				memymap.Dispose();
 				byte[] bt = memst.ToArray();
 				w.Write(bt.Length);
 				w.Write(bt);
@@ -555,6 +555,7 @@ namespace dortefen
 				// from a stream needs that stream for its lifetime; the copy lets tms be closed.
 				Bitmap btm = new Bitmap(tms); 
 				SelBmp = new Bitmap(btm);
+				btm.Dispose();
 				tms.Close();
 			}
 			

@@ -254,9 +254,9 @@ namespace dortefen
 				
 				bm.AppendChild(cha);
 				cha = l.CreateElement("text");
-				// InnerXml parses the surrounding text as markup, so subjecttext containing "<" or
-				// "&" that is not well formed throws here.
-				cha.InnerXml = subjecttext + "<subject/>" + subjecttext1;
+				// The texts are escaped, so a "<" or "&" in them stays plain text around the
+				// <subject/> element.
+				cha.InnerXml = System.Security.SecurityElement.Escape(subjecttext) + "<subject/>" + System.Security.SecurityElement.Escape(subjecttext1);
 				bm.AppendChild(cha);
 
 				rom.AppendChild(bm);
@@ -304,7 +304,7 @@ namespace dortefen
 				
 				bm.AppendChild(cha);
 				cha = l.CreateElement("text");
-				cha.InnerXml = timetext + "<time/>" + timetext1;
+				cha.InnerXml = System.Security.SecurityElement.Escape(timetext) + "<time/>" + System.Security.SecurityElement.Escape(timetext1);
 				bm.AppendChild(cha);
 
 				rom.AppendChild(bm);
@@ -351,7 +351,7 @@ namespace dortefen
 				
 				bm.AppendChild(cha);
 				cha = l.CreateElement("text");
-				cha.InnerXml = locationtext + "<location/>" + locationtext1;
+				cha.InnerXml = System.Security.SecurityElement.Escape(locationtext) + "<location/>" + System.Security.SecurityElement.Escape(locationtext1);
 				bm.AppendChild(cha);
 
 				rom.AppendChild(bm);
@@ -467,18 +467,18 @@ namespace dortefen
 											{
 												lopen.FileName = z.chaifile();
 												lopen.Filter = "所有图片文件|*.jpg;*.gif;*.bmp";
-												lopen.ShowDialog();
+												if(lopen.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
 												// An empty file name after the dialog aborts the
 												// whole load with false.
 												if (lopen.FileName == "")
 												{
 													return false;
 												}
-												SelBmp = new Bitmap(lopen.FileName);
+												using (Bitmap picture=new Bitmap(lopen.FileName)) SelBmp = new Bitmap(picture);
 											}
 											else
 											{
-												SelBmp = new Bitmap(System.IO.Path.Combine(li, z.chaifile()));
+												using (Bitmap picture=new Bitmap(System.IO.Path.Combine(li, z.chaifile()))) SelBmp = new Bitmap(picture);
 											}
 										}
 									}
@@ -1004,6 +1004,7 @@ namespace dortefen
 				// becomes JPEG in the stream.
 				Bitmap lb = new Bitmap(SelBmp);
 				lb.Save(lm, System.Drawing.Imaging.ImageFormat.Jpeg);
+				lb.Dispose();
 				byte[] lby = lm.ToArray();
 				w.Write(lby.Length);
 				w.Write(lby);
@@ -1080,6 +1081,7 @@ namespace dortefen
 				// Copies the decoded bitmap before the stream is closed, because a GDI+ bitmap
 				// built from a stream needs that stream for its lifetime.
 				SelBmp = new Bitmap(lb);
+				lb.Dispose();
 				lm.Close();
 			}
 			showsubject = r.ReadBoolean();

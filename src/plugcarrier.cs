@@ -101,7 +101,8 @@ namespace dortefen
         }
         /// <summary>
         /// Builds the settings from shared plugin defaults l and tray gradient colours from lc.
-        /// Font, colour, weight and alignment come from l, while positions and Height are fixed.
+        /// Font, colour, weight and alignment come from l, while positions and Height are fixed; the
+        /// date stays right-aligned, as in the parameterless constructor, so it is clear of the time.
         /// </summary>
         public plugcarrier(plugdef l, homecolor lc)
         {
@@ -121,13 +122,12 @@ namespace dortefen
 
             showdate = true;
             datefontname = l.fontname;
-            // Date x is 2 here but -2 in the parameterless constructor.
-            datex = 2;
+            datex = -2;
             datey = 17;
             datefontsize = l.fontSize;
             datebold = l.fontWeight;
             datecolor = l.fgcolor;
-            dateleft = l.fontleft;
+            dateleft = false;
 
             datelong = false;
 
@@ -211,9 +211,9 @@ namespace dortefen
                 xd.SetAttribute("x", carx.ToString());
                 xd.SetAttribute("y", cary.ToString());
                 xdeText = l.CreateElement("text");
-                // InnerXml parses cartext and cartext1 as markup. A bare "<" or "&" in either
-                // throws XmlException, while markup in them is kept as elements.
-                xdeText.InnerXml = cartext + "<carrier/>" + cartext1;
+                // The texts are escaped, so a "<" or "&" in them stays plain text around the
+                // <carrier/> element.
+                xdeText.InnerXml = System.Security.SecurityElement.Escape(cartext) + "<carrier/>" + System.Security.SecurityElement.Escape(cartext1);
                 xd.AppendChild(xdeText);
                 xde.AppendChild(xd);
             }

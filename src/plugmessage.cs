@@ -258,10 +258,9 @@ namespace dortefen
 				xt.AppendChild(xc);
 	
 				xc=xd.CreateElement("text");
-				// InnerXml parses the text, so the placeholder becomes a real empty element
-				// between the prefix and suffix. Prefix or suffix text containing '<' or '&' must
-				// be valid XML, or this throws.
-				xc.InnerXml=smstext + "<unreadSMS/>" + smstext1;
+				// The texts are escaped, so a "<" or "&" in them stays plain text around the
+				// <unreadSMS/> element.
+				xc.InnerXml=System.Security.SecurityElement.Escape(smstext) + "<unreadSMS/>" + System.Security.SecurityElement.Escape(smstext1);
 				xt.AppendChild(xc);
 				x.AppendChild(xt);
 	
@@ -310,7 +309,7 @@ namespace dortefen
 				xt.AppendChild(xc);
 	
 				xc=xd.CreateElement("text");
-				xc.InnerXml=emailtext + "<unreadEmail/>"+ emailtext1 ;
+				xc.InnerXml=System.Security.SecurityElement.Escape(emailtext) + "<unreadEmail/>" + System.Security.SecurityElement.Escape(emailtext1);
 				xt.AppendChild(xc);
 				x.AppendChild(xt);
 	
@@ -357,7 +356,7 @@ namespace dortefen
 				xt.AppendChild(xc);	
 	
 				xc=xd.CreateElement("text");
-				xc.InnerXml=mmstext + "<unreadMMS/>"+ mmstext1;
+				xc.InnerXml=System.Security.SecurityElement.Escape(mmstext) + "<unreadMMS/>" + System.Security.SecurityElement.Escape(mmstext1);
 				xt.AppendChild(xc);
 				x.AppendChild(xt);
 			}
@@ -365,7 +364,7 @@ namespace dortefen
 		}
 		/// <summary>
 		/// Fills this instance from one plugin element. It returns true on success. It returns
-		/// false when the background image dialog ends with an empty file name, or when any
+		/// false when the background image dialog is cancelled or ends with an empty name, or when any
 		/// exception occurs; in that case the exception is shown in a message box. Fields set
 		/// before a failure keep their new values.
 		/// </summary>
@@ -461,7 +460,7 @@ namespace dortefen
 												// whole load.
 												lopen.FileName=vcv.chaifile();
 												lopen.Filter ="所有图片文件|*.jpg;*.gif;*.bmp";
-												lopen.ShowDialog();
+												if(lopen.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
 												if(lopen.FileName=="")
 												{
 													return(false);
@@ -470,12 +469,12 @@ namespace dortefen
 												{
 													// A file chosen in the dialog is used directly. It
 													// is not copied next to the theme file.
-													SelBmp=new Bitmap(lopen.FileName);
+													using (Bitmap picture=new Bitmap(lopen.FileName)) SelBmp=new Bitmap(picture);
 												}
 											}
 											else
 											{
-												SelBmp=new Bitmap(System.IO.Path.Combine(fileN,vcv.chaifile()));
+												using (Bitmap picture=new Bitmap(System.IO.Path.Combine(fileN,vcv.chaifile()))) SelBmp=new Bitmap(picture);
 											}
 										}
 									}
@@ -739,6 +738,7 @@ namespace dortefen
 				// and comes back as JPEG data.
 				Bitmap a=new Bitmap(SelBmp);
 				a.Save(m,System.Drawing.Imaging.ImageFormat.Jpeg);
+				a.Dispose();
 				b=m.ToArray();
 				// Length prefix, so Read knows how many bytes belong to the image, e.g. 5120
 				// followed by 5120 bytes.
@@ -817,6 +817,7 @@ namespace dortefen
 				// The Bitmap is copied before the stream is closed, because a Bitmap built on a
 				// stream needs that stream to stay open.
 				SelBmp=new Bitmap(a);
+				a.Dispose();
 				m.Close();
 			}
 			showsms=r.ReadBoolean();

@@ -210,10 +210,9 @@ namespace dortefen
                 xfef1.SetAttribute("fgcolor", lc.ReturnColor(misscolorsel));
                 xfe.AppendChild(xfef1);
                 xfef1 = l.CreateElement("text");
-                // Assigning InnerXml parses the strings as markup, so a '<' or '&' in misstext or
-                // misstext1 makes the text invalid XML and throws. The <calls/> element marks
-                // where the phone inserts the count.
-                xfef1.InnerXml = misstext + "<calls/>" + misstext1;
+                // The texts are escaped, so a "<" or "&" in them stays plain text around the
+                // <calls/> element.
+                xfef1.InnerXml = System.Security.SecurityElement.Escape(misstext) + "<calls/>" + System.Security.SecurityElement.Escape(misstext1);
                 xfe.AppendChild(xfef1);
                 xe.AppendChild(xfe);
             }
@@ -351,18 +350,18 @@ namespace dortefen
                                             {
                                                 lopen.FileName = lc0.chaifile();
                                                 lopen.Filter = "所有图片文件|*.jpg;*.gif;*.bmp";
-                                                lopen.ShowDialog();
-                                                // An empty file name after the dialog is treated as
-                                                // a cancelled load.
+                                                if(lopen.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
+                                                // A cancelled dialog or an empty file name ends the
+                                                // load.
                                                 if (lopen.FileName == "")
                                                 {
                                                     return false;
                                                 }
-                                                SelBmp = new Bitmap(lopen.FileName);
+                                                using (Bitmap picture=new Bitmap(lopen.FileName)) SelBmp = new Bitmap(picture);
                                             }
                                             else
                                             {
-                                                SelBmp = new Bitmap(System.IO.Path.Combine(folder, lc0.chaifile()));
+                                                using (Bitmap picture=new Bitmap(System.IO.Path.Combine(folder, lc0.chaifile()))) SelBmp = new Bitmap(picture);
                                             }
                                         }
 
@@ -580,6 +579,7 @@ namespace dortefen
                 // re-encoded as JPEG whatever format it was loaded from.
                 Bitmap p1 = new Bitmap(SelBmp);
                 p1.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                p1.Dispose();
                 data = stream.ToArray();
                 w.Write((data).Length);
                 w.Write(data);
@@ -632,6 +632,7 @@ namespace dortefen
                 // under GDI+. Copying it into a second Bitmap lets the MemoryStream be closed.
                 Bitmap p = new Bitmap(stream);
                 SelBmp = new Bitmap(p);
+                p.Dispose();
                 stream.Close();
             }
             nocallshow = r.ReadBoolean();

@@ -221,10 +221,9 @@ namespace dortefen
 								{
 									open.FileName=ct.chaifile();
 									open.Filter="所有图片文件|*.jpg;*.gif;*.bmp";
-									open.ShowDialog();
-									// Whether a cancelled dialog leaves FileName empty depends on
-									// OpenFileDialog behaviour. The prefilled name may survive a
-									// cancel.
+									if(open.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
+									// The prefilled name may survive a cancel, so the dialog's
+									// answer tells a cancel.
 									if(open.FileName!="")
 									{
 										ButtonBmp=new Bitmap(open.FileName);
@@ -369,10 +368,10 @@ namespace dortefen
 											{
 												open.FileName=ct.chaifile();
 												open.Filter="所有图片文件|*.jpg;*.gif;*.bmp";
-												open.ShowDialog();
+												if(open.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
 												if(open.FileName!="")
 												{
-													SelBmp=new Bitmap(open.FileName);
+													using (Bitmap picture=new Bitmap(open.FileName)) SelBmp=new Bitmap(picture);
 												}
 												else
 												{
@@ -381,7 +380,7 @@ namespace dortefen
 											}
 											else
 											{
-												SelBmp=new Bitmap(System.IO.Path.Combine(diskname,ct.chaifile()));
+												using (Bitmap picture=new Bitmap(System.IO.Path.Combine(diskname,ct.chaifile()))) SelBmp=new Bitmap(picture);
 											}
 										}
 									}
@@ -438,6 +437,7 @@ namespace dortefen
 				// Saving from a copy avoids calling Save on the caller's bitmap directly.
 				Bitmap sb=new Bitmap(SelBmp);
 				sb.Save(ms,System.Drawing.Imaging.ImageFormat.Jpeg);
+				sb.Dispose();
 				byte[] bb=ms.ToArray();
 				// Length prefix lets Read take exactly this image's bytes before the next field.
 				// Without it the JPEG data would run into ButtonBmp's flag.
@@ -452,6 +452,7 @@ namespace dortefen
 				Bitmap sb=new Bitmap(ButtonBmp);
 				// Button image is stored as PNG while the selected background uses JPEG.
 				sb.Save(ms,System.Drawing.Imaging.ImageFormat.Png);
+				sb.Dispose();
 				byte[] bb=ms.ToArray();
 				s.Write(bb.Length);
 				s.Write(bb);
@@ -507,6 +508,7 @@ namespace dortefen
 				// made straight from a stream needs that stream kept open for its lifetime.
 				Bitmap sb=new Bitmap(ms);
 				SelBmp=new Bitmap(sb);
+				sb.Dispose();
 				ms.Close();
 			}
 			bb=r.ReadBoolean();
@@ -517,6 +519,7 @@ namespace dortefen
 				MemoryStream ms=new MemoryStream(wb);
 				Bitmap sb=new Bitmap(ms);
 				ButtonBmp=new Bitmap(sb);
+				sb.Dispose();
 				ms.Close();
 			}
 			appleft=r.ReadBoolean();

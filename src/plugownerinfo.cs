@@ -223,10 +223,9 @@ namespace dortefen
                 xe1.SetAttribute("x", namex.ToString());
                 xe1.SetAttribute("y", namey.ToString());
                 XmlElement xe2 = l.CreateElement("text");
-                // The prefix and suffix are assigned as markup, not as plain text. A stray "<" or
-                // "&" in them makes InnerXml throw, so both must already be well-formed XML
-                // fragments.
-                xe2.InnerXml = nametext + "<name/>" + nametext1;
+                // The texts are escaped, so a "<" or "&" in them stays plain text around the
+                // <name/> element.
+                xe2.InnerXml = System.Security.SecurityElement.Escape(nametext) + "<name/>" + System.Security.SecurityElement.Escape(nametext1);
                 xe1.AppendChild(xe2);
                 xe.AppendChild(xe1);
             }
@@ -255,7 +254,7 @@ namespace dortefen
                 xe1.SetAttribute("x", phonex.ToString());
                 xe1.SetAttribute("y", phoney.ToString());
                 XmlElement xe2 = l.CreateElement("text");
-                xe2.InnerXml = phonetext + "<phone/>" + phonetext1;
+                xe2.InnerXml = System.Security.SecurityElement.Escape(phonetext) + "<phone/>" + System.Security.SecurityElement.Escape(phonetext1);
                 xe1.AppendChild(xe2);
                 xe.AppendChild(xe1);
             }
@@ -286,7 +285,7 @@ namespace dortefen
                 xe1.SetAttribute("x", emailx.ToString());
                 xe1.SetAttribute("y", emaily.ToString());
                 XmlElement xe2 = l.CreateElement("text");
-                xe2.InnerXml = emailtext + "<email/>" + emailtext1;
+                xe2.InnerXml = System.Security.SecurityElement.Escape(emailtext) + "<email/>" + System.Security.SecurityElement.Escape(emailtext1);
                 xe1.AppendChild(xe2);
                 xe.AppendChild(xe1);
             }
@@ -436,10 +435,9 @@ namespace dortefen
                                                 namey = ((long)float.Parse(st));
 
                                             }
-                                            // This is raw inner markup, so any entities or child
-                                            // markup around the token stay in the prefix and
-                                            // suffix exactly as written. SaveXml writes them back
-                                            // through InnerXml, which keeps that markup intact.
+                                            // This is raw inner markup; ChaiText gives the prefix
+                                            // and suffix as plain text, and SaveXml escapes them
+                                            // again.
                                             st = xe2.InnerXml;
                                             if (st != "")
                                             {

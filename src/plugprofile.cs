@@ -208,10 +208,9 @@ namespace dortefen
 
                 xe1.AppendChild(xe2);
                 xe2 = doc.CreateElement("text");
-                // Set as InnerXml so the profile tag becomes a child element between the two text
-                // parts. A profile text holding '<' or '&' would be parsed as markup and can
-                // throw.
-                xe2.InnerXml = profiletext + "<profile/>" + profiletext1;
+                // The texts are escaped, so a "<" or "&" in them stays plain text around the
+                // <profile/> element.
+                xe2.InnerXml = System.Security.SecurityElement.Escape(profiletext) + "<profile/>" + System.Security.SecurityElement.Escape(profiletext1);
                 xe1.AppendChild(xe2);
                 xe.AppendChild(xe1);
             }
@@ -340,18 +339,18 @@ namespace dortefen
                                                 lopen.Filter = "所有图片文件|*.jpg;*.gif;*.bmp";
                                                 // The user is asked for the image only when it is
                                                 // missing beside the theme file.
-                                                lopen.ShowDialog();
-                                                // An empty file name after the dialog means it was
-                                                // cancelled, and the whole load reports failure.
+                                                if(lopen.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
+                                                // A cancelled dialog or an empty file name makes the
+                                                // whole load report failure.
                                                 if (lopen.FileName == "")
                                                 {
                                                     return false;
                                                 }
-                                                SelBmp = new Bitmap(lopen.FileName);
+                                                using (Bitmap picture=new Bitmap(lopen.FileName)) SelBmp = new Bitmap(picture);
                                             }
                                             else
                                             {
-                                                SelBmp = new Bitmap(System.IO.Path.Combine(lstr, laop.chaifile()));
+                                                using (Bitmap picture=new Bitmap(System.IO.Path.Combine(lstr, laop.chaifile()))) SelBmp = new Bitmap(picture);
                                             }
 
                                         }
@@ -566,6 +565,7 @@ namespace dortefen
                 // picked on load is stored as JPEG here.
                 Bitmap lbit = new Bitmap(SelBmp);
                 lbit.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                lbit.Dispose();
                 bitarry = ms.ToArray();
                 // Length prefix lets Read take exactly this many bytes back before continuing with
                 // the label fields.
@@ -622,6 +622,7 @@ namespace dortefen
                 // on the memory stream closed just below.
                 Bitmap la = new Bitmap(ms);
                 SelBmp = new Bitmap(la);
+                la.Dispose();
                 ms.Close();
             }
 

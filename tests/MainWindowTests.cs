@@ -115,6 +115,12 @@ public class MainWindowTests
 		Assert.Equal(10, window.Screen.plugarray.Length);
 		Assert.Equal(10, window.Plugins.Items.Count);
 
+		// An added carrier shows its date right-aligned, clear of the time.
+		window.Add("运营商及时间");
+		plugcarrier carrier = ((carrier)window.Screen.plugarray[10]).carrier1;
+		Assert.False(carrier.dateleft);
+		Assert.Equal(-2, carrier.datex);
+
 		window.Plugins.SelectedIndex = 2;
 		Assert.Equal("快捷启动栏", window.Get<TabControl>("tabControl1").SelectedTab.Text);
 		Assert.Same(((mru)window.Screen.plugarray[2]).mru1, window.Get<mrusx>("mrusx1").Mru);

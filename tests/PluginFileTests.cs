@@ -52,6 +52,27 @@ public class PluginFileTests
 	}
 
 	[Fact]
+	public void LabelTextsWithAmpersandsAndBracketsComeBackFromTheHomeXml()
+	{
+		homecolor scheme = new homecolor(0);
+		XmlDocument doc = new XmlDocument();
+		XmlElement home = doc.CreateElement("home");
+		plugmisscalls calls = new plugmisscalls();
+		calls.misstext = "a&b<";
+		calls.SaveXml(home, doc, scheme);
+		plugprofile profile = new plugprofile();
+		profile.profiletext1 = "<&>";
+		profile.SaveXml(home, doc, scheme);
+
+		plugmisscalls callsBack = new plugmisscalls();
+		Assert.True(callsBack.LoadXml("x.home.xml", home.ChildNodes[0], scheme, null));
+		Assert.Equal("a&b<", callsBack.misstext);
+		plugprofile profileBack = new plugprofile();
+		Assert.True(profileBack.LoadXml("x.home.xml", home.ChildNodes[1], scheme, null));
+		Assert.Equal("<&>", profileBack.profiletext1);
+	}
+
+	[Fact]
 	public void MruBarComesBackFromTheShsRecord()
 	{
 		plugmru mru = new plugmru();
