@@ -95,6 +95,7 @@ namespace dortefen
 				if(ff.IsStyleAvailable(FontStyle.Regular))
 					comboBox1.Items.Add(ff.GetName(0));
 			}
+			insfont.Dispose();
 			// The picture box's handler reads Tag as bool: true opens the file dialog.
 			checkBox4.Tag = true;
 		}

@@ -81,6 +81,7 @@ namespace dortefen
 				if(ff.IsStyleAvailable(FontStyle.Regular))
 					comboBox1.Items.Add(ff.GetName(0));
 			}
+			insfont.Dispose();
 		}
 
 		/// <summary> 

@@ -60,6 +60,7 @@ namespace dortefen.插件组件
 				if(ff.IsStyleAvailable(FontStyle.Regular))
 					comboBox1.Items.Add(ff.GetName(0));
 			}
+			insfont.Dispose();
 			// The picture box's handler reads Tag as bool: true opens the file dialog.
 			checkBox2.Tag = true;
 		}

@@ -106,6 +106,7 @@ namespace dortefen
 					this.textBox3.Items.Add(ff.GetName(0));
 				}
 			}
+			infc.Dispose();
 			this.checkBox34.Tag=true;
 		}
 

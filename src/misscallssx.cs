@@ -77,6 +77,7 @@ namespace dortefen
 				if(ff.IsStyleAvailable(FontStyle.Regular))
 					textBox3.Items.Add(ff.GetName(0));
 			}
+			insfont.Dispose();
 			// checkBox49_CheckedChanged casts Tag to bool, so it must be set before any check
 			// change. The designer leaves it null.
 			checkBox49.Tag = true;

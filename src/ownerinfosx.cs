@@ -102,6 +102,7 @@ namespace dortefen
 					this.textBox3.Items.Add(myfont.GetName(0));
 				}
 			}
+			installedFontCollection1.Dispose();
 
 }
 

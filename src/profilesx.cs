@@ -76,6 +76,7 @@ namespace dortefen
                 if (MyFontFamily.IsStyleAvailable(FontStyle.Regular))
                     textBox3.Items.Add(MyFontFamily.GetName(0));
             }
+            MyFonts.Dispose();
             checkBox55.Tag = true;
 		}
 

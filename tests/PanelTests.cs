@@ -164,6 +164,19 @@ public class PanelTests
 	}
 
 	[Fact]
+	public void SpinnerTellsItsSubscribersTheValueItShows()
+	{
+		updownbutton spinner = new updownbutton();
+		spinner.Minnum = 0;
+		spinner.Maxnum = 200;
+		long told = -1;
+		spinner.ShuXingChange += (s, e) => told = e.Value;
+		spinner.Value = 50;
+		Assert.Equal(50, spinner.Value);
+		Assert.Equal(50, told);
+	}
+
+	[Fact]
 	public void NoLabelCoversTheNumberOfASpinner()
 	{
 		foreach (Control panel in new Control[] { new icobarsx(), new mrusx(), new carriersx(), new calendarsx(), new alldaysx(), new defsx() })
