@@ -83,7 +83,7 @@ namespace dortefen
 				bounds=new RectangleF(0,y,176,allday1.Height);
 				// Clipping to the plugin's own band keeps text and fills from spilling into
 				// neighbouring plugins.
-				l.Clip=new Region(bounds);
+				l.SetClip(bounds);
 				// A selection bitmap, when present, replaces the normal background.
 				if((SelPlug==true)&&(allday1.SelBmp!=null))
 				{
@@ -169,6 +169,7 @@ namespace dortefen
 
 					}
 					
+					f.Dispose();
 				}
 				// The bottom border is a filled strip b_borderWidth pixels tall, lying inside the
 				// plugin's height.
@@ -183,6 +184,10 @@ namespace dortefen
 				
 
 			}
+			linGrBrush.Dispose();
+			p1.Dispose();
+			sb1.Dispose();
+			StrFormat.Dispose();
 			return y;
 
 

@@ -77,7 +77,7 @@ namespace dortefen
 					}
 				}
 				bounds=new RectangleF(0,y,176,carrier1.Height);
-				l.Clip=new Region(bounds);
+				l.SetClip(bounds);
 				// This plugin has no selection bitmap or selected background; selection only
 				// affects placement.
 				if(carrier1.Titlebg)
@@ -129,6 +129,7 @@ namespace dortefen
 
 
 
+					f.Dispose();
 				}
 		
 				if(carrier1.showdate)
@@ -144,6 +145,7 @@ namespace dortefen
 					f=new Font(carrier1.datefontname,carrier1.datefontsize-2,fs,GraphicsUnit.Pixel);
 					sb1.Color=Color.FromArgb(255,carrier1.datecolor);
 					// A new StringFormat resets the alignment set by the carrier text.
+					StrFormat.Dispose();
 					StrFormat=new StringFormat();
 					string s;
 					// The long form is a fixed year-month-day pattern; the short form follows the
@@ -169,6 +171,7 @@ namespace dortefen
 					}
 
 
+					f.Dispose();
 				}
 				if(carrier1.showtime)
 				{
@@ -183,6 +186,7 @@ namespace dortefen
 					}
 					f=new Font(carrier1.timefontname,carrier1.timefontsize-2,fs,GraphicsUnit.Pixel);
 					sb1.Color=Color.FromArgb(255,carrier1.timecolor);
+					StrFormat.Dispose();
 					StrFormat=new StringFormat();
 					string s;
 					// hh gives a 12-hour clock without an AM/PM marker, so 13:05 shows as 01:05.
@@ -207,6 +211,7 @@ namespace dortefen
 					}
 
 
+					f.Dispose();
 				}
 				// The border strip occupies the bottom b_borderWidth rows of the plugin's height.
 				if(carrier1.b_borderWidth>0)
@@ -220,6 +225,10 @@ namespace dortefen
 
 			}
 
+			linGrBrush.Dispose();
+			p1.Dispose();
+			sb1.Dispose();
+			StrFormat.Dispose();
 			return y;
 
 

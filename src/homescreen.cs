@@ -84,7 +84,7 @@ namespace dortefen {
     
     public object[] plugarray {
       get { return PlugArray; }
-      set { PlugArray = value; }
+      set { PlugArray = value; PlugNum = value == null ? 0 : value.Length; }
     }
     
     public homecolor ColorData {
@@ -179,7 +179,7 @@ namespace dortefen {
           {
             // Home view assumes slot 0 always holds the plugdef. Its SelBmp is passed to every
             // panel as the shared background, so moving or deleting slot 0 breaks this cast.
-            if (((plugdef)(plugarray[0])).SelBmp != null) {
+            if (plugarray != null && ((plugdef)(plugarray[0])).SelBmp != null) {
               e.DrawImage(((plugdef)(plugarray[0])).SelBmp, 0, 0, ((plugdef)(plugarray[0])).SelBmp.Width, ((plugdef)(plugarray[0])).SelBmp.Height);
             }
             else {
@@ -198,7 +198,7 @@ namespace dortefen {
               thort.Height = 220;
               // Clip is reset before each panel so that a clip left by the previous panel does not
               // restrict the next one.
-              e.Clip = new Region(thort);
+              e.SetClip(thort);
               // Dispatch is on the runtime type name, so a panel class renamed or moved out of
               // namespace dortefen no longer matches any case and is silently skipped. Objects of
               // other types are skipped the same way.
@@ -252,7 +252,7 @@ namespace dortefen {
             thort.Y = 0;
             thort.Width = 176;
             thort.Height = 220;
-            e.Clip = new Region(thort);
+            e.SetClip(thort);
             ny.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
             e.FillRectangle(ny, 0, 200, 176, 20);
             wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
@@ -265,6 +265,7 @@ namespace dortefen {
             ny.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
             e.DrawString("开始", berth, ny, 30, 202);
             e.DrawString("联系人", berth, ny, 112, 202);
+            berth.Dispose();
           }
             break; 
           }
@@ -274,7 +275,7 @@ namespace dortefen {
             thort.Y = 0;
             thort.Width = 176;
             thort.Height = 220;
-            e.Clip = new Region(thort);
+            e.SetClip(thort);
             BackgroundImage = null;
             gb.LinearColors[0] = Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT);
             gb.LinearColors[1] = Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT);
@@ -336,27 +337,32 @@ namespace dortefen {
             e.DrawLine(wg, 166, 13, 166, 18);
             e.DrawLine(wg, 169, 9, 169, 18);
             e.DrawLine(wg, 172, 5, 172, 18);
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_MENU));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_MENU);
             e.FillRectangle(ny, 30, 161, 116, 39);
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_HIGHLIGHT));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHT);
             e.FillRectangle(ny, 30, 181, 116, 20);
-            wg = new Pen(Color.FromArgb(255, colordata.COLOR_WINDOWFRAME), 1);
+            wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            wg.Width = 1;
             e.DrawRectangle(wg, 30, 161, 116, 39);
             ny.Color = Color.FromArgb(255, colordata.COLOR_MENUTEXT);
             e.DrawString("1 增加快速拨号", berth, ny, 45, 165);
             ny.Color = Color.FromArgb(255, colordata.COLOR_GRAYTEXT);
             e.DrawString("2 全部同步", berth, ny, 45, 185);
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_BTNFACE));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
             e.FillRectangle(ny, 0, 200, 176, 20);
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_HIGHLIGHT));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHT);
             e.FillRectangle(ny, 88, 200, 90, 21);
-            wg = new Pen(Color.FromArgb(255, colordata.COLOR_WINDOWFRAME), 1);
+            wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            wg.Width = 1;
             e.DrawRectangle(wg, -1, 200, 89, 21);
             e.DrawRectangle(wg, 88, 200, 90, 21);
             ny.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
             e.DrawString("首页", berth, ny, 30, 202);
             ny.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHTTEXT);
             e.DrawString("菜单", berth, ny, 112, 202);
+            lfrom.Dispose();
+            zx.Dispose();
+            berth.Dispose();
           }
             break;
           }
@@ -366,7 +372,7 @@ namespace dortefen {
             thort.Y = 0;
             thort.Width = 176;
             thort.Height = 220;
-            e.Clip = new Region(thort);
+            e.SetClip(thort);
             BackgroundImage = null;
             gb.LinearColors[0] = Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT);
             gb.LinearColors[1] = Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT);
@@ -395,7 +401,7 @@ namespace dortefen {
             e.DrawLine(wg, 172, 5, 172, 18);
             // The alert view covers everything below the 20-pixel tray with the alert background,
             // and a 1-pixel rule separates the title area.
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_ALERTWINDOW));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_ALERTWINDOW);
             e.FillRectangle(ny, 0, 20, 176, 200);
             ny.Color = Color.FromArgb(255, colordata.COLOR_ALERTRULE);
             e.FillRectangle(ny, 0, 42, 176, 1);
@@ -405,14 +411,16 @@ namespace dortefen {
             e.DrawString("怎么还不给小明写信？", berth, ny, 4, 60);
             ny.Color = Color.FromArgb(255, colordata.COLOR_ALERTTITLE);
             e.DrawString("警告", berth, ny, 2, 25);
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_BTNFACE));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
             e.FillRectangle(ny, 0, 200, 176, 20);
-            wg = new Pen(Color.FromArgb(255, colordata.COLOR_WINDOWFRAME), 1);
+            wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            wg.Width = 1;
             e.DrawRectangle(wg, -1, 200, 89, 21);
             e.DrawRectangle(wg, 88, 200, 90, 21);
             ny.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
             e.DrawString("是", berth, ny, 38, 202);
             e.DrawString("否", berth, ny, 125, 202);
+            berth.Dispose();
           }
             break;
           }
@@ -422,7 +430,7 @@ namespace dortefen {
             thort.Y = 0;
             thort.Width = 176;
             thort.Height = 220;
-            e.Clip = new Region(thort);
+            e.SetClip(thort);
             BackgroundImage = null;
             gb.LinearColors[0] = Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT);
             gb.LinearColors[1] = Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT);
@@ -443,15 +451,15 @@ namespace dortefen {
             e.DrawLine(wg, 172, 5, 172, 18);
             ny.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
             e.FillRectangle(ny, 0, 19, 176, 1);
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_WINDOW));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_WINDOW);
             e.FillRectangle(ny, 0, 20, 176, 200);
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_SCROLLBAR));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_SCROLLBAR);
             // A dotted scroll-bar track made of 28 one-pixel lines spaced 2 pixels apart covers y
             // 145-199 below the thumb at y 20-144.
             for (long i = 0; i < 28; i++) {
               e.FillRectangle(ny, 170, 145+(i*2), 6, 1);
             }
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_STATIC));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_STATIC);
             e.FillRectangle(ny, 3, 23, 47, 15);
             e.FillRectangle(ny, 3, 43, 35, 15);
             e.FillRectangle(ny, 3, 63, 35, 15);
@@ -465,22 +473,28 @@ namespace dortefen {
             ny.Color = Color.Black;
             e.FillRectangle(ny, 0, 84, 176, 1);
             e.FillRectangle(ny, 132, 23, 1, 14);
-            wg = new Pen(Color.Black,1);
+            wg.Color = Color.Black;
+            wg.Width = 1;
             e.DrawRectangle(wg, 54, 21, 118, 18);
-            ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_BTNFACE));
+            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
             e.FillRectangle(ny, 0, 200, 176, 20);
             e.FillRectangle(ny, 170, 20, 6, 124);
-            wg = new Pen(Color.FromArgb(255, colordata.COLOR_WINDOWFRAME), 1);
+            wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            wg.Width = 1;
             e.DrawRectangle(wg, 170, 20, 7, 124);
             e.DrawRectangle(wg, -1, 200, 89, 21);
             e.DrawRectangle(wg, 88, 200, 90, 21);
             ny.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
             e.DrawString("发送", berth, ny, 30, 202);
             e.DrawString("菜单", berth, ny, 115, 202);
+            berth.Dispose();
           }
             break;
           }
       }
+      ny.Dispose();
+      wg.Dispose();
+      gb.Dispose();
     }
   }
 }

@@ -82,7 +82,7 @@ public class icobar : System.ComponentModel.Component
          RectangleF r1 = new RectangleF(0, y, 176, 20);
          // Clipping to this panel's rectangle keeps the symbols and the border from spilling into
          // neighbouring panels. The clip is left set after the method returns.
-         l.Clip = new Region(r1);
+         l.SetClip(r1);
 
          // A gradient, when set, takes precedence over Tbg; Tbg with no gradient leaves the area
          // unfilled, so whatever was drawn beneath shows through.
@@ -130,6 +130,9 @@ public class icobar : System.ComponentModel.Component
          y = y + 20;
       }
 
+      mybrush.Dispose();
+      pen1.Dispose();
+      brush.Dispose();
       return y;
    }
 

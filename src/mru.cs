@@ -102,7 +102,7 @@ public class mru : System.ComponentModel.Component
 
 
          RectangleF r1 = new RectangleF(0, y, 176, mru1.Height);
-         l.Clip = new Region(r1);
+         l.SetClip(r1);
 
 
          // When selected, the selection bitmap is drawn at its own size in place of the normal
@@ -268,6 +268,8 @@ public class mru : System.ComponentModel.Component
             {
                l.DrawString("收件箱/短信息服务", MyFont, brush, def.paddLeft-3+mru1.appx, y+def.paddTop+1+mru1.appy);
             }
+            sf.Dispose();
+            MyFont.Dispose();
          }
 
          // The bottom border is drawn last, over the icons and the label.
@@ -281,6 +283,9 @@ public class mru : System.ComponentModel.Component
          y = y + mru1.Height;
       }
 
+      mybrush.Dispose();
+      pen1.Dispose();
+      brush.Dispose();
       return y;
    }
 

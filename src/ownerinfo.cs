@@ -87,7 +87,7 @@ namespace dortefen
 				RectangleF r = new RectangleF(0,y,176,ownerinfo1.Height);
 				// Clipping to the strip keeps text offsets and the bottom border from spilling
 				// into the neighbouring strips.
-				l.Clip = new Region(r);
+				l.SetClip(r);
 				// The gradient takes precedence over the flat colour. When neither Titlebg nor an
 				// opaque background applies (Tbg true), the area under the strip shows through.
 				if(ownerinfo1.Titlebg==true)
@@ -131,6 +131,8 @@ namespace dortefen
 						// paddLeft=8 gives x=5.
 						l.DrawString(ownerinfo1.nametext+"王小明"+ownerinfo1.nametext1,f,s,def.paddLeft-3+ownerinfo1.namex,y+def.paddTop+1+ownerinfo1.namey);
 					}
+					sf.Dispose();
+					f.Dispose();
 				}
 				if(ownerinfo1.showphone==true)
 				{
@@ -154,6 +156,8 @@ namespace dortefen
 					{
 						l.DrawString(ownerinfo1.phonetext+"555-0100"+ownerinfo1.phonetext1,f,s,def.paddLeft-3+ownerinfo1.phonex,y+def.paddTop+1+ownerinfo1.phoney);
 					}
+					sf.Dispose();
+					f.Dispose();
 				}
 				if(ownerinfo1.showemail==true)
 				{
@@ -177,6 +181,8 @@ namespace dortefen
 					{
 						l.DrawString(ownerinfo1.emailtext+"owner@mail.example"+ownerinfo1.emailtext1,f,s,def.paddLeft-3+ownerinfo1.emailx,y+def.paddTop+1+ownerinfo1.emaily);
 					}
+					sf.Dispose();
+					f.Dispose();
 				}
 				
 				if(ownerinfo1.b_borderWidth>0)
@@ -189,6 +195,9 @@ namespace dortefen
 				// The next strip starts directly below this one.
 				y+=ownerinfo1.Height;			
 			}
+			ln.Dispose();
+			p.Dispose();
+			s.Dispose();
 			return y;
 		}
 	}

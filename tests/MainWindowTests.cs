@@ -127,6 +127,18 @@ public class MainWindowTests
 	}
 
 	[Fact]
+	public void PreviewDrawsWithEveryPluginDeleted()
+	{
+		homescreen screen = new homescreen();
+		while (screen.plugarray != null)
+			screen.DelPlug(screen.plugarray.Length - 1);
+		Bitmap shot = new Bitmap(176, 220);
+		using (Graphics g = Graphics.FromImage(shot))
+			screen.PaintG(g);
+		Assert.Equal(Color.FromArgb(255, screen.ColorData.COLOR_WINDOW), shot.GetPixel(88, 100));
+	}
+
+	[Fact]
 	public void PanelEditsReachThePreview()
 	{
 		Window window = new Window();
