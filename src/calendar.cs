@@ -74,7 +74,7 @@ namespace dortefen
 					}
 				}
 				bounds=new RectangleF(0,y,176,calendar1.Height);
-				l.Clip=new Region(bounds);
+				l.SetClip(bounds);
 				if((SelPlug==true)&&(calendar1.SelBmp!=null))
 				{
 					bounds.X=0;
@@ -158,6 +158,7 @@ namespace dortefen
 					}
 
 					
+					f.Dispose();
 				}
 				// When selected, time and location reuse the subject's selected font, style and
 				// colour, since no separate selected settings are read.
@@ -206,6 +207,7 @@ namespace dortefen
 					}
 
 
+					f.Dispose();
 				}
 				if(calendar1.showlocation)
 				{
@@ -250,6 +252,7 @@ namespace dortefen
 					}
 
 
+					f.Dispose();
 				}
 				// The border strip is drawn last, so it covers any text lying in its rows.
 				if(calendar1.b_borderWidth>0)
@@ -263,6 +266,10 @@ namespace dortefen
 				
 
 			}
+			linGrBrush.Dispose();
+			p1.Dispose();
+			sb1.Dispose();
+			StrFormat.Dispose();
 			return y;
 
 

@@ -79,7 +79,7 @@ public class message : System.ComponentModel.Component
 
 
          RectangleF r1 = new RectangleF(0, y, 176, message1.Height);
-         l.Clip = new Region(r1);
+         l.SetClip(r1);
 
 
          // When selected, the selection bitmap replaces the normal background and is drawn at its
@@ -150,6 +150,8 @@ public class message : System.ComponentModel.Component
                // offset; the top padding adds 1 pixel.
                l.DrawString(message1.smstext+"0"+message1.smstext1, MyFont, brush, def.paddLeft-3+message1.smsx, y+def.paddTop+1+message1.smsy);
             }
+            sf.Dispose();
+            MyFont.Dispose();
          }
          if (message1.showemail)
          {
@@ -181,6 +183,8 @@ public class message : System.ComponentModel.Component
             {
                l.DrawString(message1.emailtext+"0"+message1.emailtext1, MyFont, brush, def.paddLeft-3+message1.emailx, y+def.paddTop+1+message1.emaily);
             }
+            sf.Dispose();
+            MyFont.Dispose();
          }
          if (message1.showmms)
          {
@@ -211,6 +215,8 @@ public class message : System.ComponentModel.Component
             {
                l.DrawString(message1.mmstext+"0"+message1.mmstext1, MyFont, brush, def.paddLeft-3+message1.mmsx, y+def.paddTop+1+message1.mmsy);
             }
+            sf.Dispose();
+            MyFont.Dispose();
          }
 
          // The bottom border strip is drawn after the texts, so it covers any text that reaches
@@ -224,6 +230,9 @@ public class message : System.ComponentModel.Component
          y = y + message1.Height;
       }
 
+      mybrush.Dispose();
+      pen1.Dispose();
+      brush.Dispose();
       return y;
    }
 

@@ -79,7 +79,7 @@ public class misscalls : System.ComponentModel.Component
          }
 
          RectangleF r1 = new RectangleF(0, y, 176, misscalls1.Height);
-         l.Clip = new Region(r1);
+         l.SetClip(r1);
 
          // The selection bitmap, when present, replaces the gradient or plain fill.
          if (SelPlug && misscalls1.SelBmp!=null)
@@ -141,6 +141,8 @@ public class misscalls : System.ComponentModel.Component
             {
                l.DrawString(misscalls1.misstext+"1"+misscalls1.misstext1, MyFont, brush, def.paddLeft-3+misscalls1.missx, y+def.paddTop+1+misscalls1.missy);
             }
+            sf.Dispose();
+            MyFont.Dispose();
          }
 
          // The border is painted last as a strip along the panel's bottom edge.
@@ -153,6 +155,9 @@ public class misscalls : System.ComponentModel.Component
          y = y + misscalls1.Height;
       }
 
+      mybrush.Dispose();
+      pen1.Dispose();
+      brush.Dispose();
       return y;
    }
 

@@ -83,7 +83,7 @@ namespace dortefen
 					}
 				}
 				RectangleF r = new RectangleF(0,y,176,profile1.Height);
-				l.Clip = new Region(r);
+				l.SetClip(r);
 				// A selection bitmap, when set, replaces the gradient and flat fills. It is drawn
 				// at its own size and relies on the clip to trim it to the strip.
 				if(SelPlug==true && profile1.SelBmp!=null)
@@ -153,6 +153,8 @@ namespace dortefen
 					{
 						l.DrawString(profile1.profiletext+"普通"+profile1.profiletext1,f,s,def.paddLeft-3+profile1.profilex,y+def.paddTop+1+profile1.profiley);
 					}
+					sf.Dispose();
+					f.Dispose();
 				}
 				
 				if(profile1.b_borderWidth>0)
@@ -163,6 +165,9 @@ namespace dortefen
 				}
 				y+=profile1.Height;			
 			}
+			ln.Dispose();
+			p.Dispose();
+			s.Dispose();
 			return y;
 		}
 	}

@@ -79,7 +79,7 @@ namespace dortefen
 					}
 				}
 				RectangleF r = new RectangleF(0,y,176,user1.height);
-				l.Clip = new Region(r);
+				l.SetClip(r);
 				if (def.Tbg==false)
 				{
 					s.Color=Color.FromArgb(255,def.bgcolor);
@@ -114,7 +114,11 @@ namespace dortefen
 					l.FillRectangle(s,0,y+user1.height-def.b_borderWidth,176,def.b_borderWidth);
 				}
 				y+=user1.height;			
+				sf.Dispose();
+				f.Dispose();
 			}
+			p.Dispose();
+			s.Dispose();
 			return y;
 		}
 	}
