@@ -16,14 +16,15 @@ namespace dortefen
 			text=l;
 		}
 		/// <summary>
-		/// Lower-cases and strips spaces, then cuts the text around the first biao between the
-		/// enclosing '&gt;' and '&lt;'; text1 is what precedes the last '&lt;', text2 what follows
-		/// the last '&gt;', both as plain text with their entities decoded.
+		/// Finds biao whatever its case and spaces, then cuts the text around the first biao between
+		/// the enclosing '&gt;' and '&lt;'; text1 is what precedes the last '&lt;', text2 what
+		/// follows the last '&gt;', both as plain text with their entities decoded.
 		/// </summary>
 		public void chai(string biao)
 		{
-			text=text.ToLower ();
-			text=text.Replace (" ","");
+			// Only the marker is matched without regard to case and spaces; the texts around it stay
+			// as written.
+			text=System.Text.RegularExpressions.Regex.Replace (text,"<\\s*"+biao.Trim ('<','/','>')+"\\s*/\\s*>",biao,System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 			int m,n;
 			m=0;n=-1;
 			int lb=text.IndexOf (biao);

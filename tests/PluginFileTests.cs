@@ -47,7 +47,11 @@ public class PluginFileTests
 		ChaiText label = new ChaiText("Hello");
 		label.chai("<carrier/>");
 		Assert.Equal("", label.text1);
-		Assert.Equal("hello", label.text2);
+		Assert.Equal("Hello", label.text2);
+		ChaiText calls = new ChaiText("Missed Calls: <CALLS /> now");
+		calls.chai("<calls/>");
+		Assert.Equal("Missed Calls: ", calls.text1);
+		Assert.Equal(" now", calls.text2);
 		Assert.Equal("mis.jpg", new ChaiText(@"\Storage\Application Data\Home\mis.jpg").chaifile());
 	}
 
