@@ -100,7 +100,7 @@ namespace dortefen
 						ss[i+2]=ss[i+2].Replace("\r","");
 						main.mainform.menuItem21.Text="最新版本:"+ss[i+2]+"点这里升级";
 						main.mainform.menuItem21.Visible=true;
-						main.mainform.up=ss[i+3];
+						main.mainform.up=ss[i+3].Replace("\r","");
 					}
 				}
 				tcpSocket.Shutdown(System.Net.Sockets.SocketShutdown.Both);

@@ -49,6 +49,14 @@ namespace dortefen
             p.StartInfo.Arguments = "-o x " + getpath(file) + " *.* " + getpath(d.FullName) + Path.DirectorySeparatorChar;
             p.Start();
             p.WaitForExit();
+            int exitcode = p.ExitCode;
+            p.Close();
+            // A package cabarc can't open would leave an earlier package's files in the folder.
+            if (exitcode != 0)
+            {
+                System.Windows.Forms.MessageBox.Show("无法打开安装文件：" + file, "错误", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                return hmef;
+            }
             if (!opensetupxml(d.FullName + "\\_setup.xml"))
             {
                 return hmef;

@@ -52,6 +52,14 @@ public class InstallerTests
 		Assert.Equal("Green", window.Title.Text);
 		Assert.Equal(new Size(176, 220), ((plugdef)window.Screen.plugarray[0]).SelBmp.Size);
 		Assert.Equal(new Size(20, 20), ((mru)window.Screen.plugarray[2]).mru1.ButtonBmp.Size);
+
+		// A file that is no cabinet shows an error and leaves a new theme, not the last one.
+		string broken = Path.Combine(data, "broken.hme");
+		File.WriteAllText(broken, "no cabinet");
+		dialogs = window.Menu("menuItem19", broken);
+		Assert.Single(dialogs.Shown);
+		Assert.Equal(10, window.Plugins.Items.Count);
+		Assert.Equal("", window.Title.Text);
 	}
 
 	[Fact]

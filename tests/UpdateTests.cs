@@ -50,7 +50,7 @@ public class UpdateTests
 		server.Join();
 		Assert.True(item.Visible);
 		Assert.Equal("最新版本:1.1.0点这里升级", item.Text);
-		Assert.StartsWith("http://updates.example/up/", main.mainform.up);
+		Assert.Equal("http://updates.example/up/dortefen-1.1.0.zip", main.mainform.up);
 	}
 
 	[Fact]
