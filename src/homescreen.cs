@@ -116,9 +116,9 @@ namespace dortefen {
         PlugNum = 1;
         return;
       }
-      object[] newz = new object[PlugNum + 1];
-      PlugArray.CopyTo(newz, 0);
-      PlugArray = newz;
+      object[] newArray = new object[PlugNum + 1];
+      PlugArray.CopyTo(newArray, 0);
+      PlugArray = newArray;
       PlugArray[PlugNum] = plug;
       PlugNum = PlugNum + 1;
     }
@@ -132,15 +132,15 @@ namespace dortefen {
         PlugNum = 0;
         return;
       }
-      // The first newz.Length slots are copied, and then everything after index is shifted down
+      // The first newArray.Length slots are copied, and then everything after index is shifted down
       // one place. Example: removing index 1 from [a,b,c] gives [a,c]. An index outside
       // 0..PlugNum-1 is not checked.
-      object[] newz = new object[PlugArray.Length - 1];
-      Array.Copy(PlugArray, 0, newz, 0, newz.Length);
+      object[] newArray = new object[PlugArray.Length - 1];
+      Array.Copy(PlugArray, 0, newArray, 0, newArray.Length);
       for (long i = index+1; i < PlugNum; i++) {
-        newz[i-1] = PlugArray[i];
+        newArray[i-1] = PlugArray[i];
       }
-      PlugArray = newz;
+      PlugArray = newArray;
       PlugNum = PlugNum - 1;
     }
     /// <summary>
@@ -150,9 +150,9 @@ namespace dortefen {
       if (index == 0) {
         return;
       }
-      object z = PlugArray[index-1];
+      object tmp = PlugArray[index-1];
       PlugArray[index-1] = PlugArray[index];
-      PlugArray[index] = z;
+      PlugArray[index] = tmp;
     }
     /// <summary>
     /// Swaps a panel with the one after it. The last index is left in place.
@@ -161,19 +161,19 @@ namespace dortefen {
       if (index == PlugNum-1) {
         return;
       }
-      object z = PlugArray[index+1];
+      object tmp = PlugArray[index+1];
       PlugArray[index+1] = PlugArray[index];
-      PlugArray[index] = z;
+      PlugArray[index] = tmp;
     }
 
     public void PaintG(Graphics e) {
       // These brushes and pens are reused across the views by recolouring them before each fill.
-      SolidBrush ny = new SolidBrush(Color.FromArgb(255, colordata.COLOR_BTNFACE));
-      Pen wg = new Pen(Color.FromArgb(255, colordata.COLOR_WINDOWFRAME), 1);
+      SolidBrush brush = new SolidBrush(Color.FromArgb(255, colordata.COLOR_BTNFACE));
+      Pen pen = new Pen(Color.FromArgb(255, colordata.COLOR_WINDOWFRAME), 1);
       // The horizontal gradient runs across the full 176-pixel width along y = 10, which matches
       // the 20-pixel-high title tray.
-      LinearGradientBrush gb = new LinearGradientBrush(new Point(0, 10), new Point(176, 10), Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT), Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT));
-      RectangleF thort = new RectangleF(0, 0, 150, 150);
+      LinearGradientBrush trayBrush = new LinearGradientBrush(new Point(0, 10), new Point(176, 10), Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT), Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT));
+      RectangleF screen = new RectangleF(0, 0, 150, 150);
       switch  (DangShow) {
         case 1: { 
           {
@@ -184,21 +184,21 @@ namespace dortefen {
             }
             else {
               BackgroundImage = null;
-              ny.Color = Color.FromArgb(255, colordata.COLOR_WINDOW);
-              e.FillRectangle(ny, 0, 0, 176, 200);
+              brush.Color = Color.FromArgb(255, colordata.COLOR_WINDOW);
+              e.FillRectangle(brush, 0, 0, 176, 200);
             }
             long Num = 0;
             // Num is threaded through the panels: each Raw call receives the running value
             // returned by the previous panel and returns the next one. Panel order in PlugArray
             // therefore decides where each panel lands.
             for (long i = 0; i < PlugNum; i++) {
-              thort.X = 0;
-              thort.Y = 0;
-              thort.Width = 176;
-              thort.Height = 220;
+              screen.X = 0;
+              screen.Y = 0;
+              screen.Width = 176;
+              screen.Height = 220;
               // Clip is reset before each panel so that a clip left by the previous panel does not
               // restrict the next one.
-              e.SetClip(thort);
+              e.SetClip(screen);
               // Dispatch is on the runtime type name, so a panel class renamed or moved out of
               // namespace dortefen no longer matches any case and is silently skipped. Objects of
               // other types are skipped the same way.
@@ -248,253 +248,253 @@ namespace dortefen {
             }
             // The clip is reset again after the last panel so that the soft-key bar at y 200-220
             // is always drawn in full.
-            thort.X = 0;
-            thort.Y = 0;
-            thort.Width = 176;
-            thort.Height = 220;
-            e.SetClip(thort);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
-            e.FillRectangle(ny, 0, 200, 176, 20);
-            wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
-            wg.Width = 1;
+            screen.X = 0;
+            screen.Y = 0;
+            screen.Width = 176;
+            screen.Height = 220;
+            e.SetClip(screen);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
+            e.FillRectangle(brush, 0, 200, 176, 20);
+            pen.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            pen.Width = 1;
             // The two outlined soft keys split the 176-pixel width at x = 88. The left key starts
             // at -1 so that its left border falls outside the control.
-            e.DrawRectangle(wg, -1, 200, 89, 21);
-            e.DrawRectangle(wg, 88, 200, 90, 21);
-            Font berth = new Font("nina", 9);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
-            e.DrawString("开始", berth, ny, 30, 202);
-            e.DrawString("联系人", berth, ny, 112, 202);
-            berth.Dispose();
+            e.DrawRectangle(pen, -1, 200, 89, 21);
+            e.DrawRectangle(pen, 88, 200, 90, 21);
+            Font font = new Font("nina", 9);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
+            e.DrawString("开始", font, brush, 30, 202);
+            e.DrawString("联系人", font, brush, 112, 202);
+            font.Dispose();
           }
             break; 
           }
         case 2: { 
           {
-            thort.X = 0;
-            thort.Y = 0;
-            thort.Width = 176;
-            thort.Height = 220;
-            e.SetClip(thort);
+            screen.X = 0;
+            screen.Y = 0;
+            screen.Width = 176;
+            screen.Height = 220;
+            e.SetClip(screen);
             BackgroundImage = null;
-            gb.LinearColors[0] = Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT);
-            gb.LinearColors[1] = Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT);
-            e.FillRectangle(gb, 0, 0, 176, 20);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
-            e.FillRectangle(ny, 0, 19, 176, 1);
-            LinearGradientBrush lfrom = new LinearGradientBrush(new Point(0, 10), new Point(176, 10), Color.FromArgb(255, colordata.COLOR_GRADLEFT), Color.FromArgb(255, colordata.COLOR_GRADRIGHT));
-            LinearGradientBrush zx = new LinearGradientBrush(new Point(0, 10), new Point(176, 10), Color.FromArgb(255, colordata.COLOR_INTGRADLEFT), Color.FromArgb(255, colordata.COLOR_INTGRADRIGHT));
+            trayBrush.LinearColors[0] = Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT);
+            trayBrush.LinearColors[1] = Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT);
+            e.FillRectangle(trayBrush, 0, 0, 176, 20);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            e.FillRectangle(brush, 0, 19, 176, 1);
+            LinearGradientBrush gradBrush = new LinearGradientBrush(new Point(0, 10), new Point(176, 10), Color.FromArgb(255, colordata.COLOR_GRADLEFT), Color.FromArgb(255, colordata.COLOR_GRADRIGHT));
+            LinearGradientBrush intGradBrush = new LinearGradientBrush(new Point(0, 10), new Point(176, 10), Color.FromArgb(255, colordata.COLOR_INTGRADLEFT), Color.FromArgb(255, colordata.COLOR_INTGRADRIGHT));
             // Alternating 2-pixel stripes of the two gradients fill the menu body: 45 passes at 4
             // pixels each starting from y 20.
             for (long i = 0; i <= 44; i++) {
-              e.FillRectangle(lfrom, 0, 20+(i*4), 176, 2);
-              e.FillRectangle(zx, 0, 22+(i*4), 176, 2);
+              e.FillRectangle(gradBrush, 0, 20+(i*4), 176, 2);
+              e.FillRectangle(intGradBrush, 0, 22+(i*4), 176, 2);
             }
-            ny.Color = Color.FromArgb(255, colordata.COLOR_HIGHGRADLEFT);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_HIGHGRADLEFT);
             // Highlight bar for the second menu row (y 40-60). Its text is drawn below in
             // highlight text colour.
-            e.FillRectangle(ny, 0, 40, 176, 20);
+            e.FillRectangle(brush, 0, 40, 176, 20);
             // Magenta is treated as the transparent key colour in the bitmap.
             Bu2Picture.MakeTransparent(Color.FromArgb(255, 255, 0, 255));
             e.DrawImage(Bu2Picture, 0, 20);
-            Font berth = new Font("nina", 9);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_WINDOWTEXT);
+            Font font = new Font("nina", 9);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_WINDOWTEXT);
             // Row numbers are placed at y = 20*i. Number 2 is skipped here and redrawn later in
             // highlight text colour over the highlight bar.
             for (long i = 1; i <= 9; i++) {
               if (i != 2) {
-                e.DrawString(i.ToString(), berth, ny, 4, 20*i);
+                e.DrawString(i.ToString(), font, brush, 4, 20*i);
               }
             }
-            e.DrawString("收件箱/短信息服务", berth, ny, 38, 24);
-            e.DrawString("日程表", berth, ny, 38, 64);
-            e.DrawString("Internet Explorer", berth, ny, 38, 84);
-            e.DrawString("彩信", berth, ny, 38, 104);
-            e.DrawString("QQ", berth, ny, 38, 124);
-            e.DrawString("MSN Messenger", berth, ny, 38, 144);
-            e.DrawString("其", berth, ny, 20, 182);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHTTEXT);
-            e.DrawString("联系人", berth, ny, 38, 44);
-            e.DrawString("2", berth, ny, 4, 40);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
-            e.DrawString("开始", berth, ny, 1, 4);
-            wg.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
-            wg.Width = 2;
+            e.DrawString("收件箱/短信息服务", font, brush, 38, 24);
+            e.DrawString("日程表", font, brush, 38, 64);
+            e.DrawString("Internet Explorer", font, brush, 38, 84);
+            e.DrawString("彩信", font, brush, 38, 104);
+            e.DrawString("QQ", font, brush, 38, 124);
+            e.DrawString("MSN Messenger", font, brush, 38, 144);
+            e.DrawString("其", font, brush, 20, 182);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHTTEXT);
+            e.DrawString("联系人", font, brush, 38, 44);
+            e.DrawString("2", font, brush, 4, 40);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
+            e.DrawString("开始", font, brush, 1, 4);
+            pen.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
+            pen.Width = 2;
             // These line segments draw the status icons at the right end of the tray in tray text
             // colour.
-            e.DrawLine(wg, 142, 6, 148, 6);
-            e.DrawLine(wg, 143, 7, 143, 9);
-            e.DrawLine(wg, 141, 8, 141, 13);
-            e.DrawLine(wg, 143, 12, 143, 16);
-            e.DrawLine(wg, 142, 15, 156, 15);
-            e.DrawLine(wg, 149, 3, 156, 10);
-            e.DrawLine(wg, 156, 3, 149, 10);
-            e.DrawLine(wg, 158, 4, 168, 4);
-            e.DrawLine(wg, 158, 4, 163, 9);
-            e.DrawLine(wg, 167, 4, 163, 8);
-            e.DrawLine(wg, 163, 9, 163, 14);
-            e.DrawLine(wg, 163, 16, 163, 18);
-            e.DrawLine(wg, 166, 13, 166, 18);
-            e.DrawLine(wg, 169, 9, 169, 18);
-            e.DrawLine(wg, 172, 5, 172, 18);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_MENU);
-            e.FillRectangle(ny, 30, 161, 116, 39);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHT);
-            e.FillRectangle(ny, 30, 181, 116, 20);
-            wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
-            wg.Width = 1;
-            e.DrawRectangle(wg, 30, 161, 116, 39);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_MENUTEXT);
-            e.DrawString("1 增加快速拨号", berth, ny, 45, 165);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_GRAYTEXT);
-            e.DrawString("2 全部同步", berth, ny, 45, 185);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
-            e.FillRectangle(ny, 0, 200, 176, 20);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHT);
-            e.FillRectangle(ny, 88, 200, 90, 21);
-            wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
-            wg.Width = 1;
-            e.DrawRectangle(wg, -1, 200, 89, 21);
-            e.DrawRectangle(wg, 88, 200, 90, 21);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
-            e.DrawString("首页", berth, ny, 30, 202);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHTTEXT);
-            e.DrawString("菜单", berth, ny, 112, 202);
-            lfrom.Dispose();
-            zx.Dispose();
-            berth.Dispose();
+            e.DrawLine(pen, 142, 6, 148, 6);
+            e.DrawLine(pen, 143, 7, 143, 9);
+            e.DrawLine(pen, 141, 8, 141, 13);
+            e.DrawLine(pen, 143, 12, 143, 16);
+            e.DrawLine(pen, 142, 15, 156, 15);
+            e.DrawLine(pen, 149, 3, 156, 10);
+            e.DrawLine(pen, 156, 3, 149, 10);
+            e.DrawLine(pen, 158, 4, 168, 4);
+            e.DrawLine(pen, 158, 4, 163, 9);
+            e.DrawLine(pen, 167, 4, 163, 8);
+            e.DrawLine(pen, 163, 9, 163, 14);
+            e.DrawLine(pen, 163, 16, 163, 18);
+            e.DrawLine(pen, 166, 13, 166, 18);
+            e.DrawLine(pen, 169, 9, 169, 18);
+            e.DrawLine(pen, 172, 5, 172, 18);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_MENU);
+            e.FillRectangle(brush, 30, 161, 116, 39);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHT);
+            e.FillRectangle(brush, 30, 181, 116, 20);
+            pen.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            pen.Width = 1;
+            e.DrawRectangle(pen, 30, 161, 116, 39);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_MENUTEXT);
+            e.DrawString("1 增加快速拨号", font, brush, 45, 165);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_GRAYTEXT);
+            e.DrawString("2 全部同步", font, brush, 45, 185);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
+            e.FillRectangle(brush, 0, 200, 176, 20);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHT);
+            e.FillRectangle(brush, 88, 200, 90, 21);
+            pen.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            pen.Width = 1;
+            e.DrawRectangle(pen, -1, 200, 89, 21);
+            e.DrawRectangle(pen, 88, 200, 90, 21);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
+            e.DrawString("首页", font, brush, 30, 202);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_HIGHLIGHTTEXT);
+            e.DrawString("菜单", font, brush, 112, 202);
+            gradBrush.Dispose();
+            intGradBrush.Dispose();
+            font.Dispose();
           }
             break;
           }
         case 3: { 
           {
-            thort.X = 0;
-            thort.Y = 0;
-            thort.Width = 176;
-            thort.Height = 220;
-            e.SetClip(thort);
+            screen.X = 0;
+            screen.Y = 0;
+            screen.Width = 176;
+            screen.Height = 220;
+            e.SetClip(screen);
             BackgroundImage = null;
-            gb.LinearColors[0] = Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT);
-            gb.LinearColors[1] = Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT);
-            e.FillRectangle(gb, 0, 0, 176, 20);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
-            e.FillRectangle(ny, 0, 19, 176, 1);
-            Font berth = new Font("nina", 9);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
-            e.DrawString("撰写消息", berth, ny, 1, 4);
-            wg.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
-            wg.Width = 2;
-            e.DrawLine(wg, 142, 6, 148, 6);
-            e.DrawLine(wg, 143, 7, 143, 9);
-            e.DrawLine(wg, 141, 8, 141, 13);
-            e.DrawLine(wg, 143, 12, 143, 16);
-            e.DrawLine(wg, 142, 15, 156, 15);
-            e.DrawLine(wg, 149, 3, 156, 10);
-            e.DrawLine(wg, 156, 3, 149, 10);
-            e.DrawLine(wg, 158, 4, 168, 4);
-            e.DrawLine(wg, 158, 4, 163, 9);
-            e.DrawLine(wg, 167, 4, 163, 8);
-            e.DrawLine(wg, 163, 9, 163, 14);
-            e.DrawLine(wg, 163, 16, 163, 18);
-            e.DrawLine(wg, 166, 13, 166, 18);
-            e.DrawLine(wg, 169, 9, 169, 18);
-            e.DrawLine(wg, 172, 5, 172, 18);
+            trayBrush.LinearColors[0] = Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT);
+            trayBrush.LinearColors[1] = Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT);
+            e.FillRectangle(trayBrush, 0, 0, 176, 20);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            e.FillRectangle(brush, 0, 19, 176, 1);
+            Font font = new Font("nina", 9);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
+            e.DrawString("撰写消息", font, brush, 1, 4);
+            pen.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
+            pen.Width = 2;
+            e.DrawLine(pen, 142, 6, 148, 6);
+            e.DrawLine(pen, 143, 7, 143, 9);
+            e.DrawLine(pen, 141, 8, 141, 13);
+            e.DrawLine(pen, 143, 12, 143, 16);
+            e.DrawLine(pen, 142, 15, 156, 15);
+            e.DrawLine(pen, 149, 3, 156, 10);
+            e.DrawLine(pen, 156, 3, 149, 10);
+            e.DrawLine(pen, 158, 4, 168, 4);
+            e.DrawLine(pen, 158, 4, 163, 9);
+            e.DrawLine(pen, 167, 4, 163, 8);
+            e.DrawLine(pen, 163, 9, 163, 14);
+            e.DrawLine(pen, 163, 16, 163, 18);
+            e.DrawLine(pen, 166, 13, 166, 18);
+            e.DrawLine(pen, 169, 9, 169, 18);
+            e.DrawLine(pen, 172, 5, 172, 18);
             // The alert view covers everything below the 20-pixel tray with the alert background,
             // and a 1-pixel rule separates the title area.
-            ny.Color = Color.FromArgb(255, colordata.COLOR_ALERTWINDOW);
-            e.FillRectangle(ny, 0, 20, 176, 200);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_ALERTRULE);
-            e.FillRectangle(ny, 0, 42, 176, 1);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_ALERTWINDOW);
+            e.FillRectangle(brush, 0, 20, 176, 200);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_ALERTRULE);
+            e.FillRectangle(brush, 0, 42, 176, 1);
             Bu3Picture.MakeTransparent(Color.FromArgb(255, 255, 0, 255));
             e.DrawImage(Bu3Picture, 64, 95);
-            ny.Color = Color.Black;
-            e.DrawString("怎么还不给小明写信？", berth, ny, 4, 60);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_ALERTTITLE);
-            e.DrawString("警告", berth, ny, 2, 25);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
-            e.FillRectangle(ny, 0, 200, 176, 20);
-            wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
-            wg.Width = 1;
-            e.DrawRectangle(wg, -1, 200, 89, 21);
-            e.DrawRectangle(wg, 88, 200, 90, 21);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
-            e.DrawString("是", berth, ny, 38, 202);
-            e.DrawString("否", berth, ny, 125, 202);
-            berth.Dispose();
+            brush.Color = Color.Black;
+            e.DrawString("怎么还不给小明写信？", font, brush, 4, 60);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_ALERTTITLE);
+            e.DrawString("警告", font, brush, 2, 25);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
+            e.FillRectangle(brush, 0, 200, 176, 20);
+            pen.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            pen.Width = 1;
+            e.DrawRectangle(pen, -1, 200, 89, 21);
+            e.DrawRectangle(pen, 88, 200, 90, 21);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
+            e.DrawString("是", font, brush, 38, 202);
+            e.DrawString("否", font, brush, 125, 202);
+            font.Dispose();
           }
             break;
           }
         case 4: { 
           {
-            thort.X = 0;
-            thort.Y = 0;
-            thort.Width = 176;
-            thort.Height = 220;
-            e.SetClip(thort);
+            screen.X = 0;
+            screen.Y = 0;
+            screen.Width = 176;
+            screen.Height = 220;
+            e.SetClip(screen);
             BackgroundImage = null;
-            gb.LinearColors[0] = Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT);
-            gb.LinearColors[1] = Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT);
-            e.FillRectangle(gb, 0, 0, 176, 20);
-            Font berth = new Font("nina", 9);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
-            e.DrawString("新邮件", berth, ny, 1, 4);
-            wg.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
-            wg.Width = 2;
+            trayBrush.LinearColors[0] = Color.FromArgb(255, colordata.COLOR_TRAYGRADLEFT);
+            trayBrush.LinearColors[1] = Color.FromArgb(255, colordata.COLOR_TRAYGRADRIGHT);
+            e.FillRectangle(trayBrush, 0, 0, 176, 20);
+            Font font = new Font("nina", 9);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
+            e.DrawString("新邮件", font, brush, 1, 4);
+            pen.Color = Color.FromArgb(255, colordata.COLOR_TRAYTEXT);
+            pen.Width = 2;
             // The new-mail view draws only the right-hand group of tray icons.
-            e.DrawLine(wg, 158, 4, 168, 4);
-            e.DrawLine(wg, 158, 4, 163, 9);
-            e.DrawLine(wg, 167, 4, 163, 8);
-            e.DrawLine(wg, 163, 9, 163, 14);
-            e.DrawLine(wg, 163, 16, 163, 18);
-            e.DrawLine(wg, 166, 13, 166, 18);
-            e.DrawLine(wg, 169, 9, 169, 18);
-            e.DrawLine(wg, 172, 5, 172, 18);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
-            e.FillRectangle(ny, 0, 19, 176, 1);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_WINDOW);
-            e.FillRectangle(ny, 0, 20, 176, 200);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_SCROLLBAR);
+            e.DrawLine(pen, 158, 4, 168, 4);
+            e.DrawLine(pen, 158, 4, 163, 9);
+            e.DrawLine(pen, 167, 4, 163, 8);
+            e.DrawLine(pen, 163, 9, 163, 14);
+            e.DrawLine(pen, 163, 16, 163, 18);
+            e.DrawLine(pen, 166, 13, 166, 18);
+            e.DrawLine(pen, 169, 9, 169, 18);
+            e.DrawLine(pen, 172, 5, 172, 18);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            e.FillRectangle(brush, 0, 19, 176, 1);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_WINDOW);
+            e.FillRectangle(brush, 0, 20, 176, 200);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_SCROLLBAR);
             // A dotted scroll-bar track made of 28 one-pixel lines spaced 2 pixels apart covers y
             // 145-199 below the thumb at y 20-144.
             for (long i = 0; i < 28; i++) {
-              e.FillRectangle(ny, 170, 145+(i*2), 6, 1);
+              e.FillRectangle(brush, 170, 145+(i*2), 6, 1);
             }
-            ny.Color = Color.FromArgb(255, colordata.COLOR_STATIC);
-            e.FillRectangle(ny, 3, 23, 47, 15);
-            e.FillRectangle(ny, 3, 43, 35, 15);
-            e.FillRectangle(ny, 3, 63, 35, 15);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_STATICTEXT);
-            e.DrawString("收件人:", berth, ny, 3, 23);
-            e.DrawString("抄送:", berth, ny, 3, 43);
-            e.DrawString("主题:", berth, ny, 3, 63);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_WINDOWTEXT);
-            e.DrawString("user@mail.example", berth, ny, 54, 23);
-            e.DrawString("小明接旨！", berth, ny, 44, 63);
-            ny.Color = Color.Black;
-            e.FillRectangle(ny, 0, 84, 176, 1);
-            e.FillRectangle(ny, 132, 23, 1, 14);
-            wg.Color = Color.Black;
-            wg.Width = 1;
-            e.DrawRectangle(wg, 54, 21, 118, 18);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
-            e.FillRectangle(ny, 0, 200, 176, 20);
-            e.FillRectangle(ny, 170, 20, 6, 124);
-            wg.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
-            wg.Width = 1;
-            e.DrawRectangle(wg, 170, 20, 7, 124);
-            e.DrawRectangle(wg, -1, 200, 89, 21);
-            e.DrawRectangle(wg, 88, 200, 90, 21);
-            ny.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
-            e.DrawString("发送", berth, ny, 30, 202);
-            e.DrawString("菜单", berth, ny, 115, 202);
-            berth.Dispose();
+            brush.Color = Color.FromArgb(255, colordata.COLOR_STATIC);
+            e.FillRectangle(brush, 3, 23, 47, 15);
+            e.FillRectangle(brush, 3, 43, 35, 15);
+            e.FillRectangle(brush, 3, 63, 35, 15);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_STATICTEXT);
+            e.DrawString("收件人:", font, brush, 3, 23);
+            e.DrawString("抄送:", font, brush, 3, 43);
+            e.DrawString("主题:", font, brush, 3, 63);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_WINDOWTEXT);
+            e.DrawString("user@mail.example", font, brush, 54, 23);
+            e.DrawString("小明接旨！", font, brush, 44, 63);
+            brush.Color = Color.Black;
+            e.FillRectangle(brush, 0, 84, 176, 1);
+            e.FillRectangle(brush, 132, 23, 1, 14);
+            pen.Color = Color.Black;
+            pen.Width = 1;
+            e.DrawRectangle(pen, 54, 21, 118, 18);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_BTNFACE);
+            e.FillRectangle(brush, 0, 200, 176, 20);
+            e.FillRectangle(brush, 170, 20, 6, 124);
+            pen.Color = Color.FromArgb(255, colordata.COLOR_WINDOWFRAME);
+            pen.Width = 1;
+            e.DrawRectangle(pen, 170, 20, 7, 124);
+            e.DrawRectangle(pen, -1, 200, 89, 21);
+            e.DrawRectangle(pen, 88, 200, 90, 21);
+            brush.Color = Color.FromArgb(255, colordata.COLOR_BTNTEXT);
+            e.DrawString("发送", font, brush, 30, 202);
+            e.DrawString("菜单", font, brush, 115, 202);
+            font.Dispose();
           }
             break;
           }
       }
-      ny.Dispose();
-      wg.Dispose();
-      gb.Dispose();
+      brush.Dispose();
+      pen.Dispose();
+      trayBrush.Dispose();
     }
   }
 }
