@@ -54,7 +54,7 @@ namespace dortefen
 		/// Draws the all-day plugin preview at row y on a 176-pixel-wide canvas and returns the y
 		/// where the next plugin starts.
 		/// </summary>
-		public long RawAllDay(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
+		public long DrawAllDay(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
 		{
 			LinearGradientBrush linGrBrush; 
 			SolidBrush sb1;

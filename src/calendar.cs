@@ -51,7 +51,7 @@ namespace dortefen
 		/// Draws the calendar preview and returns the next y; it follows the all-day layout but is
 		/// drawn whenever selected or y is below 200.
 		/// </summary>
-		public long RawCalendar(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
+		public long DrawCalendar(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
 		{
 			LinearGradientBrush linGrBrush; 
 			SolidBrush sb1;

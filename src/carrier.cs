@@ -54,7 +54,7 @@ namespace dortefen
 		/// <summary>
 		/// Draws the carrier/date/time preview using the live clock, then returns the next y.
 		/// </summary>
-		public long RawCarrier(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
+		public long DrawCarrier(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
 		{
 			LinearGradientBrush linGrBrush; 
 			SolidBrush sb1;

@@ -188,7 +188,7 @@ namespace dortefen {
               e.FillRectangle(brush, 0, 0, 176, 200);
             }
             long Num = 0;
-            // Num is threaded through the panels: each Raw call receives the running value
+            // Num is threaded through the panels: each Draw call receives the running value
             // returned by the previous panel and returns the next one. Panel order in PlugArray
             // therefore decides where each panel lands.
             for (long i = 0; i < PlugNum; i++) {
@@ -205,43 +205,43 @@ namespace dortefen {
               switch (PlugArray[i].ToString()) {
                 case "dortefen.icobar": {
                     // DangSel == i marks only the selected panel for highlighted drawing.
-                    Num = ((icobar)(PlugArray[i])).RawIcon(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp);
+                    Num = ((icobar)(PlugArray[i])).DrawIcon(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp);
                     break;
                   }
                 case "dortefen.mru": {
-                    Num = ((mru)(PlugArray[i])).RawMru(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
+                    Num = ((mru)(PlugArray[i])).DrawMru(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
                     break;
                   }
                 case "dortefen.carrier": {
-                    Num = ((carrier)(PlugArray[i])).RawCarrier(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
+                    Num = ((carrier)(PlugArray[i])).DrawCarrier(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
                     break;
                   }
                 case "dortefen.calendar": {
-                    Num = ((calendar)(PlugArray[i])).RawCalendar(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
+                    Num = ((calendar)(PlugArray[i])).DrawCalendar(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
                     break;
                   }
                 case "dortefen.allday": {
-                    Num = ((allday)(PlugArray[i])).RawAllDay(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
+                    Num = ((allday)(PlugArray[i])).DrawAllDay(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
                     break;
                   }
                 case "dortefen.message": {
-                    Num = ((message)(PlugArray[i])).RawMessage(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
+                    Num = ((message)(PlugArray[i])).DrawMessage(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
                     break;
                   }
                 case "dortefen.ownerinfo": {
-                    Num = ((ownerinfo)(PlugArray[i])).RawOwnerInfo(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
+                    Num = ((ownerinfo)(PlugArray[i])).DrawOwnerInfo(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
                     break;
                   }
                 case "dortefen.misscalls": {
-                    Num = ((misscalls)(PlugArray[i])).RawMissCalls(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
+                    Num = ((misscalls)(PlugArray[i])).DrawMissCalls(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
                     break;
                   }
                 case "dortefen.profile": {
-                    Num = ((profile)(PlugArray[i])).RawProFile(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
+                    Num = ((profile)(PlugArray[i])).DrawProfile(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
                     break;
                   }
                 case "dortefen.user": {
-                    Num = ((user)(PlugArray[i])).Rawuser(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
+                    Num = ((user)(PlugArray[i])).DrawUser(e, Num, (DangSel == i), ((plugdef)(plugarray[0])).SelBmp, ((plugdef)(plugarray[0])));
                     break;
                   }
               }

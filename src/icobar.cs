@@ -57,7 +57,7 @@ public class icobar : System.ComponentModel.Component
    /// Draws the 20-pixel title bar at row y of a 176-pixel-wide preview and returns the y where the
    /// next panel starts. When nothing is drawn, y comes back unchanged.
    /// </summary>
-   public long RawIcon(System.Drawing.Graphics l, long y, System.Boolean SelPlug, System.Drawing.Bitmap b)
+   public long DrawIcon(System.Drawing.Graphics l, long y, System.Boolean SelPlug, System.Drawing.Bitmap b)
    {
       System.Drawing.Drawing2D.LinearGradientBrush mybrush;
       System.Drawing.SolidBrush brush = new SolidBrush(Color.FromArgb(255, icobar1.bgcolor));

@@ -57,7 +57,7 @@ public class message : System.ComponentModel.Component
    /// Draws the message panel at row y, using def for padding, and returns y advanced by
    /// message1.Height. When the panel is skipped, y comes back unchanged.
    /// </summary>
-   public long RawMessage(System.Drawing.Graphics l, long y, System.Boolean SelPlug, System.Drawing.Bitmap b, plugdef def)
+   public long DrawMessage(System.Drawing.Graphics l, long y, System.Boolean SelPlug, System.Drawing.Bitmap b, plugdef def)
    {
       System.Drawing.Drawing2D.LinearGradientBrush mybrush;
       System.Drawing.SolidBrush brush = new SolidBrush(Color.FromArgb(255, message1.bgcolor));

@@ -56,7 +56,7 @@ public class misscalls : System.ComponentModel.Component
    /// Draws the missed-calls panel at row y and returns the next y, or the same y when the panel is
    /// not drawn.
    /// </summary>
-   public long RawMissCalls(System.Drawing.Graphics l, long y, System.Boolean SelPlug, System.Drawing.Bitmap b, plugdef def)
+   public long DrawMissCalls(System.Drawing.Graphics l, long y, System.Boolean SelPlug, System.Drawing.Bitmap b, plugdef def)
    {
       System.Drawing.Drawing2D.LinearGradientBrush mybrush;
       System.Drawing.SolidBrush brush = new SolidBrush(Color.FromArgb(255, misscalls1.bgcolor));

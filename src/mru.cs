@@ -80,7 +80,7 @@ public class mru : System.ComponentModel.Component
    /// Draws the recent-applications panel at row y and returns y advanced by mru1.Height, or
    /// unchanged when skipped.
    /// </summary>
-   public long RawMru(System.Drawing.Graphics l, long y, System.Boolean SelPlug, System.Drawing.Bitmap b, plugdef def)
+   public long DrawMru(System.Drawing.Graphics l, long y, System.Boolean SelPlug, System.Drawing.Bitmap b, plugdef def)
    {
       System.Drawing.Drawing2D.LinearGradientBrush mybrush;
       System.Drawing.SolidBrush brush = new SolidBrush(Color.FromArgb(255, mru1.bgcolor));

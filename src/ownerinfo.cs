@@ -64,7 +64,7 @@ namespace dortefen
 		/// SelPlug is false and y is already 200 or more, nothing is drawn and y comes back
 		/// unchanged.
 		/// </summary>
-		public long RawOwnerInfo(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
+		public long DrawOwnerInfo(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
 		{
 
 			SolidBrush s =new SolidBrush(Color.FromArgb(255,ownerinfo1.bgcolor));

@@ -63,7 +63,7 @@ namespace dortefen
 		/// Same layout rules as the other strips: returns the next y, and skips drawing once y
 		/// reaches 200 unless this strip is selected.
 		/// </summary>
-		public long RawProFile(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
+		public long DrawProfile(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
 		{
 
 			SolidBrush s =new SolidBrush(Color.FromArgb(255,profile1.bgcolor));

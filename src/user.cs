@@ -61,7 +61,7 @@ namespace dortefen
 		/// Draws a placeholder strip for a custom plugin using only the shared plugdef styling. The
 		/// height comes from user1. Returns the next y.
 		/// </summary>
-		public long Rawuser(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
+		public long DrawUser(Graphics l,long y,bool SelPlug,Bitmap b,plugdef def)
 		{
 
 			SolidBrush s =new SolidBrush(Color.FromArgb(255,def.bgcolor));
