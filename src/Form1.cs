@@ -1791,8 +1791,8 @@ namespace dortefen
 			node =xmlDoc1.CreateElement("characteristic");
 			((XmlElement)node).SetAttribute("type","FileOperation");
 			XmlElement node2=xmlDoc1.CreateElement("characteristic");
-			((XmlElement)node2).SetAttribute("type","%CE19%\\Home");
-			((XmlElement)node2).SetAttribute("translation","install");
+			node2.SetAttribute("type","%CE19%\\Home");
+			node2.SetAttribute("translation","install");
 			XmlNode node3=xmlDoc1.CreateElement("characteristic");
 			((XmlElement)node3).SetAttribute("type","MakeDir");
 			node2.AppendChild(node3);
@@ -1822,7 +1822,7 @@ namespace dortefen
 				node4.AppendChild(node5);
 				node3.AppendChild(node4);
 				node2.AppendChild(node3);
-				((Image)(((plugdef)homescreen1.plugarray[0]).SelBmp)).Save(lf+"def.001",System.Drawing.Imaging.ImageFormat.Jpeg);
+				((plugdef)homescreen1.plugarray[0]).SelBmp.Save(lf+"def.001",System.Drawing.Imaging.ImageFormat.Jpeg);
 				pa=pa+lf+"def.001 ";		
 			}
 
@@ -1838,7 +1838,7 @@ namespace dortefen
 			node=xmlDoc1.CreateElement("characteristic");
 			((XmlElement)node).SetAttribute("type","Home");
 			node2=xmlDoc1.CreateElement("characteristic");
-			((XmlElement)node2).SetAttribute("type","HKCU\\ControlPanel\\Home");
+			node2.SetAttribute("type","HKCU\\ControlPanel\\Home");
 			node3=xmlDoc1.CreateElement("parm");
 			((XmlElement)node3).SetAttribute("name","Scheme");
 			((XmlElement)node3).SetAttribute("value","%CE19%\\Home\\"+l+".home.xml");
@@ -1890,7 +1890,7 @@ namespace dortefen
 							node.AppendChild(node1);
 							l2.AppendChild(node);
 							pa=pa+ph+((mru)homescreen1.plugarray[p]).mru1.lp+"mru.002 ";	
-							((Image)(((mru)homescreen1.plugarray[p]).mru1.SelBmp)).Save(ph+((mru)homescreen1.plugarray[p]).mru1.lp+"mru.002",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((mru)homescreen1.plugarray[p]).mru1.SelBmp.Save(ph+((mru)homescreen1.plugarray[p]).mru1.lp+"mru.002",System.Drawing.Imaging.ImageFormat.Jpeg);
 						}
 						if (((mru)homescreen1.plugarray[p]).mru1.ButtonBmp!=null)
 						{
@@ -1908,7 +1908,7 @@ namespace dortefen
 							// The button image is saved as BMP, and the other images as JPEG, to
 							// match the installed extensions.
 							pa=pa+ph+((mru)homescreen1.plugarray[p]).mru1.lbp+"mrubut.003 ";	
-							((Image)(((mru)homescreen1.plugarray[p]).mru1.ButtonBmp)).Save(ph+((mru)homescreen1.plugarray[p]).mru1.lbp+"mrubut.003",System.Drawing.Imaging.ImageFormat.Bmp);
+							((mru)homescreen1.plugarray[p]).mru1.ButtonBmp.Save(ph+((mru)homescreen1.plugarray[p]).mru1.lbp+"mrubut.003",System.Drawing.Imaging.ImageFormat.Bmp);
 						}
 						break;
 					case "dortefen.carrier":
@@ -1930,7 +1930,7 @@ namespace dortefen
 							node.AppendChild(node1);
 							l2.AppendChild(node);
 							pa=pa+ph+((calendar)homescreen1.plugarray[p]).calendar1.lp+"cal.004 ";	
-							((Image)(((calendar)homescreen1.plugarray[p]).calendar1.SelBmp)).Save(ph+((calendar)homescreen1.plugarray[p]).calendar1.lp+"cal.004",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((calendar)homescreen1.plugarray[p]).calendar1.SelBmp.Save(ph+((calendar)homescreen1.plugarray[p]).calendar1.lp+"cal.004",System.Drawing.Imaging.ImageFormat.Jpeg);
 						}
 						break;
 					case "dortefen.allday":
@@ -1949,7 +1949,7 @@ namespace dortefen
 							node.AppendChild(node1);
 							l2.AppendChild(node);
 							pa=pa+ph+((allday)homescreen1.plugarray[p]).allday1.lp+"all.005 ";	
-							((Image)(((allday)homescreen1.plugarray[p]).allday1.SelBmp)).Save(ph+((allday)homescreen1.plugarray[p]).allday1.lp+"all.005",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((allday)homescreen1.plugarray[p]).allday1.SelBmp.Save(ph+((allday)homescreen1.plugarray[p]).allday1.lp+"all.005",System.Drawing.Imaging.ImageFormat.Jpeg);
 						}
 						break;
 					case "dortefen.message":
@@ -1968,7 +1968,7 @@ namespace dortefen
 							node.AppendChild(node1);
 							l2.AppendChild(node);
 							pa=pa+ph+((message)homescreen1.plugarray[p]).message1.lp+"mes.006 ";	
-							((Image)(((message)homescreen1.plugarray[p]).message1.SelBmp)).Save(ph+((message)homescreen1.plugarray[p]).message1.lp+"mes.006",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((message)homescreen1.plugarray[p]).message1.SelBmp.Save(ph+((message)homescreen1.plugarray[p]).message1.lp+"mes.006",System.Drawing.Imaging.ImageFormat.Jpeg);
 						}
 						break;
 					case "dortefen.ownerinfo":
@@ -1990,7 +1990,7 @@ namespace dortefen
 							node.AppendChild(node1);
 							l2.AppendChild(node);
 							pa=pa+ph+((misscalls)homescreen1.plugarray[p]).misscalls1.lp+"mis.007 ";	
-							((Image)(((misscalls)homescreen1.plugarray[p]).misscalls1.SelBmp)).Save(ph+((misscalls)homescreen1.plugarray[p]).misscalls1.lp+"mis.007",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((misscalls)homescreen1.plugarray[p]).misscalls1.SelBmp.Save(ph+((misscalls)homescreen1.plugarray[p]).misscalls1.lp+"mis.007",System.Drawing.Imaging.ImageFormat.Jpeg);
 						}
 						break;
 					case "dortefen.profile":
@@ -2009,7 +2009,7 @@ namespace dortefen
 							node.AppendChild(node1);
 							l2.AppendChild(node);
 							pa=pa+ph+((profile)homescreen1.plugarray[p]).profile1.lp+"pro.008 ";	
-							((Image)(((profile)homescreen1.plugarray[p]).profile1.SelBmp)).Save(ph+((profile)homescreen1.plugarray[p]).profile1.lp+"pro.008",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((profile)homescreen1.plugarray[p]).profile1.SelBmp.Save(ph+((profile)homescreen1.plugarray[p]).profile1.lp+"pro.008",System.Drawing.Imaging.ImageFormat.Jpeg);
 						}
 						break;
 					case "dortefen.user":
@@ -2038,7 +2038,7 @@ namespace dortefen
 			((plugdef)homescreen1.plugarray[0]).SaveXml(rootNode,xmlDoc,color1.Color);
 			if (((plugdef)homescreen1.plugarray[0]).SelBmp!=null) 
 			{
-				((Image)(((plugdef)homescreen1.plugarray[0]).SelBmp)).Save(ph+"def.001",System.Drawing.Imaging.ImageFormat.Jpeg);
+				((plugdef)homescreen1.plugarray[0]).SelBmp.Save(ph+"def.001",System.Drawing.Imaging.ImageFormat.Jpeg);
 				pb=pb+((plugdef)homescreen1.plugarray[0]).lp+"def.jpg;";
 				pa=pa+ph+"def.001;";
 			}
@@ -2055,13 +2055,13 @@ namespace dortefen
 						((mru)homescreen1.plugarray[p]).mru1.SaveXml(rootNode,xmlDoc,color1.Color);
 						if (((mru)homescreen1.plugarray[p]).mru1.SelBmp!=null)
 						{
-							((Image)(((mru)homescreen1.plugarray[p]).mru1.SelBmp)).Save(ph+((mru)homescreen1.plugarray[p]).mru1.lp+"mru.002",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((mru)homescreen1.plugarray[p]).mru1.SelBmp.Save(ph+((mru)homescreen1.plugarray[p]).mru1.lp+"mru.002",System.Drawing.Imaging.ImageFormat.Jpeg);
 							pb=pb+((mru)homescreen1.plugarray[p]).mru1.lp+"mru.jpg;";
 							pa=pa+ph+((mru)homescreen1.plugarray[p]).mru1.lp+"mru.002;";
 						}
 						if (((mru)homescreen1.plugarray[p]).mru1.ButtonBmp!=null)
 						{
-							((Image)(((mru)homescreen1.plugarray[p]).mru1.ButtonBmp)).Save(ph+((mru)homescreen1.plugarray[p]).mru1.lbp+"mrubut.003",System.Drawing.Imaging.ImageFormat.Bmp);
+							((mru)homescreen1.plugarray[p]).mru1.ButtonBmp.Save(ph+((mru)homescreen1.plugarray[p]).mru1.lbp+"mrubut.003",System.Drawing.Imaging.ImageFormat.Bmp);
 							pb=pb+((mru)homescreen1.plugarray[p]).mru1.lbp+"mrubut.bmp;";
 							pa=pa+ph+((mru)homescreen1.plugarray[p]).mru1.lbp+"mrubut.003;";
 						}
@@ -2073,7 +2073,7 @@ namespace dortefen
 						((calendar)homescreen1.plugarray[p]).calendar1.SaveXml(rootNode,xmlDoc,color1.Color);
 						if (((calendar)homescreen1.plugarray[p]).calendar1.SelBmp!=null)
 						{
-							((Image)(((calendar)homescreen1.plugarray[p]).calendar1.SelBmp)).Save(ph+((calendar)homescreen1.plugarray[p]).calendar1.lp+"cal.004",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((calendar)homescreen1.plugarray[p]).calendar1.SelBmp.Save(ph+((calendar)homescreen1.plugarray[p]).calendar1.lp+"cal.004",System.Drawing.Imaging.ImageFormat.Jpeg);
 							pb=pb+((calendar)homescreen1.plugarray[p]).calendar1.lp+"cal.jpg;";
 							pa=pa+ph+((calendar)homescreen1.plugarray[p]).calendar1.lp+"cal.004;";
 						}
@@ -2082,7 +2082,7 @@ namespace dortefen
 						((allday)homescreen1.plugarray[p]).allday1.SaveXml(rootNode,xmlDoc,color1.Color);
 						if (((allday)homescreen1.plugarray[p]).allday1.SelBmp!=null)
 						{
-							((Image)(((allday)homescreen1.plugarray[p]).allday1.SelBmp)).Save(ph+((allday)homescreen1.plugarray[p]).allday1.lp+"all.005",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((allday)homescreen1.plugarray[p]).allday1.SelBmp.Save(ph+((allday)homescreen1.plugarray[p]).allday1.lp+"all.005",System.Drawing.Imaging.ImageFormat.Jpeg);
 							pb=pb+((allday)homescreen1.plugarray[p]).allday1.lp+"all.jpg;";
 							pa=pa+ph+((allday)homescreen1.plugarray[p]).allday1.lp+"all.005;";
 						}
@@ -2091,7 +2091,7 @@ namespace dortefen
 						((message)homescreen1.plugarray[p]).message1.SaveXml(rootNode,xmlDoc,color1.Color);
 						if (((message)homescreen1.plugarray[p]).message1.SelBmp!=null)
 						{
-							((Image)(((message)homescreen1.plugarray[p]).message1.SelBmp)).Save(ph+((message)homescreen1.plugarray[p]).message1.lp+"mes.006",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((message)homescreen1.plugarray[p]).message1.SelBmp.Save(ph+((message)homescreen1.plugarray[p]).message1.lp+"mes.006",System.Drawing.Imaging.ImageFormat.Jpeg);
 							pb=pb+((message)homescreen1.plugarray[p]).message1.lp+"mes.jpg;";
 							pa=pa+ph+((message)homescreen1.plugarray[p]).message1.lp+"mes.006;";
 						}
@@ -2103,7 +2103,7 @@ namespace dortefen
 						((misscalls)homescreen1.plugarray[p]).misscalls1.SaveXml(rootNode,xmlDoc,color1.Color);
 						if (((misscalls)homescreen1.plugarray[p]).misscalls1.SelBmp!=null)
 						{
-							((Image)(((misscalls)homescreen1.plugarray[p]).misscalls1.SelBmp)).Save(ph+((misscalls)homescreen1.plugarray[p]).misscalls1.lp+"mis.007",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((misscalls)homescreen1.plugarray[p]).misscalls1.SelBmp.Save(ph+((misscalls)homescreen1.plugarray[p]).misscalls1.lp+"mis.007",System.Drawing.Imaging.ImageFormat.Jpeg);
 							pb=pb+((misscalls)homescreen1.plugarray[p]).misscalls1.lp+"mis.jpg;";
 							pa=pa+ph+((misscalls)homescreen1.plugarray[p]).misscalls1.lp+"mis.007;";
 						}
@@ -2112,7 +2112,7 @@ namespace dortefen
 						((profile)homescreen1.plugarray[p]).profile1.SaveXml(rootNode,xmlDoc,color1.Color);
 						if (((profile)homescreen1.plugarray[p]).profile1.SelBmp!=null)
 						{
-							((Image)(((profile)homescreen1.plugarray[p]).profile1.SelBmp)).Save(ph+((profile)homescreen1.plugarray[p]).profile1.lp+"pro.008",System.Drawing.Imaging.ImageFormat.Jpeg);
+							((profile)homescreen1.plugarray[p]).profile1.SelBmp.Save(ph+((profile)homescreen1.plugarray[p]).profile1.lp+"pro.008",System.Drawing.Imaging.ImageFormat.Jpeg);
 							pb=pb+((profile)homescreen1.plugarray[p]).profile1.lp+"pro.jpg;";
 							pa=pa+ph+((profile)homescreen1.plugarray[p]).profile1.lp+"pro.008;";
 						}

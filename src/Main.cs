@@ -56,7 +56,7 @@ namespace dortefen
 				//先发送要向服务器提出的内容，如果服务器没有响应，将返回SocketException的错误。 
 				try  
 				{  
-					tcpSocket.Send(sendbyte, sendbyte.Length,(System.Net.Sockets.SocketFlags)0);//发送数据到Web服务器。
+					tcpSocket.Send(sendbyte, sendbyte.Length,System.Net.Sockets.SocketFlags.None);//发送数据到Web服务器。
 				}  
 				catch 
 				{
@@ -72,7 +72,7 @@ namespace dortefen
 				while(true)
 
 				{
-					nbytes=tcpSocket.Receive(rebyte, rebyte.Length, 0);
+					nbytes=tcpSocket.Receive(rebyte, rebyte.Length, System.Net.Sockets.SocketFlags.None);
 
 					if (nbytes>0)
 					{

@@ -101,7 +101,7 @@ namespace dortefen
 					{
 						linGrBrush.LinearColors[0]=Color.FromArgb(255,allday1.leftcolor);
 						linGrBrush.LinearColors[1]=Color.FromArgb(255,allday1.rightcolor);
-						l.FillRectangle((Brush)linGrBrush,0,y,176,allday1.Height);
+						l.FillRectangle(linGrBrush,0,y,176,allday1.Height);
 
 					}
 					else
@@ -109,7 +109,7 @@ namespace dortefen
 						if(!allday1.Tbg)
 						{
 							sb1.Color=Color.FromArgb(255,allday1.bgcolor);
-							l.FillRectangle((Brush)sb1,0,y,176,allday1.Height);
+							l.FillRectangle(sb1,0,y,176,allday1.Height);
 
 						}	
 
@@ -122,7 +122,7 @@ namespace dortefen
 				if(SelPlug==true&&!allday1.SelTbg)
 				{
 					sb1.Color=Color.FromArgb(255,allday1.SelBgcolor);
-					l.FillRectangle((Brush)sb1,0,y,176,allday1.Height);
+					l.FillRectangle(sb1,0,y,176,allday1.Height);
 
 				}
 				if(allday1.showsubject)
@@ -160,12 +160,12 @@ namespace dortefen
 						StrFormat.Alignment=System.Drawing.StringAlignment.Far;
 						// Right-aligned text is anchored at its far edge, 176 minus right padding
 						// plus 3, then shifted by subjectx.
-						l.DrawString(allday1.subjecttext+"我爱猪猪！"+allday1.subjecttext1,f,(Brush)sb1,176-def.paddRight+3+allday1.subjectx,y+def.paddTop+allday1.subjecty+1,StrFormat);
+						l.DrawString(allday1.subjecttext+"我爱猪猪！"+allday1.subjecttext1,f,sb1,176-def.paddRight+3+allday1.subjectx,y+def.paddTop+allday1.subjecty+1,StrFormat);
 
 					}
 					else
 					{
-						l.DrawString(allday1.subjecttext+"我爱猪猪！"+allday1.subjecttext1,f,(Brush)sb1,def.paddLeft-3+allday1.subjectx,y+def.paddTop+allday1.subjecty+1);
+						l.DrawString(allday1.subjecttext+"我爱猪猪！"+allday1.subjecttext1,f,sb1,def.paddLeft-3+allday1.subjectx,y+def.paddTop+allday1.subjecty+1);
 
 					}
 					
@@ -176,7 +176,7 @@ namespace dortefen
 				if(allday1.b_borderWidth>0)
 				{
 					sb1.Color=Color.FromArgb(255,allday1.b_bordercolor);
-					l.FillRectangle((Brush)sb1,0,y+allday1.Height-allday1.b_borderWidth,176,allday1.b_borderWidth);
+					l.FillRectangle(sb1,0,y+allday1.Height-allday1.b_borderWidth,176,allday1.b_borderWidth);
 
 				}
 				// The plugin's band is reserved even when no subject text is shown.

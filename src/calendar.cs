@@ -89,7 +89,7 @@ namespace dortefen
 					{
 						linGrBrush.LinearColors[0]=Color.FromArgb(255,calendar1.leftcolor);
 						linGrBrush.LinearColors[1]=Color.FromArgb(255,calendar1.rightcolor);
-						l.FillRectangle((Brush)linGrBrush,0,y,176,calendar1.Height);
+						l.FillRectangle(linGrBrush,0,y,176,calendar1.Height);
 
 					}
 					else
@@ -97,7 +97,7 @@ namespace dortefen
 						if(!calendar1.Tbg)
 						{
 							sb1.Color=Color.FromArgb(255,calendar1.bgcolor);
-							l.FillRectangle((Brush)sb1,0,y,176,calendar1.Height);
+							l.FillRectangle(sb1,0,y,176,calendar1.Height);
 
 						}	
 
@@ -110,7 +110,7 @@ namespace dortefen
 				if(SelPlug==true&&!calendar1.SelTbg)
 				{
 					sb1.Color=Color.FromArgb(255,calendar1.SelBgcolor);
-					l.FillRectangle((Brush)sb1,0,y,176,calendar1.Height);
+					l.FillRectangle(sb1,0,y,176,calendar1.Height);
 
 				}
 				// Subject, time and location each draw sample text, padded with the configured
@@ -148,12 +148,12 @@ namespace dortefen
 					if(!calendar1.subjectleft)
 					{
 						StrFormat.Alignment=System.Drawing.StringAlignment.Far;
-						l.DrawString(calendar1.subjecttext+"给猪猪写信！"+calendar1.subjecttext1,f,(Brush)sb1,176-def.paddRight+3+calendar1.subjectx,y+def.paddTop+calendar1.subjecty+1,StrFormat);
+						l.DrawString(calendar1.subjecttext+"给猪猪写信！"+calendar1.subjecttext1,f,sb1,176-def.paddRight+3+calendar1.subjectx,y+def.paddTop+calendar1.subjecty+1,StrFormat);
 
 					}
 					else
 					{
-						l.DrawString(calendar1.subjecttext+"给猪猪写信！"+calendar1.subjecttext1,f,(Brush)sb1,def.paddLeft-3+calendar1.subjectx,y+def.paddTop+calendar1.subjecty+1);
+						l.DrawString(calendar1.subjecttext+"给猪猪写信！"+calendar1.subjecttext1,f,sb1,def.paddLeft-3+calendar1.subjectx,y+def.paddTop+calendar1.subjecty+1);
 
 					}
 
@@ -197,12 +197,12 @@ namespace dortefen
 					if(!calendar1.timeleft)
 					{
 						StrFormat.Alignment=System.Drawing.StringAlignment.Far;
-						l.DrawString(calendar1.timetext+"12:00"+calendar1.timetext1,f,(Brush)sb1,176-def.paddRight+3+calendar1.timex,y+def.paddTop+calendar1.timey+1,StrFormat);
+						l.DrawString(calendar1.timetext+"12:00"+calendar1.timetext1,f,sb1,176-def.paddRight+3+calendar1.timex,y+def.paddTop+calendar1.timey+1,StrFormat);
 
 					}
 					else
 					{
-						l.DrawString(calendar1.timetext+"12:00"+calendar1.timetext1,f,(Brush)sb1,def.paddLeft-3+calendar1.timex,y+def.paddTop+calendar1.timey+1);
+						l.DrawString(calendar1.timetext+"12:00"+calendar1.timetext1,f,sb1,def.paddLeft-3+calendar1.timex,y+def.paddTop+calendar1.timey+1);
 
 					}
 
@@ -242,12 +242,12 @@ namespace dortefen
 					if(!calendar1.locationleft)
 					{
 						StrFormat.Alignment=System.Drawing.StringAlignment.Far;
-						l.DrawString(calendar1.locationtext+"家"+calendar1.locationtext1,f,(Brush)sb1,176-def.paddRight+3+calendar1.locationx,y+def.paddTop+calendar1.locationy+1,StrFormat);
+						l.DrawString(calendar1.locationtext+"家"+calendar1.locationtext1,f,sb1,176-def.paddRight+3+calendar1.locationx,y+def.paddTop+calendar1.locationy+1,StrFormat);
 
 					}
 					else
 					{
-						l.DrawString(calendar1.locationtext+"家"+calendar1.locationtext1,f,(Brush)sb1,def.paddLeft-3+calendar1.locationx,y+def.paddTop+calendar1.locationy+1);
+						l.DrawString(calendar1.locationtext+"家"+calendar1.locationtext1,f,sb1,def.paddLeft-3+calendar1.locationx,y+def.paddTop+calendar1.locationy+1);
 
 					}
 
@@ -258,7 +258,7 @@ namespace dortefen
 				if(calendar1.b_borderWidth>0)
 				{
 					sb1.Color=Color.FromArgb(255,calendar1.b_bordercolor);
-					l.FillRectangle((Brush)sb1,0,y+calendar1.Height-calendar1.b_borderWidth,176,calendar1.b_borderWidth);
+					l.FillRectangle(sb1,0,y+calendar1.Height-calendar1.b_borderWidth,176,calendar1.b_borderWidth);
 
 				}
 				// The next plugin starts directly below this one's full Height.

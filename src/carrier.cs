@@ -84,7 +84,7 @@ namespace dortefen
 				{
 					linGrBrush.LinearColors[0]=Color.FromArgb(255,carrier1.leftcolor);
 					linGrBrush.LinearColors[1]=Color.FromArgb(255,carrier1.rightcolor);
-					l.FillRectangle((Brush)linGrBrush,0,y,176,carrier1.Height);
+					l.FillRectangle(linGrBrush,0,y,176,carrier1.Height);
 
 				}
 				else
@@ -92,7 +92,7 @@ namespace dortefen
 					if(!carrier1.Tbg)
 					{
 						sb1.Color=Color.FromArgb(255,carrier1.bgcolor);
-						l.FillRectangle((Brush)sb1,0,y,176,carrier1.Height);
+						l.FillRectangle(sb1,0,y,176,carrier1.Height);
 
 					}	
 
@@ -118,12 +118,12 @@ namespace dortefen
 						StrFormat.Alignment=System.Drawing.StringAlignment.Far;
 						// The vertical position uses paddTop-2, whereas the other plugins use
 						// paddTop+1, so carrier text sits 3 pixels higher.
-						l.DrawString(carrier1.cartext+"猪猪移动"+carrier1.cartext1,f,(Brush)sb1,176-def.paddRight+3+carrier1.carx,def.paddTop-2+y+carrier1.cary,StrFormat);
+						l.DrawString(carrier1.cartext+"猪猪移动"+carrier1.cartext1,f,sb1,176-def.paddRight+3+carrier1.carx,def.paddTop-2+y+carrier1.cary,StrFormat);
 
 					}
 					else
 					{
-						l.DrawString(carrier1.cartext+"猪猪移动"+carrier1.cartext1,f,(Brush)sb1,def.paddLeft-3+carrier1.carx,def.paddTop-2+y+carrier1.cary);
+						l.DrawString(carrier1.cartext+"猪猪移动"+carrier1.cartext1,f,sb1,def.paddLeft-3+carrier1.carx,def.paddTop-2+y+carrier1.cary);
 
 					}
 
@@ -161,12 +161,12 @@ namespace dortefen
 					if(!carrier1.dateleft)
 					{
 						StrFormat.Alignment=System.Drawing.StringAlignment.Far;
-						l.DrawString(s,f,(Brush)sb1,176-def.paddRight+3+carrier1.datex,def.paddTop-2+y+carrier1.datey,StrFormat);
+						l.DrawString(s,f,sb1,176-def.paddRight+3+carrier1.datex,def.paddTop-2+y+carrier1.datey,StrFormat);
 
 					}
 					else
 					{
-						l.DrawString(s,f,(Brush)sb1,def.paddLeft-3+carrier1.datex,def.paddTop-2+y+carrier1.datey);
+						l.DrawString(s,f,sb1,def.paddLeft-3+carrier1.datex,def.paddTop-2+y+carrier1.datey);
 
 					}
 
@@ -201,12 +201,12 @@ namespace dortefen
 					if(!carrier1.timeleft)
 					{
 						StrFormat.Alignment=System.Drawing.StringAlignment.Far;
-						l.DrawString(s,f,(Brush)sb1,176-def.paddRight+3+carrier1.timex,def.paddTop-2+y+carrier1.timey,StrFormat);
+						l.DrawString(s,f,sb1,176-def.paddRight+3+carrier1.timex,def.paddTop-2+y+carrier1.timey,StrFormat);
 
 					}
 					else
 					{
-						l.DrawString(s,f,(Brush)sb1,def.paddLeft-3+carrier1.timex,def.paddTop-2+y+carrier1.timey);
+						l.DrawString(s,f,sb1,def.paddLeft-3+carrier1.timex,def.paddTop-2+y+carrier1.timey);
 
 					}
 
@@ -217,7 +217,7 @@ namespace dortefen
 				if(carrier1.b_borderWidth>0)
 				{
 					sb1.Color=Color.FromArgb(255,carrier1.b_bordercolor);
-					l.FillRectangle((Brush)sb1,0,y+carrier1.Height-carrier1.b_borderWidth,176,carrier1.b_borderWidth);
+					l.FillRectangle(sb1,0,y+carrier1.Height-carrier1.b_borderWidth,176,carrier1.b_borderWidth);
 
 				}
 				y+=carrier1.Height;
