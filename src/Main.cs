@@ -49,9 +49,7 @@ namespace dortefen
     
 				string strGet="GET /up/up.txt HTTP/1.1\r\nAccept: */*\r\nAccept: text/htm\r\nHost: "+dizhi+"\r\nConnection: Close\r\n\r\n";
 
-				byte [] sendbyte=new byte[1024];//向服务器发送Get命令。
-
-				sendbyte=System.Text.Encoding.ASCII.GetBytes(strGet);
+				byte [] sendbyte=System.Text.Encoding.ASCII.GetBytes(strGet);//向服务器发送Get命令。
     
 				//先发送要向服务器提出的内容，如果服务器没有响应，将返回SocketException的错误。 
 				try  
@@ -87,11 +85,9 @@ namespace dortefen
 					}
 				}
  
-				string strs=strData;
-
 				string[] ss;
 
-				ss=strs.Split('\n');//分割字符串。
+				ss=strData.Split('\n');//分割字符串。
 
 				for (int i=0;i<ss.Length;i++)
 				{
