@@ -39,8 +39,8 @@ namespace dortefen
 			this.SelBmp=homebmp;
 			this.fontleft=true;
 			this.fontname="nina";
-			Random ran=new Random();
-			lp=ran.Next(0,9999).ToString("D4");
+			Random rnd=new Random();
+			lp=rnd.Next(0,9999).ToString("D4");
 		}
 		public bool LoadXml(string FileName,homecolor lcolor,OpenFileDialog lopen)
 		{
@@ -138,12 +138,12 @@ namespace dortefen
 				r=((XmlElement)xn).GetAttribute("bgimage");
 				if (r!="")
 				{
-					ChaiText go=new ChaiText(r);
+					ChaiText ct=new ChaiText(r);
 					string path=Path.GetDirectoryName(FileName);
-					FileInfo cor3=new FileInfo(path+"\\"+go.chaifile()); 
-					if (!(cor3.Exists))
+					FileInfo finfo=new FileInfo(path+"\\"+ct.chaifile()); 
+					if (!(finfo.Exists))
 					{
-						lopen.FileName=go.chaifile();
+						lopen.FileName=ct.chaifile();
 						lopen.Filter="所有图片文件|*.jpg;*.gif;*.bmp";
 						if(lopen.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
 						string ff=lopen.FileName;
@@ -155,7 +155,7 @@ namespace dortefen
 					}
 					else
 					{
-						using (Bitmap picture=new Bitmap(System.IO.Path.Combine(path,go.chaifile()))) this.SelBmp=new Bitmap(picture);
+						using (Bitmap picture=new Bitmap(System.IO.Path.Combine(path,ct.chaifile()))) this.SelBmp=new Bitmap(picture);
 					}
 				}
 
@@ -260,8 +260,8 @@ namespace dortefen
 			this.Selectbgcolor=Color.FromArgb(at);
 			this.b_borderWidth=r.ReadInt64();
 			this.Tbg=r.ReadBoolean();
-			bool ss=r.ReadBoolean();
-			if(ss)
+			bool hasimage=r.ReadBoolean();
+			if(hasimage)
 			{				
 				at=r.ReadInt32();//读取图像数据长度
 				byte[] imagebyte=r.ReadBytes(at);//从文件流中读取指定长度的数据-图像数据 

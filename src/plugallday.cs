@@ -85,10 +85,10 @@ namespace dortefen
 			leftcolor = Color.FromArgb(255,25,150,231);
 			rightcolor = Color.FromArgb(255,0,65,148);
 
-			Random Rnd = new Random();			
+			Random rnd = new Random();			
 			// Four-digit tag, zero padded (e.g. 37 becomes "0037"), that prefixes the picture file
 			// name written by SaveXml; it is random, so two panels can draw the same tag.
-			lp = Rnd.Next(0,9999).ToString("D4");//四位数
+			lp = rnd.Next(0,9999).ToString("D4");//四位数
 		}
 
 		/// <summary>
@@ -132,8 +132,8 @@ namespace dortefen
 			leftcolor = lc.COLOR_TRAYGRADLEFT;
 			rightcolor = lc.COLOR_TRAYGRADRIGHT;
 
-			Random Rnd = new Random();			
-			lp = Rnd.Next(0,9999).ToString("D4");//四位数
+			Random rnd = new Random();			
+			lp = rnd.Next(0,9999).ToString("D4");//四位数
 		}
 
 		/// <summary>
@@ -325,16 +325,16 @@ namespace dortefen
 									str = xj1.GetAttribute("bgimage");
 									if(str!="")
 									{
-										ChaiText cnstr = new ChaiText(str);
+										ChaiText ct = new ChaiText(str);
 										
 										string DirName = System.IO.Path.GetDirectoryName(FileName);
 										// The picture is looked up beside the theme file under the
 										// name ChaiText extracts from the stored device path.
-										System.IO.FileInfo tfileinfo = new System.IO.FileInfo(DirName + "\\" + cnstr.chaifile());
+										System.IO.FileInfo finfo = new System.IO.FileInfo(DirName + "\\" + ct.chaifile());
 										
-										if(!tfileinfo.Exists)
+										if(!finfo.Exists)
 										{
-											lopen.FileName = cnstr.chaifile();
+											lopen.FileName = ct.chaifile();
 											lopen.Filter = "所有图片文件|*.jpg;*.gif;*.bmp";
 											// Cancelling the picture prompt aborts the whole load
 											// with false, leaving fields already read changed.
@@ -345,7 +345,7 @@ namespace dortefen
 										}
 										else
 										{
-											using (Bitmap picture=new Bitmap(System.IO.Path.Combine(DirName, cnstr.chaifile()))) SelBmp = new Bitmap(picture);
+											using (Bitmap picture=new Bitmap(System.IO.Path.Combine(DirName, ct.chaifile()))) SelBmp = new Bitmap(picture);
 										}
 									}
 								}
@@ -416,13 +416,13 @@ namespace dortefen
 									str = xj1.InnerXml;
 									if(str != "")
 									{
-										ChaiText cnstr = new ChaiText(str);
+										ChaiText ct = new ChaiText(str);
 										// The text is split around the subject tag into the part
 										// before it and the part after it, the reverse of what
 										// SaveXml joins.
-										cnstr.chai(Convert.ToChar("<").ToString() +  "subject" +Convert.ToChar("/").ToString()   + Convert.ToChar(">"));//"<subject/>"
-										subjecttext = cnstr.text1;
-										subjecttext1 = cnstr.text2;
+										ct.chai(Convert.ToChar("<").ToString() +  "subject" +Convert.ToChar("/").ToString()   + Convert.ToChar(">"));//"<subject/>"
+										subjecttext = ct.text1;
+										subjecttext1 = ct.text2;
 									}
 
 								}
@@ -478,16 +478,16 @@ namespace dortefen
 			w.Write(SelBmp!= null);
 			if(SelBmp != null)
 			{
-				System.IO.MemoryStream memst = new System.IO.MemoryStream();
+				System.IO.MemoryStream ms = new System.IO.MemoryStream();
 				// The picture is copied into a new Bitmap before saving as JPEG, so the encoder
 				// works on that copy rather than on SelBmp itself.
-				Bitmap memymap = new Bitmap(SelBmp);
-				memymap.Save(memst,System.Drawing.Imaging.ImageFormat.Jpeg);
-				memymap.Dispose();
-				byte[] bt = memst.ToArray();
-				w.Write(bt.Length);
-				w.Write(bt);
-				memst.Close();	
+				Bitmap img = new Bitmap(SelBmp);
+				img.Save(ms,System.Drawing.Imaging.ImageFormat.Jpeg);
+				img.Dispose();
+				byte[] imagebyte = ms.ToArray();
+				w.Write(imagebyte.Length);
+				w.Write(imagebyte);
+				ms.Close();	
 			}
 			w.Write(noeventshow);
 
@@ -544,19 +544,19 @@ namespace dortefen
 			SelTbg = r.ReadBoolean();
 
 			
-			bool bp = r.ReadBoolean();
-			if(bp)
+			bool hasimage = r.ReadBoolean();
+			if(hasimage)
 			{
 				nlen = r.ReadInt32();
-				byte[] bt = r.ReadBytes(nlen);
+				byte[] imagebyte = r.ReadBytes(nlen);
 				
-				System.IO.MemoryStream tms = new System.IO.MemoryStream(bt);
+				System.IO.MemoryStream ms = new System.IO.MemoryStream(imagebyte);
 				// The Bitmap is copied out of the stream-backed one because a GDI+ image built
-				// from a stream needs that stream for its lifetime; the copy lets tms be closed.
-				Bitmap btm = new Bitmap(tms); 
-				SelBmp = new Bitmap(btm);
-				btm.Dispose();
-				tms.Close();
+				// from a stream needs that stream for its lifetime; the copy lets ms be closed.
+				Bitmap img = new Bitmap(ms); 
+				SelBmp = new Bitmap(img);
+				img.Dispose();
+				ms.Close();
 			}
 			
 			noeventshow = r.ReadBoolean();

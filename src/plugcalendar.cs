@@ -176,10 +176,10 @@ namespace dortefen
 
 		public void SaveXml(XmlElement home, XmlDocument l, homecolor lc)
 		{
-			XmlElement rom = l.CreateElement("plugin");
-			rom.SetAttribute("clsid", "{865A354A-4A96-4687-B001-C155DC0DBE76}");
-			rom.SetAttribute("name", "calendar");
-			rom.SetAttribute("height", Height.ToString());
+			XmlElement xe = l.CreateElement("plugin");
+			xe.SetAttribute("clsid", "{865A354A-4A96-4687-B001-C155DC0DBE76}");
+			xe.SetAttribute("name", "calendar");
+			xe.SetAttribute("height", Height.ToString());
 			XmlElement bm = l.CreateElement("background");
 			if (Titlebg)
 			{
@@ -213,7 +213,7 @@ namespace dortefen
 			}
 			bm.AppendChild(cha);
 
-			rom.AppendChild(bm);
+			xe.AppendChild(bm);
 			if (showsubject) //主题
 			{
 				bm = l.CreateElement("label");
@@ -259,7 +259,7 @@ namespace dortefen
 				cha.InnerXml = System.Security.SecurityElement.Escape(subjecttext) + "<subject/>" + System.Security.SecurityElement.Escape(subjecttext1);
 				bm.AppendChild(cha);
 
-				rom.AppendChild(bm);
+				xe.AppendChild(bm);
 			}
 			if (showtime) //时间
 			{
@@ -307,7 +307,7 @@ namespace dortefen
 				cha.InnerXml = System.Security.SecurityElement.Escape(timetext) + "<time/>" + System.Security.SecurityElement.Escape(timetext1);
 				bm.AppendChild(cha);
 
-				rom.AppendChild(bm);
+				xe.AppendChild(bm);
 			}
 			if (showlocation) //地点
 			{
@@ -354,9 +354,9 @@ namespace dortefen
 				cha.InnerXml = System.Security.SecurityElement.Escape(locationtext) + "<location/>" + System.Security.SecurityElement.Escape(locationtext1);
 				bm.AppendChild(cha);
 
-				rom.AppendChild(bm);
+				xe.AppendChild(bm);
 			}
-			home.AppendChild(rom);
+			home.AppendChild(xe);
 		}
 
 		/// <summary>
@@ -457,15 +457,15 @@ namespace dortefen
 										lpstr = xe1.GetAttribute("bgimage"); //背景图片
 										if (lpstr != "")
 										{
-											ChaiText z = new ChaiText(lpstr);
+											ChaiText ct = new ChaiText(lpstr);
 											// The image is looked up beside the theme file under
 											// the name taken from the stored path; if absent the
 											// user is asked to locate it.
 											string li = Path.GetDirectoryName(FileName);
-											FileInfo lex = new FileInfo(li + "\\" + z.chaifile());
-											if (!lex.Exists)
+											FileInfo finfo = new FileInfo(li + "\\" + ct.chaifile());
+											if (!finfo.Exists)
 											{
-												lopen.FileName = z.chaifile();
+												lopen.FileName = ct.chaifile();
 												lopen.Filter = "所有图片文件|*.jpg;*.gif;*.bmp";
 												if(lopen.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
 												// An empty file name after the dialog aborts the
@@ -478,7 +478,7 @@ namespace dortefen
 											}
 											else
 											{
-												using (Bitmap picture=new Bitmap(System.IO.Path.Combine(li, z.chaifile()))) SelBmp = new Bitmap(picture);
+												using (Bitmap picture=new Bitmap(System.IO.Path.Combine(li, ct.chaifile()))) SelBmp = new Bitmap(picture);
 											}
 										}
 									}
@@ -606,12 +606,12 @@ namespace dortefen
 											lpstr = xe1.InnerXml;
 											if (lpstr != "")
 											{
-												ChaiText z = new ChaiText(lpstr);
+												ChaiText ct = new ChaiText(lpstr);
 												// Splits the text around the placeholder into the
 												// parts before and after it.
-												z.chai("<subject/>");
-												subjecttext = z.text1;
-												subjecttext1 = z.text2;
+												ct.chai("<subject/>");
+												subjecttext = ct.text1;
+												subjecttext1 = ct.text2;
 											}
 										}
 										if (xe1.Name == "format")
@@ -765,10 +765,10 @@ namespace dortefen
 											lpstr = xe1.InnerXml;
 											if (lpstr != "")
 											{
-												ChaiText z = new ChaiText(lpstr);
-												z.chai("<time/>");
-												timetext = z.text1;
-												timetext1 = z.text2;
+												ChaiText ct = new ChaiText(lpstr);
+												ct.chai("<time/>");
+												timetext = ct.text1;
+												timetext1 = ct.text2;
 											}
 										}
 										if (xe1.Name == "format")
@@ -925,10 +925,10 @@ namespace dortefen
 											lpstr = xe1.InnerXml;
 											if (lpstr != "")
 											{
-												ChaiText z = new ChaiText(lpstr);
-												z.chai("<location/>");
-												locationtext = z.text1;
-												locationtext1 = z.text2;
+												ChaiText ct = new ChaiText(lpstr);
+												ct.chai("<location/>");
+												locationtext = ct.text1;
+												locationtext1 = ct.text2;
 											}
 										}
 										if (xe1.Name == "format")
@@ -999,16 +999,16 @@ namespace dortefen
 			w.Write(SelBmp != null);
 			if (SelBmp != null)
 			{
-				System.IO.MemoryStream lm = new System.IO.MemoryStream();
+				System.IO.MemoryStream ms = new System.IO.MemoryStream();
 				// Saves a copy rather than SelBmp itself, re-encoded as JPEG, so a non-JPEG source
 				// becomes JPEG in the stream.
-				Bitmap lb = new Bitmap(SelBmp);
-				lb.Save(lm, System.Drawing.Imaging.ImageFormat.Jpeg);
-				lb.Dispose();
-				byte[] lby = lm.ToArray();
-				w.Write(lby.Length);
-				w.Write(lby);
-				lm.Close();
+				Bitmap img = new Bitmap(SelBmp);
+				img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+				img.Dispose();
+				byte[] imagebyte = ms.ToArray();
+				w.Write(imagebyte.Length);
+				w.Write(imagebyte);
+				ms.Close();
 			}
 			w.Write(showsubject);
 			w.Write(subjectx);
@@ -1071,18 +1071,18 @@ namespace dortefen
 			SelTbg = r.ReadBoolean();
 			// When the flag is false SelBmp is left untouched, so a previously loaded image
 			// survives a read that has none.
-			bool le = r.ReadBoolean();
-			if (le)
+			bool hasimage = r.ReadBoolean();
+			if (hasimage)
 			{
 				la = r.ReadInt32();
-				byte[] lby = r.ReadBytes(la);
-				System.IO.MemoryStream lm = new System.IO.MemoryStream(lby);
-				Bitmap lb = new Bitmap(lm);
+				byte[] imagebyte = r.ReadBytes(la);
+				System.IO.MemoryStream ms = new System.IO.MemoryStream(imagebyte);
+				Bitmap img = new Bitmap(ms);
 				// Copies the decoded bitmap before the stream is closed, because a GDI+ bitmap
 				// built from a stream needs that stream for its lifetime.
-				SelBmp = new Bitmap(lb);
-				lb.Dispose();
-				lm.Close();
+				SelBmp = new Bitmap(img);
+				img.Dispose();
+				ms.Close();
 			}
 			showsubject = r.ReadBoolean();
 			subjectx = r.ReadInt64();

@@ -159,14 +159,14 @@ namespace dortefen
         public void SaveXml(System.Xml.XmlElement home, System.Xml.XmlDocument l, homecolor lc)
         {
             System.Xml.XmlElement xd;
-            System.Xml.XmlElement xde;
+            System.Xml.XmlElement xe;
             System.Xml.XmlElement xdeText;
-            xde = l.CreateElement("plugin");
+            xe = l.CreateElement("plugin");
             // This fixed clsid and name identify the plugin type in the theme XML, so changing
             // them breaks the link to existing themes.
-            xde.SetAttribute("clsid", "{E09043DF-510E-4841-B652-388316977A7A}");
-            xde.SetAttribute("name", "carrier");
-            xde.SetAttribute("height", Height.ToString());
+            xe.SetAttribute("clsid", "{E09043DF-510E-4841-B652-388316977A7A}");
+            xe.SetAttribute("name", "carrier");
+            xe.SetAttribute("height", Height.ToString());
             xd = l.CreateElement("background");
             if (Titlebg)
             {
@@ -185,7 +185,7 @@ namespace dortefen
             }
             xd.SetAttribute("b-border-color", lc.ReturnColor(b_bordercolor));
             xd.SetAttribute("b-border-width", b_borderWidth.ToString());
-            xde.AppendChild(xd);
+            xe.AppendChild(xd);
             if (showcar)
             {
                 xd = l.CreateElement("label");
@@ -215,10 +215,10 @@ namespace dortefen
                 // <carrier/> element.
                 xdeText.InnerXml = System.Security.SecurityElement.Escape(cartext) + "<carrier/>" + System.Security.SecurityElement.Escape(cartext1);
                 xd.AppendChild(xdeText);
-                xde.AppendChild(xd);
+                xe.AppendChild(xd);
             }
             // A single clock element holds both time and date. AppendChild is called from both
-            // branches, but appending a node that is already in xde moves it to the end rather
+            // branches, but appending a node that is already in xe moves it to the end rather
             // than adding a copy, so one clock element results. When both items are hidden, no
             // clock element is added.
             xd = l.CreateElement("clock");
@@ -257,7 +257,7 @@ namespace dortefen
 
 
                 xd.AppendChild(xdeText);
-                xde.AppendChild(xd);
+                xe.AppendChild(xd);
             }
             if (showdate)
             {
@@ -294,9 +294,9 @@ namespace dortefen
                 }
 
                 xd.AppendChild(xdeText);
-                xde.AppendChild(xd);
+                xe.AppendChild(xd);
             }
-            home.AppendChild(xde);
+            home.AppendChild(xe);
 
 
         }

@@ -105,11 +105,11 @@ namespace dortefen
 			mmstext1="";
 			leftcolor=Color.FromArgb(255,25,150,231);
 			rightcolor=Color.FromArgb(255,0,65,148);
-			Random rand = new Random();
+			Random rnd = new Random();
 			// Four-digit prefix for the exported selected-background image name. Next's upper
 			// bound is exclusive, so the value is 0 to 9998, zero-padded: 42 becomes "0042", which
 			// gives "0042mes.jpg".
-			lp=rand.Next(0,9999).ToString("D4");
+			lp=rnd.Next(0,9999).ToString("D4");
 		}
 		/// <summary>
 		/// Builds a panel from the shared plug defaults and home colours. The normal foreground
@@ -167,8 +167,8 @@ namespace dortefen
 			mmstext1="";
 			leftcolor=lc.COLOR_TRAYGRADLEFT;
 			rightcolor=lc.COLOR_TRAYGRADRIGHT;
-			Random rand = new Random();
-			lp=rand.Next(0,9999).ToString("D4");
+			Random rnd = new Random();
+			lp=rnd.Next(0,9999).ToString("D4");
 		}
 		/// <summary>
 		/// Appends one plugin element to home. It holds a background, with a selected-state format,
@@ -177,10 +177,10 @@ namespace dortefen
 		/// </summary>
 		public void SaveXml(XmlElement home,XmlDocument xd,homecolor lc)
 		{
-			XmlElement x = xd.CreateElement("plugin");
-			x.SetAttribute("clsid","{2F930BF0-6FE9-4a53-9E17-88E9247BAB48}");
-			x.SetAttribute("name","message");
-			x.SetAttribute("height",Height.ToString());
+			XmlElement xe = xd.CreateElement("plugin");
+			xe.SetAttribute("clsid","{2F930BF0-6FE9-4a53-9E17-88E9247BAB48}");
+			xe.SetAttribute("name","message");
+			xe.SetAttribute("height",Height.ToString());
 	
 			XmlElement xt=xd.CreateElement("background");
 			if(Titlebg==true)
@@ -215,7 +215,7 @@ namespace dortefen
 				xc.SetAttribute("bgimage","\\ipsm\\application data\\home\\"+ lp + "mes.jpg");
 			}
 			xt.AppendChild(xc);
-			x.AppendChild(xt);
+			xe.AppendChild(xt);
 	
 			if(showsms==true)
 			{
@@ -262,7 +262,7 @@ namespace dortefen
 				// <unreadSMS/> element.
 				xc.InnerXml=System.Security.SecurityElement.Escape(smstext) + "<unreadSMS/>" + System.Security.SecurityElement.Escape(smstext1);
 				xt.AppendChild(xc);
-				x.AppendChild(xt);
+				xe.AppendChild(xt);
 	
 			}
 	
@@ -311,7 +311,7 @@ namespace dortefen
 				xc=xd.CreateElement("text");
 				xc.InnerXml=System.Security.SecurityElement.Escape(emailtext) + "<unreadEmail/>" + System.Security.SecurityElement.Escape(emailtext1);
 				xt.AppendChild(xc);
-				x.AppendChild(xt);
+				xe.AppendChild(xt);
 	
 			}
 	
@@ -358,9 +358,9 @@ namespace dortefen
 				xc=xd.CreateElement("text");
 				xc.InnerXml=System.Security.SecurityElement.Escape(mmstext) + "<unreadMMS/>" + System.Security.SecurityElement.Escape(mmstext1);
 				xt.AppendChild(xc);
-				x.AppendChild(xt);
+				xe.AppendChild(xt);
 			}
-			home.AppendChild(x);
+			home.AppendChild(xe);
 		}
 		/// <summary>
 		/// Fills this instance from one plugin element. It returns true on success. It returns
@@ -448,17 +448,17 @@ namespace dortefen
 										st=xc.GetAttribute("bgimage");
 										if(st!="")
 										{
-											ChaiText vcv=new ChaiText(st);
+											ChaiText ct=new ChaiText(st);
 											// The image path is resolved relative to the folder of
 											// the theme file being loaded.
 											string fileN=Path.GetDirectoryName(FileName);
-											FileInfo file=new FileInfo(fileN+"\\"+vcv.chaifile());
-											if(! file.Exists)
+											FileInfo finfo=new FileInfo(fileN+"\\"+ct.chaifile());
+											if(! finfo.Exists)
 											{
 												// The dialog opens with the expected file name
 												// filled in. An empty name afterwards aborts the
 												// whole load.
-												lopen.FileName=vcv.chaifile();
+												lopen.FileName=ct.chaifile();
 												lopen.Filter ="所有图片文件|*.jpg;*.gif;*.bmp";
 												if(lopen.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
 												if(lopen.FileName=="")
@@ -474,7 +474,7 @@ namespace dortefen
 											}
 											else
 											{
-												using (Bitmap picture=new Bitmap(System.IO.Path.Combine(fileN,vcv.chaifile()))) SelBmp=new Bitmap(picture);
+												using (Bitmap picture=new Bitmap(System.IO.Path.Combine(fileN,ct.chaifile()))) SelBmp=new Bitmap(picture);
 											}
 										}
 									}
@@ -535,15 +535,15 @@ namespace dortefen
 											// 对<unreadSMS/>进行分类
 											if(st!="")
 											{
-												ChaiText cvc=new ChaiText(st);
+												ChaiText ct=new ChaiText(st);
 												// The inner XML is split at the placeholder into the
 												// text before it and the text after it. The search
 												// uses lower case while the saved form is mixed
 												// case; how a mixed-case match is handled depends on
 												// ChaiText.
-												cvc.chai("<unreadsms/>");
-												smstext=cvc.text1;
-												smstext1=cvc.text2;
+												ct.chai("<unreadsms/>");
+												smstext=ct.text1;
+												smstext1=ct.text2;
 											}
 										}
 										if(xtt.Name=="format")
@@ -609,10 +609,10 @@ namespace dortefen
 											// 对<unreadEmail/>进行分类
 											if(st!="")
 											{
-												ChaiText cvc=new ChaiText(st);
-												cvc.chai("<unreademail/>");
-												emailtext=cvc.text1;
-												emailtext1=cvc.text2;
+												ChaiText ct=new ChaiText(st);
+												ct.chai("<unreademail/>");
+												emailtext=ct.text1;
+												emailtext1=ct.text2;
 											}
 										}
 										if(xtt.Name=="format")
@@ -678,10 +678,10 @@ namespace dortefen
 											// 对<unreadMMS/>进行分类
 											if(st!="")
 											{
-												ChaiText cvc=new ChaiText(st);
-												cvc.chai("<unreadmms/>");
-												mmstext=cvc.text1;
-												mmstext1=cvc.text2;
+												ChaiText ct=new ChaiText(st);
+												ct.chai("<unreadmms/>");
+												mmstext=ct.text1;
+												mmstext1=ct.text2;
 											}
 										}
 										if(xtt.Name=="format")
@@ -732,19 +732,19 @@ namespace dortefen
 			w.Write(SelBmp!=null);
 			if(SelBmp!=null)
 			{
-				byte[] b;
-				MemoryStream m=new MemoryStream();
+				byte[] imagebyte;
+				MemoryStream ms=new MemoryStream();
 				// The image is saved through a copy as JPEG, so a loaded GIF or BMP is re-encoded
 				// and comes back as JPEG data.
-				Bitmap a=new Bitmap(SelBmp);
-				a.Save(m,System.Drawing.Imaging.ImageFormat.Jpeg);
-				a.Dispose();
-				b=m.ToArray();
+				Bitmap img=new Bitmap(SelBmp);
+				img.Save(ms,System.Drawing.Imaging.ImageFormat.Jpeg);
+				img.Dispose();
+				imagebyte=ms.ToArray();
 				// Length prefix, so Read knows how many bytes belong to the image, e.g. 5120
 				// followed by 5120 bytes.
-				w.Write(b.Length);
-				w.Write(b);
-				m.Close();
+				w.Write(imagebyte.Length);
+				w.Write(imagebyte);
+				ms.Close();
 			}
 
 			w.Write(showsms);
@@ -805,20 +805,20 @@ namespace dortefen
 			Tbg=r.ReadBoolean();
 			Titlebg=r.ReadBoolean();
 			SelTbg=r.ReadBoolean();
-			bool canR=r.ReadBoolean();
+			bool hasimage=r.ReadBoolean();
 			// When no image was stored, SelBmp keeps whatever value it had before Read.
-			if(canR==true)
+			if(hasimage==true)
 			{
 				j=r.ReadInt32();
-				byte[] b;
-				b=r.ReadBytes(j);
-				MemoryStream m=new MemoryStream(b);
-				Bitmap a=new Bitmap(m);
+				byte[] imagebyte;
+				imagebyte=r.ReadBytes(j);
+				MemoryStream ms=new MemoryStream(imagebyte);
+				Bitmap img=new Bitmap(ms);
 				// The Bitmap is copied before the stream is closed, because a Bitmap built on a
 				// stream needs that stream to stay open.
-				SelBmp=new Bitmap(a);
-				a.Dispose();
-				m.Close();
+				SelBmp=new Bitmap(img);
+				img.Dispose();
+				ms.Close();
 			}
 			showsms=r.ReadBoolean();
 			smsx=r.ReadInt64();

@@ -70,8 +70,8 @@ namespace dortefen
             misstext1 = "";
             // lp is a four-digit tag from 0000 to 9998 (the upper bound of Next is exclusive). It
             // names the selected-state image file so that the file name differs between panels.
-            Random r = new Random();
-            lp = r.Next(0, 9999).ToString("D4");
+            Random rnd = new Random();
+            lp = rnd.Next(0, 9999).ToString("D4");
         }
         /// <summary>
         /// 有参
@@ -108,8 +108,8 @@ namespace dortefen
             misstext1 = "";
             // Each Random created here is seeded from the clock, so two panels created in quick
             // succession can draw the same lp.
-            Random r = new Random();
-            lp = r.Next(0, 9999).ToString("D4");
+            Random rnd = new Random();
+            lp = rnd.Next(0, 9999).ToString("D4");
         }
         /// <summary>
         /// 保存xml
@@ -340,15 +340,15 @@ namespace dortefen
                                         l = xeff.GetAttribute("bgimage");
                                         if (l != "")
                                         {
-                                            ChaiText lc0 = new ChaiText(l);
+                                            ChaiText ct = new ChaiText(l);
                                             // The picture is looked up by file name in the folder
                                             // of the XML file. If it is not there, the user is
                                             // asked to pick one.
                                             string folder = Path.GetDirectoryName(FileName);
-                                            FileInfo di = new FileInfo(folder + @"\" + lc0.chaifile());
-                                            if (!di.Exists)
+                                            FileInfo finfo = new FileInfo(folder + @"\" + ct.chaifile());
+                                            if (!finfo.Exists)
                                             {
-                                                lopen.FileName = lc0.chaifile();
+                                                lopen.FileName = ct.chaifile();
                                                 lopen.Filter = "所有图片文件|*.jpg;*.gif;*.bmp";
                                                 if(lopen.ShowDialog() != System.Windows.Forms.DialogResult.OK) return false;
                                                 // A cancelled dialog or an empty file name ends the
@@ -361,7 +361,7 @@ namespace dortefen
                                             }
                                             else
                                             {
-                                                using (Bitmap picture=new Bitmap(System.IO.Path.Combine(folder, lc0.chaifile()))) SelBmp = new Bitmap(picture);
+                                                using (Bitmap picture=new Bitmap(System.IO.Path.Combine(folder, ct.chaifile()))) SelBmp = new Bitmap(picture);
                                             }
                                         }
 
@@ -492,10 +492,10 @@ namespace dortefen
                                                 // The inner XML is split around the <calls/>
                                                 // placeholder. text1 and text2 become misstext and
                                                 // misstext1, the reverse of how SaveXml joins them.
-                                                ChaiText lc0 = new ChaiText(l);
-                                                lc0.chai("<calls/>");
-                                                misstext = lc0.text1;
-                                                misstext1 = lc0.text2;
+                                                ChaiText ct = new ChaiText(l);
+                                                ct.chai("<calls/>");
+                                                misstext = ct.text1;
+                                                misstext1 = ct.text2;
                                             }
                                         }
                                         if (xeff.Name == "format")
@@ -573,17 +573,17 @@ namespace dortefen
             w.Write(SelBmp != null);
             if (SelBmp!=null)
             {
-                byte[] data;
-                MemoryStream stream = new MemoryStream();
+                byte[] imagebyte;
+                MemoryStream ms = new MemoryStream();
                 // The image is copied to a new Bitmap before it is encoded, and it is always
                 // re-encoded as JPEG whatever format it was loaded from.
-                Bitmap p1 = new Bitmap(SelBmp);
-                p1.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
-                p1.Dispose();
-                data = stream.ToArray();
-                w.Write((data).Length);
-                w.Write(data);
-                stream.Close();
+                Bitmap img = new Bitmap(SelBmp);
+                img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                img.Dispose();
+                imagebyte = ms.ToArray();
+                w.Write(imagebyte.Length);
+                w.Write(imagebyte);
+                ms.Close();
             }
             w.Write(nocallshow);
             w.Write(showmiss);
@@ -622,18 +622,18 @@ namespace dortefen
             Titlebg = r.ReadBoolean();
             SelTbg = r.ReadBoolean();
             // When the flag is false no image bytes follow, and SelBmp keeps its previous value.
-            bool l1 = r.ReadBoolean();
-            if (l1)
+            bool hasimage = r.ReadBoolean();
+            if (hasimage)
             {
                 l = r.ReadInt32();
-                byte[] data = r.ReadBytes(l);
-                MemoryStream stream = new MemoryStream(data);
+                byte[] imagebyte = r.ReadBytes(l);
+                MemoryStream ms = new MemoryStream(imagebyte);
                 // A Bitmap made from a stream needs that stream to stay open for its lifetime
                 // under GDI+. Copying it into a second Bitmap lets the MemoryStream be closed.
-                Bitmap p = new Bitmap(stream);
-                SelBmp = new Bitmap(p);
-                p.Dispose();
-                stream.Close();
+                Bitmap img = new Bitmap(ms);
+                SelBmp = new Bitmap(img);
+                img.Dispose();
+                ms.Close();
             }
             nocallshow = r.ReadBoolean();
             showmiss = r.ReadBoolean();

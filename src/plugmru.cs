@@ -34,12 +34,12 @@ namespace dortefen
 			ButtonBmp=null;
 			appleft=true;
 			appfontname="nina";
-			Random r=new Random();
+			Random rnd=new Random();
 			// Random four-digit prefixes keep the exported image file names distinct between
 			// themes, e.g. 0412mru.jpg. The upper bound is exclusive, so the range is 0000 to
 			// 9998.
-			lp=r.Next(0,9999).ToString("D4");
-			lbp=r.Next(0,9999).ToString("D4");
+			lp=rnd.Next(0,9999).ToString("D4");
+			lbp=rnd.Next(0,9999).ToString("D4");
 		}
 
 		/// <summary>
@@ -72,9 +72,9 @@ namespace dortefen
 			ButtonBmp=null;
 			appleft=p.fontleft;
 			appfontname=p.fontname;
-			Random r=new Random();
-			lp=r.Next(0,9999).ToString("D4");
-			lbp=r.Next(0,9999).ToString("D4");
+			Random rnd=new Random();
+			lp=rnd.Next(0,9999).ToString("D4");
+			lbp=rnd.Next(0,9999).ToString("D4");
 		}
 
 		/// <summary>
@@ -83,10 +83,10 @@ namespace dortefen
 		/// </summary>
 		public void SaveXml(XmlElement home, XmlDocument xd,homecolor hc)
 		{
-			XmlElement xp=xd.CreateElement("plugin");
-			xp.SetAttribute("clsid","{79EFB752-CB70-446d-B317-499723482B3D}");
-			xp.SetAttribute("name","mru");
-			xp.SetAttribute("height",Height.ToString());
+			XmlElement xe=xd.CreateElement("plugin");
+			xe.SetAttribute("clsid","{79EFB752-CB70-446d-B317-499723482B3D}");
+			xe.SetAttribute("name","mru");
+			xe.SetAttribute("height",Height.ToString());
 			XmlElement xb;
 			xb=xd.CreateElement("background");
 			// Gradient and bgcolor are written independently, so both can appear together.
@@ -121,7 +121,7 @@ namespace dortefen
 				xf.SetAttribute("bgimage","\\ipsm\\application data\\home\\"+lp+"mru.jpg");
             }
 			xb.AppendChild(xf);
-			xp.AppendChild(xb);
+			xe.AppendChild(xb);
 			xb=xd.CreateElement("mru");
 			xb.SetAttribute("icon-size",IconSize.ToString());
 			xb.SetAttribute("x",IconX.ToString());
@@ -134,7 +134,7 @@ namespace dortefen
 				// name.
 				xb.SetAttribute("button-image","\\ipsm\\application data\\home\\"+lbp+"mrubut.bmp");
 			}
-			xp.AppendChild(xb);
+			xe.AppendChild(xb);
 			// App-name settings are written only when shown. Loading such a file leaves showapp at
 			// its previous value.
 			if(showapp)
@@ -153,9 +153,9 @@ namespace dortefen
 				xb.SetAttribute("fgcolor",hc.ReturnColor(appcolor));
 				xb.SetAttribute("x",appx.ToString());
 				xb.SetAttribute("y",appy.ToString());
-				xp.AppendChild(xb);
+				xe.AppendChild(xb);
 			}				
-			home.AppendChild(xp);
+			home.AppendChild(xe);
 
 		}
 
@@ -405,63 +405,63 @@ namespace dortefen
 		/// Binary layout must stay in step with Read field for field. Adding, removing or
 		/// reordering a write breaks every existing project file unless Read changes the same way.
 		/// </summary>
-		public void Write(System.IO.BinaryWriter s)
+		public void Write(System.IO.BinaryWriter w)
 		{
-			s.Write(Height);
-			s.Write(bgcolor.ToArgb());
-			s.Write(SelBgcolor.ToArgb());
-			s.Write(b_bordercolor.ToArgb());
-			s.Write(b_borderWidth);
-			s.Write(Tbg);
-			s.Write(Titlebg);
-			s.Write(SelTbg);
+			w.Write(Height);
+			w.Write(bgcolor.ToArgb());
+			w.Write(SelBgcolor.ToArgb());
+			w.Write(b_bordercolor.ToArgb());
+			w.Write(b_borderWidth);
+			w.Write(Tbg);
+			w.Write(Titlebg);
+			w.Write(SelTbg);
 
-			s.Write(IconSize);
-			s.Write(IconNum);
-			s.Write(IconX);
-			s.Write(IconY);
+			w.Write(IconSize);
+			w.Write(IconNum);
+			w.Write(IconX);
+			w.Write(IconY);
 
-			s.Write(showapp);
-			s.Write(appx);
-			s.Write(appy);
-			s.Write(appbold);
-			s.Write(appfontsize);
-			s.Write(appcolor.ToArgb());
-			s.Write(TranButtonColor.ToArgb());
+			w.Write(showapp);
+			w.Write(appx);
+			w.Write(appy);
+			w.Write(appbold);
+			w.Write(appfontsize);
+			w.Write(appcolor.ToArgb());
+			w.Write(TranButtonColor.ToArgb());
 			// Presence flag comes before the optional image so Read knows whether a length and
 			// data follow.
-			s.Write(SelBmp!=null);
+			w.Write(SelBmp!=null);
 			if(SelBmp!=null)
 			{
 				MemoryStream ms=new MemoryStream();
 				// Saving from a copy avoids calling Save on the caller's bitmap directly.
-				Bitmap sb=new Bitmap(SelBmp);
-				sb.Save(ms,System.Drawing.Imaging.ImageFormat.Jpeg);
-				sb.Dispose();
-				byte[] bb=ms.ToArray();
+				Bitmap img=new Bitmap(SelBmp);
+				img.Save(ms,System.Drawing.Imaging.ImageFormat.Jpeg);
+				img.Dispose();
+				byte[] imagebyte=ms.ToArray();
 				// Length prefix lets Read take exactly this image's bytes before the next field.
 				// Without it the JPEG data would run into ButtonBmp's flag.
-				s.Write(bb.Length);
-				s.Write(bb);
+				w.Write(imagebyte.Length);
+				w.Write(imagebyte);
 				ms.Close();
 			}
-			s.Write(ButtonBmp!=null);
+			w.Write(ButtonBmp!=null);
 			if(ButtonBmp!=null)
 			{
 				MemoryStream ms=new MemoryStream();
-				Bitmap sb=new Bitmap(ButtonBmp);
+				Bitmap img=new Bitmap(ButtonBmp);
 				// Button image is stored as PNG while the selected background uses JPEG.
-				sb.Save(ms,System.Drawing.Imaging.ImageFormat.Png);
-				sb.Dispose();
-				byte[] bb=ms.ToArray();
-				s.Write(bb.Length);
-				s.Write(bb);
+				img.Save(ms,System.Drawing.Imaging.ImageFormat.Png);
+				img.Dispose();
+				byte[] imagebyte=ms.ToArray();
+				w.Write(imagebyte.Length);
+				w.Write(imagebyte);
 				ms.Close();
 			}
-			s.Write(appleft);
-			s.Write(appfontname);
-			s.Write(lp);
-			s.Write(lbp);
+			w.Write(appleft);
+			w.Write(appfontname);
+			w.Write(lp);
+			w.Write(lbp);
 
 		}
 
@@ -498,28 +498,28 @@ namespace dortefen
 			appcolor=Color.FromArgb(tt);
 			tt=r.ReadInt32();
 			TranButtonColor=Color.FromArgb(tt);
-			bool bb=r.ReadBoolean();
-			if(bb)
+			bool hasimage=r.ReadBoolean();
+			if(hasimage)
 			{
 				tt=r.ReadInt32();
-				byte[] wb=r.ReadBytes(tt);
-				MemoryStream ms=new MemoryStream(wb);
+				byte[] imagebyte=r.ReadBytes(tt);
+				MemoryStream ms=new MemoryStream(imagebyte);
 				// Copying into a new Bitmap lets the memory stream be closed afterwards. A Bitmap
 				// made straight from a stream needs that stream kept open for its lifetime.
-				Bitmap sb=new Bitmap(ms);
-				SelBmp=new Bitmap(sb);
-				sb.Dispose();
+				Bitmap img=new Bitmap(ms);
+				SelBmp=new Bitmap(img);
+				img.Dispose();
 				ms.Close();
 			}
-			bb=r.ReadBoolean();
-			if(bb)
+			hasimage=r.ReadBoolean();
+			if(hasimage)
 			{
 				tt=r.ReadInt32();
-				byte[] wb=r.ReadBytes(tt);
-				MemoryStream ms=new MemoryStream(wb);
-				Bitmap sb=new Bitmap(ms);
-				ButtonBmp=new Bitmap(sb);
-				sb.Dispose();
+				byte[] imagebyte=r.ReadBytes(tt);
+				MemoryStream ms=new MemoryStream(imagebyte);
+				Bitmap img=new Bitmap(ms);
+				ButtonBmp=new Bitmap(img);
+				img.Dispose();
 				ms.Close();
 			}
 			appleft=r.ReadBoolean();

@@ -445,10 +445,10 @@ namespace dortefen
                                                 // before it becomes nametext and the part after it
                                                 // nametext1, which is the same order SaveXml joins
                                                 // them in.
-                                                ChaiText a1 = new ChaiText(st);
-                                                a1.chai("<name/>");
-                                                nametext = a1.text1;
-                                                nametext1 = a1.text2;
+                                                ChaiText ct = new ChaiText(st);
+                                                ct.chai("<name/>");
+                                                nametext = ct.text1;
+                                                nametext1 = ct.text2;
                                             }
                                         }
 
@@ -552,10 +552,10 @@ namespace dortefen
                                             st = xe2.InnerXml;
                                             if (st != "")
                                             {
-                                                ChaiText a1 = new ChaiText(st);
-                                                a1.chai("<phone/>");
-                                                phonetext = a1.text1;
-                                                phonetext1 = a1.text2;
+                                                ChaiText ct = new ChaiText(st);
+                                                ct.chai("<phone/>");
+                                                phonetext = ct.text1;
+                                                phonetext1 = ct.text2;
                                             }
                                         }
 
@@ -659,10 +659,10 @@ namespace dortefen
                                             st = xe2.InnerXml;
                                             if (st != "")
                                             {
-                                                ChaiText a1 = new ChaiText(st);
-                                                a1.chai("<email/>");
-                                                emailtext = a1.text1;
-                                                emailtext1 = a1.text2;
+                                                ChaiText ct = new ChaiText(st);
+                                                ct.chai("<email/>");
+                                                emailtext = ct.text1;
+                                                emailtext1 = ct.text2;
                                             }
                                         }
 

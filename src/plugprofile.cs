@@ -73,51 +73,50 @@ namespace dortefen
             profilecolorsel = Color.FromArgb(255, 255, 255, 255);
             profilefontnamesel = "nina";
             profiletext1 = "";
-            Random ro = new Random();
+            Random rnd = new Random();
             // The tag is a zero-padded four-digit random number in 0000–9998 that names the
             // exported selection image. It is regenerated for each new instance, and two profiles
             // can receive the same tag.
-            lp = ro.Next(0, 9999).ToString("D4");
+            lp = rnd.Next(0, 9999).ToString("D4");
         }
         /// <summary>
-        /// Builds the profile from shared plugin defaults lp and the home colours lc. Inside this
-        /// constructor lp means the parameter, so the tag field must be set through this.lp.
+        /// Builds the profile from shared plugin defaults l and the home colours lc.
         /// </summary>
-        public plugprofile(plugdef lp,homecolor lc)
+        public plugprofile(plugdef l,homecolor lc)
         {
             Height = 20;
             
-            bgcolor = lp.bgcolor;
-            SelBgcolor = lp.fgcolor;
-            b_bordercolor = lp.b_bordercolor;
+            bgcolor = l.bgcolor;
+            SelBgcolor = l.fgcolor;
+            b_bordercolor = l.b_bordercolor;
             leftcolor = lc.COLOR_TRAYGRADLEFT;
             rightcolor = lc.COLOR_TRAYGRADRIGHT;
  
-            b_borderWidth = lp.b_borderWidth;
-            Tbg = lp.Tbg;
+            b_borderWidth = l.b_borderWidth;
+            Tbg = l.Tbg;
             Titlebg = false;
             SelTbg = true;
             SelBmp = null;
             showprofile = true;
             profilex = 2;
             profiley = 2;
-            profilebold = lp.fontWeight;
-            profilefontsize = lp.fontSize;
+            profilebold = l.fontWeight;
+            profilefontsize = l.fontSize;
             profiletext = "情景模式：";
             // The normal label colour takes the plugin foreground colour, the same value used for
             // SelBgcolor above.
-            profilecolor = lp.fgcolor;
-            profileleft = lp.fontleft;
-            profilefontname = lp.fontname;
-            profileboldsel = lp.fontWeight;
-            profilefontsizesel = lp.fontSize;
+            profilecolor = l.fgcolor;
+            profileleft = l.fontleft;
+            profilefontname = l.fontname;
+            profileboldsel = l.fontWeight;
+            profilefontsizesel = l.fontSize;
             // The selected label colour comes from the plugin's select background colour, not its
             // foreground.
-            profilecolorsel = lp.Selectbgcolor;
-            profilefontnamesel = lp.fontname;
+            profilecolorsel = l.Selectbgcolor;
+            profilefontnamesel = l.fontname;
             profiletext1 = "";
-            Random ro = new Random();
-            this.lp = ro.Next(0, 9999).ToString("D4");
+            Random rnd = new Random();
+            this.lp = rnd.Next(0, 9999).ToString("D4");
         }
         /// <summary>
         /// Appends one profile plugin element to home. Colours are turned into theme strings by
@@ -328,14 +327,14 @@ namespace dortefen
                                         temp = xx.GetAttribute("bgimage");
                                         if (temp != "")
                                         {
-                                            ChaiText laop = new ChaiText(temp);
+                                            ChaiText ct = new ChaiText(temp);
                                             string lstr = System.IO.Path.GetDirectoryName(FileName);
                                             // The stored path in bgimage is reduced to a file name
                                             // and looked for next to the loaded file.
-                                            FileInfo lfb = new FileInfo(lstr + "\\" + laop.chaifile());
-                                            if (lfb.Exists == false)
+                                            FileInfo finfo = new FileInfo(lstr + "\\" + ct.chaifile());
+                                            if (finfo.Exists == false)
                                             {
-                                                lopen.FileName = laop.chaifile();
+                                                lopen.FileName = ct.chaifile();
                                                 lopen.Filter = "所有图片文件|*.jpg;*.gif;*.bmp";
                                                 // The user is asked for the image only when it is
                                                 // missing beside the theme file.
@@ -350,7 +349,7 @@ namespace dortefen
                                             }
                                             else
                                             {
-                                                using (Bitmap picture=new Bitmap(System.IO.Path.Combine(lstr, laop.chaifile()))) SelBmp = new Bitmap(picture);
+                                                using (Bitmap picture=new Bitmap(System.IO.Path.Combine(lstr, ct.chaifile()))) SelBmp = new Bitmap(picture);
                                             }
 
                                         }
@@ -471,10 +470,10 @@ namespace dortefen
                                                 // before becomes profiletext, the part after
                                                 // profiletext1. For "情景模式：<profile/>" the second
                                                 // part is empty.
-                                                ChaiText lp = new ChaiText(temp);
-                                                lp.chai("<profile/>");
-                                                this.profiletext = lp.text1;
-                                                this.profiletext1 = lp.text2;
+                                                ChaiText ct = new ChaiText(temp);
+                                                ct.chai("<profile/>");
+                                                this.profiletext = ct.text1;
+                                                this.profiletext1 = ct.text2;
 
                                             }
                                         }
@@ -559,18 +558,18 @@ namespace dortefen
             w.Write(SelBmp != null);
             if (SelBmp != null)
             {
-                byte[] bitarry;
+                byte[] imagebyte;
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 // The image is copied before saving and always re-encoded as JPEG, so a GIF or BMP
                 // picked on load is stored as JPEG here.
-                Bitmap lbit = new Bitmap(SelBmp);
-                lbit.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
-                lbit.Dispose();
-                bitarry = ms.ToArray();
+                Bitmap img = new Bitmap(SelBmp);
+                img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                img.Dispose();
+                imagebyte = ms.ToArray();
                 // Length prefix lets Read take exactly this many bytes back before continuing with
                 // the label fields.
-                w.Write(bitarry.Length);
-                w.Write(bitarry);
+                w.Write(imagebyte.Length);
+                w.Write(imagebyte);
                 ms.Close();
             }
 
@@ -612,17 +611,17 @@ namespace dortefen
             Titlebg = r.ReadBoolean();
   
             SelTbg = r.ReadBoolean();
-            bool laa = r.ReadBoolean();
-            if (laa)
+            bool hasimage = r.ReadBoolean();
+            if (hasimage)
             {
                 lcc = r.ReadInt32();
-                byte[] dp = r.ReadBytes(lcc);
-                System.IO.MemoryStream ms = new System.IO.MemoryStream(dp);
+                byte[] imagebyte = r.ReadBytes(lcc);
+                System.IO.MemoryStream ms = new System.IO.MemoryStream(imagebyte);
                 // The stream-backed bitmap is copied into a new Bitmap so the copy does not depend
                 // on the memory stream closed just below.
-                Bitmap la = new Bitmap(ms);
-                SelBmp = new Bitmap(la);
-                la.Dispose();
+                Bitmap img = new Bitmap(ms);
+                SelBmp = new Bitmap(img);
+                img.Dispose();
                 ms.Close();
             }
 
