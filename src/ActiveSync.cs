@@ -97,28 +97,24 @@ namespace dortefen
 	
 		private void ActiveSync_Active()
 		{
-			RewEventArgs e=new RewEventArgs(1);
-			OnStateChang(e);
+			OnStateChang(new RewEventArgs(1));
 		}
 
 		private void ActiveSync_Disconnect()
 		{
-			RewEventArgs e=new RewEventArgs(2);
-			OnStateChang(e);
+			OnStateChang(new RewEventArgs(2));
 		}
 
 
 		
 		private void ActiveSync_Listen()
 		{
-			RewEventArgs e=new RewEventArgs(3);
-			OnStateChang(e);
+			OnStateChang(new RewEventArgs(3));
 		}
 
 		private void ActiveSync_Answer()
 		{
-			RewEventArgs e=new RewEventArgs(4);
-			OnStateChang(e);
+			OnStateChang(new RewEventArgs(4));
 		}
 
 		public bool Setregistry(string keyName,string valueName,string strvalue)

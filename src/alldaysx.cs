@@ -600,64 +600,55 @@ namespace dortefen
 		private void updownbutton1_ShuXingChange(object sender, RewEventArgs e)
 		{
 			allday.Height = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void label3_BackColorChanged(object sender, System.EventArgs e)
 		{
 			allday.bgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
 			allday.Tbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
 		{
 			allday.Titlebg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void label5_BackColorChanged(object sender, System.EventArgs e)
 		{
 			allday.b_bordercolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void updownbutton2_ShuXingChange(object sender, RewEventArgs e)
 		{
 			allday.b_borderWidth = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void checkBox3_CheckedChanged(object sender, System.EventArgs e)
 		{
 			allday.noeventshow = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void label8_BackColorChanged(object sender, System.EventArgs e)
 		{
 			allday.SelBgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void checkBox4_CheckedChanged(object sender, System.EventArgs e)
 		{
 			allday.SelTbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void checkBox5_CheckedChanged(object sender, System.EventArgs e)
@@ -691,16 +682,14 @@ namespace dortefen
 				{
 					allday.SelBmp = null;
 				}
-				RewEventArgs ev = new RewEventArgs(5);
-				OnShuXingChange(ev);
+				OnShuXingChange(new RewEventArgs(5));
 			}
 		}
 
 		private void checkBox6_CheckedChanged(object sender, System.EventArgs e)
 		{
 			allday.showsubject = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void updownbutton3_ShuXingChange(object sender, RewEventArgs e)
@@ -710,29 +699,25 @@ namespace dortefen
 				allday.subjectx = ((updownbutton)sender).Value;
 			else
 				allday.subjectx = -((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void updownbutton4_ShuXingChange(object sender, RewEventArgs e)
 		{
 			allday.subjecty = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void textBox1_TextChanged(object sender, System.EventArgs e)
 		{
 			allday.subjecttext = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void textBox2_TextChanged(object sender, System.EventArgs e)
 		{
 			allday.subjecttext1 = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void comboBox1_TextChanged(object sender, System.EventArgs e)
@@ -761,8 +746,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void updownbutton5_ShuXingChange(object sender, RewEventArgs e)
@@ -779,8 +763,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void checkBox7_CheckedChanged(object sender, System.EventArgs e)
@@ -797,8 +780,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void label18_BackColorChanged(object sender, System.EventArgs e)
@@ -815,8 +797,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
@@ -831,8 +812,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(5);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(5));
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)

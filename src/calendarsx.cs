@@ -874,57 +874,49 @@ namespace dortefen
 		private void updownbutton1_ShuXingChange(object sender, RewEventArgs e)
 		{
 			calendar.Height = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void label3_BackColorChanged(object sender, System.EventArgs e)
 		{
 			calendar.bgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
 			calendar.Tbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
 		{
 			calendar.Titlebg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void label5_BackColorChanged(object sender, System.EventArgs e)
 		{
 			calendar.b_bordercolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void updownbutton2_ShuXingChange(object sender, RewEventArgs e)
 		{
 			calendar.b_borderWidth = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void label8_BackColorChanged(object sender, System.EventArgs e)
 		{
 			calendar.SelBgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void checkBox3_CheckedChanged(object sender, System.EventArgs e)
 		{
 			calendar.SelTbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void checkBox4_CheckedChanged(object sender, System.EventArgs e)
@@ -958,16 +950,14 @@ namespace dortefen
 				{
 					calendar.SelBmp = null;
 				}
-				RewEventArgs ev = new RewEventArgs(4);
-				OnShuXingChange(ev);
+				OnShuXingChange(new RewEventArgs(4));
 			}
 		}
 
 		private void checkBox5_CheckedChanged(object sender, System.EventArgs e)
 		{
 			calendar.showsubject = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void updownbutton3_ShuXingChange(object sender, RewEventArgs e)
@@ -977,36 +967,31 @@ namespace dortefen
 				calendar.subjectx = ((updownbutton)sender).Value;
 			else
 				calendar.subjectx = -((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void updownbutton4_ShuXingChange(object sender, RewEventArgs e)
 		{
 			calendar.subjecty = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void textBox1_TextChanged(object sender, System.EventArgs e)
 		{
 			calendar.subjecttext = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void textBox2_TextChanged(object sender, System.EventArgs e)
 		{
 			calendar.subjecttext1 = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void checkBox6_CheckedChanged(object sender, System.EventArgs e)
 		{
 			calendar.showtime = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void updownbutton5_ShuXingChange(object sender, RewEventArgs e)
@@ -1016,36 +1001,31 @@ namespace dortefen
 				calendar.timex = ((updownbutton)sender).Value;
 			else
 				calendar.timex = -((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void updownbutton6_ShuXingChange(object sender, RewEventArgs e)
 		{
 			calendar.timey = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void textBox3_TextChanged(object sender, System.EventArgs e)
 		{
 			calendar.timetext = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void textBox4_TextChanged(object sender, System.EventArgs e)
 		{
 			calendar.timetext1 = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void checkBox7_CheckedChanged(object sender, System.EventArgs e)
 		{
 			calendar.showlocation = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void updownbutton7_ShuXingChange(object sender, RewEventArgs e)
@@ -1055,29 +1035,25 @@ namespace dortefen
 				calendar.locationx = ((updownbutton)sender).Value;
 			else
 				calendar.locationx = -((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void updownbutton8_ShuXingChange(object sender, RewEventArgs e)
 		{
 			calendar.locationy = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void textBox5_TextChanged(object sender, System.EventArgs e)
 		{
 			calendar.locationtext = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void textBox6_TextChanged(object sender, System.EventArgs e)
 		{
 			calendar.locationtext1 = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void comboBox1_TextChanged(object sender, System.EventArgs e)
@@ -1112,8 +1088,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void updownbutton9_ShuXingChange(object sender, RewEventArgs e)
@@ -1136,8 +1111,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void checkBox8_CheckedChanged(object sender, System.EventArgs e)
@@ -1160,8 +1134,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void label28_BackColorChanged(object sender, System.EventArgs e)
@@ -1184,8 +1157,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
@@ -1208,8 +1180,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(4);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(4));
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)

@@ -720,50 +720,43 @@ namespace dortefen
 		private void updownbutton1_ShuXingChange(object sender, RewEventArgs e)
 		{
 			carrier.Height = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void label3_BackColorChanged(object sender, System.EventArgs e)
 		{
 			carrier.bgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
 			carrier.Tbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
 		{
 			carrier.Titlebg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void label5_BackColorChanged(object sender, System.EventArgs e)
 		{
 			carrier.b_bordercolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void updownbutton2_ShuXingChange(object sender, RewEventArgs e)
 		{
 			carrier.b_borderWidth = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void checkBox3_CheckedChanged(object sender, System.EventArgs e)
 		{
 			carrier.showcar = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void updownbutton3_ShuXingChange(object sender, RewEventArgs e)
@@ -773,43 +766,37 @@ namespace dortefen
 				carrier.carx = ((updownbutton)sender).Value;
 			else
 				carrier.carx = -((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void updownbutton4_ShuXingChange(object sender, RewEventArgs e)
 		{
 			carrier.cary = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void textBox1_TextChanged(object sender, System.EventArgs e)
 		{
 			carrier.cartext = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void textBox2_TextChanged(object sender, System.EventArgs e)
 		{
 			carrier.cartext1 = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void checkBox4_CheckedChanged(object sender, System.EventArgs e)
 		{
 			carrier.showdate = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void checkBox5_CheckedChanged(object sender, System.EventArgs e)
 		{
 			carrier.datelong = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void updownbutton5_ShuXingChange(object sender, RewEventArgs e)
@@ -819,29 +806,25 @@ namespace dortefen
 				carrier.datex = ((updownbutton)sender).Value;
 			else
 				carrier.datex = -((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void updownbutton6_ShuXingChange(object sender, RewEventArgs e)
 		{
 			carrier.datey = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void checkBox6_CheckedChanged(object sender, System.EventArgs e)
 		{
 			carrier.showtime = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void checkBox7_CheckedChanged(object sender, System.EventArgs e)
 		{
 			carrier.time24 = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void updownbutton7_ShuXingChange(object sender, RewEventArgs e)
@@ -851,15 +834,13 @@ namespace dortefen
 				carrier.timex = ((updownbutton)sender).Value;
 			else
 				carrier.timex = -((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void updownbutton8_ShuXingChange(object sender, RewEventArgs e)
 		{
 			carrier.timey = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void comboBox1_TextChanged(object sender, System.EventArgs e)
@@ -891,8 +872,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void updownbutton9_ShuXingChange(object sender, RewEventArgs e)
@@ -912,8 +892,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void checkBox8_CheckedChanged(object sender, System.EventArgs e)
@@ -933,8 +912,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void label21_BackColorChanged(object sender, System.EventArgs e)
@@ -954,8 +932,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
@@ -978,8 +955,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(3);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(3));
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)

@@ -455,57 +455,49 @@ namespace dortefen.插件组件
 		private void updownbutton1_ShuXingChange(object sender, RewEventArgs e)
 		{
 			def.paddLeft = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void updownbutton2_ShuXingChange(object sender, RewEventArgs e)
 		{
 			def.paddRight = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void updownbutton3_ShuXingChange(object sender, RewEventArgs e)
 		{
 			def.paddTop = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void label6_BackColorChanged(object sender, System.EventArgs e)
 		{
 			def.bgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
 			def.Tbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void label8_BackColorChanged(object sender, System.EventArgs e)
 		{
 			def.b_bordercolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void updownbutton4_ShuXingChange(object sender, RewEventArgs e)
 		{
 			def.b_borderWidth = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void label11_BackColorChanged(object sender, System.EventArgs e)
 		{
 			def.Selectbgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
@@ -539,8 +531,7 @@ namespace dortefen.插件组件
 				{
 					def.SelBmp = null;
 				}
-				RewEventArgs ev = new RewEventArgs(0);
-				OnShuXingChange(ev);
+				OnShuXingChange(new RewEventArgs(0));
 			}
 		}
 
@@ -567,8 +558,7 @@ namespace dortefen.插件组件
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void updownbutton5_ShuXingChange(object sender, RewEventArgs e)
@@ -582,8 +572,7 @@ namespace dortefen.插件组件
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void checkBox3_CheckedChanged(object sender, System.EventArgs e)
@@ -597,8 +586,7 @@ namespace dortefen.插件组件
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void label15_BackColorChanged(object sender, System.EventArgs e)
@@ -612,8 +600,7 @@ namespace dortefen.插件组件
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
@@ -625,8 +612,7 @@ namespace dortefen.插件组件
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(0);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(0));
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)

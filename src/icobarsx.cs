@@ -226,43 +226,37 @@ namespace dortefen
 		private void label2_BackColorChanged(object sender, System.EventArgs e)
 		{
 			icobar.bgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(1);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(1));
 		}
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
 			icobar.Tbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(1);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(1));
 		}
 
 		private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
 		{
 			icobar.Titlebg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(1);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(1));
 		}
 
 		private void label4_BackColorChanged(object sender, System.EventArgs e)
 		{
 			icobar.fgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(1);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(1));
 		}
 
 		private void label6_BackColorChanged(object sender, System.EventArgs e)
 		{
 			icobar.b_bordercolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(1);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(1));
 		}
 
 		private void updownbutton1_ShuXingChange(object sender, RewEventArgs e)
 		{
 			icobar.b_borderWidth = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(1);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(1));
 		}
 	}
 }

@@ -975,29 +975,24 @@ namespace dortefen
 		/// </summary>
 		private void textBox3_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			RewEventArgs k;
 			// Any other Tag value falls through and leaves the message untouched.
 			switch((int)this.groupBox4.Tag)
 			{
 				case 14:
 					this.message.smsfontname=((ComboBox)sender).Text;			
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 15:
 					this.message.smsfontnamesel=((ComboBox)sender).Text;			
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 16:
 					this.message.emailfontname=((ComboBox)sender).Text;			
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 18:
 					this.message.mmsfontname=((ComboBox)sender).Text;			
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 			}
 		}
@@ -1007,28 +1002,23 @@ namespace dortefen
 		/// </summary>
 		private void checkBox9_CheckedChanged(object sender, System.EventArgs e)
 		{
-			RewEventArgs k;
 			switch((int)this.groupBox4.Tag)
 			{
 				case 14:
 					this.message.smsbold=((CheckBox)sender).Checked;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 15:
 					this.message.smsboldsel=((CheckBox)sender).Checked;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 16:
 					this.message.emailbold=((CheckBox)sender).Checked;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 18:
 					this.message.mmsbold=((CheckBox)sender).Checked;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 			}
 		}
@@ -1039,7 +1029,6 @@ namespace dortefen
 		/// </summary>
 		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
 		{
-			RewEventArgs k;
 			switch((int)this.groupBox4.Tag)
 			{
 				case 14:
@@ -1055,8 +1044,7 @@ namespace dortefen
 					{
 						this.message.smsx=-Math.Abs(this.message.smsx);
 					}
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 16:
 					this.message.emailleft=((RadioButton)sender).Checked;
@@ -1068,8 +1056,7 @@ namespace dortefen
 					{
 						this.message.emailx=-Math.Abs(this.message.emailx);
 					}
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 18:
 					this.message.mmsleft=((RadioButton)sender).Checked;
@@ -1081,8 +1068,7 @@ namespace dortefen
 					{
 						this.message.mmsx=-Math.Abs(this.message.mmsx);
 					}
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 
 			}
@@ -1104,28 +1090,23 @@ namespace dortefen
 		/// </summary>
 		private void label28_BackColorChanged(object sender, System.EventArgs e)
 		{
-			RewEventArgs k;
 			switch((int)this.groupBox4.Tag)
 			{
 				case 14:
 					this.message.smscolor=((Label)sender).BackColor;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 15:
 					this.message.smscolorsel=((Label)sender).BackColor;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 16:
 					this.message.emailcolor=((Label)sender).BackColor;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 18:
 					this.message.mmscolor=((Label)sender).BackColor;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 			}
 		}
@@ -1135,28 +1116,23 @@ namespace dortefen
 		/// </summary>
 		private void updownbutton9_ShuXingChange(object sender, RewEventArgs e)
 		{
-			RewEventArgs k;
 			switch((int)this.groupBox4.Tag)
 			{
 				case 14:
 					this.message.smsfontsize=((updownbutton)sender).Value;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 15:
 					this.message.smsfontsizesel=((updownbutton)sender).Value;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 16:
 					this.message.emailfontsize=((updownbutton)sender).Value;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 				case 18:
 					this.message.mmsfontsize=((updownbutton)sender).Value;					
-					k=new RewEventArgs((long)0x6);
-					this.OnShuXingChange(k);
+					this.OnShuXingChange(new RewEventArgs(6));
 					break;
 			}		
 		}
@@ -1327,8 +1303,7 @@ namespace dortefen
 		private void updownbutton30_ShuXingChange(object sender, RewEventArgs e)
 		{
 			this.message.Height=((updownbutton)sender).Value;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 
 		}
 
@@ -1344,24 +1319,21 @@ namespace dortefen
 			{
 				((Label)sender).BackColor=this.colorDialog1.Color;
 				this.message.bgcolor=((Label)sender).BackColor;
-				RewEventArgs k=new RewEventArgs((long)0x6);
-				this.OnShuXingChange(k);
+				this.OnShuXingChange(new RewEventArgs(6));
 			}
 		}
 
 		private void checkBox33_CheckedChanged(object sender, System.EventArgs e)
 		{
 			this.message.Tbg=((CheckBox)sender).Checked;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 
 		}
 
 		private void checkBox32_CheckedChanged(object sender, System.EventArgs e)//用渐变背景色
 		{
 			this.message.Titlebg=((CheckBox)sender).Checked;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 
 		}
 
@@ -1376,8 +1348,7 @@ namespace dortefen
 			{
 				((Label)sender).BackColor=this.colorDialog1.Color;
 				this.message.b_bordercolor=((Label)sender).BackColor;
-				RewEventArgs k=new RewEventArgs((long)0x6);
-				this.OnShuXingChange(k);
+				this.OnShuXingChange(new RewEventArgs(6));
 			}
 		}
 
@@ -1387,8 +1358,7 @@ namespace dortefen
 		private void updownbutton31_ShuXingChange(object sender, RewEventArgs e)
 		{
 			this.message.b_borderWidth=((updownbutton)sender).Value;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void label92_Click(object sender, System.EventArgs e)
@@ -1399,16 +1369,14 @@ namespace dortefen
 			{
 				((Label)sender).BackColor=this.colorDialog1.Color;
 				this.message.SelBgcolor=((Label)sender).BackColor;
-				RewEventArgs k=new RewEventArgs((long)0x6);
-				this.OnShuXingChange(k);
+				this.OnShuXingChange(new RewEventArgs(6));
 			}
 		}
 
 		private void checkBox35_CheckedChanged(object sender, System.EventArgs e)
 		{
 			this.message.SelTbg=((CheckBox)sender).Checked;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		/// <summary>
@@ -1452,16 +1420,14 @@ namespace dortefen
 					this.message.SelBmp=null;
 				}
 					
-				RewEventArgs k=new RewEventArgs((long)0x6);
-				this.OnShuXingChange(k);
+				this.OnShuXingChange(new RewEventArgs(6));
 			}
 		}
 
 		private void checkBox36_CheckedChanged(object sender, System.EventArgs e)
 		{
 			this.message.showsms=((CheckBox)sender).Checked;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		/// <summary>
@@ -1478,37 +1444,32 @@ namespace dortefen
 			{
 				this.message.smsx=-((updownbutton)sender).Value;
 			}
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void updownbutton32_ShuXingChange(object sender, RewEventArgs e)
 		{
 			
 			this.message.smsy=((updownbutton)sender).Value;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void textBox13_TextChanged(object sender, System.EventArgs e)
 		{
 			this.message.smstext=((TextBox)sender).Text;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void textBox12_TextChanged(object sender, System.EventArgs e)
 		{
 			this.message.smstext1=((TextBox)sender).Text;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void checkBox37_CheckedChanged(object sender, System.EventArgs e)
 		{
 			this.message.showemail=((CheckBox)sender).Checked;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		/// <summary>
@@ -1524,37 +1485,32 @@ namespace dortefen
 			{
 				this.message.emailx=-((updownbutton)sender).Value;
 			}
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void updownbutton34_ShuXingChange(object sender, RewEventArgs e)
 		{
 			
 			this.message.emaily=((updownbutton)sender).Value;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void textBox15_TextChanged(object sender, System.EventArgs e)
 		{
 			this.message.emailtext=((TextBox)sender).Text;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void textBox14_TextChanged(object sender, System.EventArgs e)
 		{
 			this.message.emailtext1=((TextBox)sender).Text;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void checkBox38_CheckedChanged(object sender, System.EventArgs e)
 		{
 			this.message.showmms=((CheckBox)sender).Checked;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 			
 		}
 
@@ -1571,32 +1527,28 @@ namespace dortefen
 			{
 				this.message.mmsx=-((updownbutton)sender).Value;
 			}
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 		private void updownbutton36_ShuXingChange(object sender, RewEventArgs e)
 		{
 			
 			this.message.mmsy=((updownbutton)sender).Value;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 
 		}
 
 		private void textBox17_TextChanged(object sender, System.EventArgs e)
 		{
 			this.message.mmstext=((TextBox)sender).Text;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 
 		}
 
 		private void textBox16_TextChanged(object sender, System.EventArgs e)
 		{
 			this.message.mmstext1=((TextBox)sender).Text;
-			RewEventArgs k=new RewEventArgs((long)0x6);
-			this.OnShuXingChange(k);
+			this.OnShuXingChange(new RewEventArgs(6));
 		}
 
 	}

@@ -665,13 +665,11 @@ namespace dortefen
 			{
 				case 26:
 					misscalls.missfontnamesel = ((ComboBox)sender).Text;
-					RewEventArgs ev3 = new RewEventArgs(0x8);
-					OnShuXingChange(ev3);
+					OnShuXingChange(new RewEventArgs(8));
 					break;
 				case 27:
 					misscalls.missfontname = ((ComboBox)sender).Text;
-					RewEventArgs ev4 = new RewEventArgs(0x8);
-					OnShuXingChange(ev4);
+					OnShuXingChange(new RewEventArgs(8));
 					break;
 				default:
 					break;
@@ -684,13 +682,11 @@ namespace dortefen
 			{
 				case 26:
 					misscalls.missboldsel = ((CheckBox)sender).Checked;
-					RewEventArgs ev3 = new RewEventArgs(0x8);
-					OnShuXingChange(ev3);
+					OnShuXingChange(new RewEventArgs(8));
 					break;
 				case 27:
 					misscalls.missbold = ((CheckBox)sender).Checked;
-					RewEventArgs ev4 = new RewEventArgs(0x8);
-					OnShuXingChange(ev4);
+					OnShuXingChange(new RewEventArgs(8));
 					break;
 				default:
 					break;
@@ -699,8 +695,6 @@ namespace dortefen
 
 		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
 		{
-			RewEventArgs ev;
-
 			switch((int)this.groupBox4.Tag)
 			{
 				// The sign of missx carries the alignment: positive for left, negative for right.
@@ -712,8 +706,7 @@ namespace dortefen
 						misscalls.missx = Math.Abs(misscalls.missx);
 					else
 						misscalls.missx = -Math.Abs(misscalls.missx);
-					ev = new RewEventArgs(0x8);
-					OnShuXingChange(ev);
+					OnShuXingChange(new RewEventArgs(8));
 					break;
 				default:
 					break;
@@ -736,13 +729,11 @@ namespace dortefen
 			{
 				case 26:
 					misscalls.misscolorsel = ((Label)sender).BackColor;
-					RewEventArgs ev3 = new RewEventArgs(0x8);
-					OnShuXingChange(ev3);
+					OnShuXingChange(new RewEventArgs(8));
 					break;
 				case 27:
 					misscalls.misscolor = ((Label)sender).BackColor;
-					RewEventArgs ev4 = new RewEventArgs(0x8);
-					OnShuXingChange(ev4);
+					OnShuXingChange(new RewEventArgs(8));
 					break;
 				default:
 					break;
@@ -755,13 +746,11 @@ namespace dortefen
 			{
 				case 26:
 					misscalls.missfontsizesel = ((updownbutton)sender).Value;
-					RewEventArgs ev3 = new RewEventArgs(0x8);
-					OnShuXingChange(ev3);
+					OnShuXingChange(new RewEventArgs(8));
 					break;
 				case 27:
 					misscalls.missfontsize = ((updownbutton)sender).Value;
-					RewEventArgs ev4 = new RewEventArgs(0x8);
-					OnShuXingChange(ev4);
+					OnShuXingChange(new RewEventArgs(8));
 					break;
 				default:
 					break;
@@ -852,8 +841,7 @@ namespace dortefen
 		private void updownbutton46_ShuXingChange(object sender, RewEventArgs e)
 		{
 			misscalls.Height = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void label139_Click(object sender, System.EventArgs e)
@@ -866,23 +854,20 @@ namespace dortefen
 			{
 				((Label)sender).BackColor = colorDialog1.Color;
 				misscalls.bgcolor = ((Label)sender).BackColor;
-				RewEventArgs ev = new RewEventArgs(0x8);
-				OnShuXingChange(ev);
+				OnShuXingChange(new RewEventArgs(8));
 			}
 		}
 
 		private void checkBox47_CheckedChanged(object sender, System.EventArgs e)
 		{
 			misscalls.Tbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void checkBox48_CheckedChanged(object sender, System.EventArgs e)
 		{
 			misscalls.Titlebg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void label138_Click(object sender, System.EventArgs e)
@@ -893,23 +878,20 @@ namespace dortefen
 			{
 				((Label)sender).BackColor = colorDialog1.Color;
 				misscalls.b_bordercolor = ((Label)sender).BackColor;
-				RewEventArgs ev = new RewEventArgs(0x8);
-				OnShuXingChange(ev);
+				OnShuXingChange(new RewEventArgs(8));
 			}
 		}
 
 		private void updownbutton49_ShuXingChange(object sender, RewEventArgs e)
 		{
 			misscalls.b_borderWidth = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void checkBox51_CheckedChanged(object sender, System.EventArgs e)
 		{
 			misscalls.nocallshow = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void label149_Click(object sender, System.EventArgs e)
@@ -920,16 +902,14 @@ namespace dortefen
 			{
 				((Label)sender).BackColor = colorDialog1.Color;
 				misscalls.SelBgcolor = ((Label)sender).BackColor;
-				RewEventArgs ev = new RewEventArgs(0x8);
-				OnShuXingChange(ev);
+				OnShuXingChange(new RewEventArgs(8));
 			}
 		}
 
 		private void checkBox50_CheckedChanged(object sender, System.EventArgs e)
 		{
 			misscalls.SelTbg = ((CheckBox)sender).Checked;
-			RewEventArgs rev = new RewEventArgs(0x8);
-			OnShuXingChange(rev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void checkBox49_CheckedChanged(object sender, System.EventArgs e)
@@ -968,16 +948,14 @@ namespace dortefen
 					misscalls.SelBmp = null;
 				}
 
-				RewEventArgs ev = new RewEventArgs(0x8);
-				OnShuXingChange(ev);
+				OnShuXingChange(new RewEventArgs(8));
 			}
 		}
 
 		private void checkBox46_CheckedChanged(object sender, System.EventArgs e)
 		{
 			misscalls.showmiss = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void updownbutton47_ShuXingChange(object sender, RewEventArgs e)
@@ -988,29 +966,25 @@ namespace dortefen
 				misscalls.missx = ((updownbutton)sender).Value;
 			else
 				misscalls.missx= -((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void updownbutton48_ShuXingChange(object sender, RewEventArgs e)
 		{
 			misscalls.missy = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void textBox25_TextChanged(object sender, System.EventArgs e)
 		{
 			misscalls.misstext = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 		private void textBox24_TextChanged(object sender, System.EventArgs e)
 		{
 			misscalls.misstext1 = ((TextBox)sender).Text;
-			RewEventArgs ev = new RewEventArgs(0x8);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(8));
 		}
 
 	}

@@ -675,57 +675,49 @@ namespace dortefen
 		private void updownbutton1_ShuXingChange(object sender, RewEventArgs e)
 		{
 			mru.Height = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void label3_BackColorChanged(object sender, System.EventArgs e)
 		{
 			mru.bgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
 			mru.Tbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
 		{
 			mru.Titlebg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void label5_BackColorChanged(object sender, System.EventArgs e)
 		{
 			mru.b_bordercolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void updownbutton2_ShuXingChange(object sender, RewEventArgs e)
 		{
 			mru.b_borderWidth = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void label8_BackColorChanged(object sender, System.EventArgs e)
 		{
 			mru.SelBgcolor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void checkBox3_CheckedChanged(object sender, System.EventArgs e)
 		{
 			mru.SelTbg = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void checkBox4_CheckedChanged(object sender, System.EventArgs e)
@@ -759,8 +751,7 @@ namespace dortefen
 				{
 					mru.SelBmp = null;
 				}
-				RewEventArgs ev = new RewEventArgs(2);
-				OnShuXingChange(ev);
+				OnShuXingChange(new RewEventArgs(2));
 			}
 		}
 
@@ -795,51 +786,44 @@ namespace dortefen
 				{
 					mru.ButtonBmp = null;
 				}
-				RewEventArgs ev = new RewEventArgs(2);
-				OnShuXingChange(ev);
+				OnShuXingChange(new RewEventArgs(2));
 			}
 		}
 
 		private void label10_BackColorChanged(object sender, System.EventArgs e)
 		{
 			mru.TranButtonColor = ((Label)sender).BackColor;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void updownbutton3_ShuXingChange(object sender, RewEventArgs e)
 		{
 			mru.IconSize = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void updownbutton4_ShuXingChange(object sender, RewEventArgs e)
 		{
 			mru.IconNum = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void updownbutton5_ShuXingChange(object sender, RewEventArgs e)
 		{
 			mru.IconX = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void updownbutton6_ShuXingChange(object sender, RewEventArgs e)
 		{
 			mru.IconY = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void checkBox6_CheckedChanged(object sender, System.EventArgs e)
 		{
 			mru.showapp = ((CheckBox)sender).Checked;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void updownbutton7_ShuXingChange(object sender, RewEventArgs e)
@@ -849,15 +833,13 @@ namespace dortefen
 				mru.appx = ((updownbutton)sender).Value;
 			else
 				mru.appx = -((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void updownbutton8_ShuXingChange(object sender, RewEventArgs e)
 		{
 			mru.appy = ((updownbutton)sender).Value;
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void comboBox1_TextChanged(object sender, System.EventArgs e)
@@ -883,8 +865,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void updownbutton9_ShuXingChange(object sender, RewEventArgs e)
@@ -898,8 +879,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void checkBox7_CheckedChanged(object sender, System.EventArgs e)
@@ -913,8 +893,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void label21_BackColorChanged(object sender, System.EventArgs e)
@@ -928,8 +907,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
@@ -944,8 +922,7 @@ namespace dortefen
 				default:
 					return;
 			}
-			RewEventArgs ev = new RewEventArgs(2);
-			OnShuXingChange(ev);
+			OnShuXingChange(new RewEventArgs(2));
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)

@@ -873,18 +873,15 @@ namespace dortefen
 			{
 				case 20:
 					this.ownerinfo.namefontname=((System.Windows.Forms.ComboBox)sender).Text;
-					RewEventArgs e1_2=new RewEventArgs(7);
-					this.OnShuXingChange(e1_2);
+					this.OnShuXingChange(new RewEventArgs(7));
 					break;
 				case 22:
 					this.ownerinfo.phonefontname=((System.Windows.Forms.ComboBox)sender).Text;
-					RewEventArgs e1_3=new RewEventArgs(7);
-					this.OnShuXingChange(e1_3);
+					this.OnShuXingChange(new RewEventArgs(7));
 					break;
 				case 24:
 					this.ownerinfo.emailfontname=((System.Windows.Forms.ComboBox)sender).Text;
-					RewEventArgs e1_4=new RewEventArgs(7);
-					this.OnShuXingChange(e1_4);
+					this.OnShuXingChange(new RewEventArgs(7));
 					break;
 			}
 		}
@@ -895,18 +892,15 @@ namespace dortefen
 				{
 					case 20:
 						this.ownerinfo.namebold=((System.Windows.Forms.CheckBox)sender).Checked;
-						RewEventArgs e1_2=new RewEventArgs(7);
-						this.OnShuXingChange(e1_2);
+						this.OnShuXingChange(new RewEventArgs(7));
 						break;
 					case 22:
 						this.ownerinfo.phonebold=((System.Windows.Forms.CheckBox)sender).Checked;
-						RewEventArgs e1_3=new RewEventArgs(7);
-						this.OnShuXingChange(e1_3);
+						this.OnShuXingChange(new RewEventArgs(7));
 						break;
 					case 24:
 						this.ownerinfo.emailbold=((System.Windows.Forms.CheckBox)sender).Checked;
-						RewEventArgs e1_4=new RewEventArgs(7);
-						this.OnShuXingChange(e1_4);
+						this.OnShuXingChange(new RewEventArgs(7));
 						break;
 				}
 
@@ -933,8 +927,7 @@ namespace dortefen
 							{
 								this.ownerinfo.namex=-Math.Abs(this.ownerinfo.namex);
 							}
-							RewEventArgs e1_2=new RewEventArgs(7);
-							this.OnShuXingChange(e1_2);
+							this.OnShuXingChange(new RewEventArgs(7));
 							break;
 						case 22:
 							this.ownerinfo.phoneleft=((System.Windows.Forms.RadioButton)sender).Checked;
@@ -946,8 +939,7 @@ namespace dortefen
 							{
 								this.ownerinfo.phonex=-Math.Abs(this.ownerinfo.phonex);
 							}
-							RewEventArgs e1_3=new RewEventArgs(7);
-							this.OnShuXingChange(e1_3);
+							this.OnShuXingChange(new RewEventArgs(7));
 							break;
 						case 24:
 							this.ownerinfo.emailleft=((System.Windows.Forms.RadioButton)sender).Checked;
@@ -959,8 +951,7 @@ namespace dortefen
 							{
 								this.ownerinfo.emailx=-Math.Abs(this.ownerinfo.emailx);
 							}
-							RewEventArgs e1_4=new RewEventArgs(7);
-							this.OnShuXingChange(e1_4);
+							this.OnShuXingChange(new RewEventArgs(7));
 							break;
 					}
 
@@ -985,18 +976,15 @@ namespace dortefen
 					{
 						case 20:
 							this.ownerinfo.namecolor=((System.Windows.Forms.Label)sender).BackColor;
-							RewEventArgs e1_2=new RewEventArgs(7);
-							this.OnShuXingChange(e1_2);
+							this.OnShuXingChange(new RewEventArgs(7));
 							break;
 						case 22:
 							this.ownerinfo.phonecolor=((System.Windows.Forms.Label)sender).BackColor;
-							RewEventArgs e1_3=new RewEventArgs(7);
-							this.OnShuXingChange(e1_3);
+							this.OnShuXingChange(new RewEventArgs(7));
 							break;
 						case 24:
 							this.ownerinfo.emailcolor=((System.Windows.Forms.Label)sender).BackColor;
-							RewEventArgs e1_4=new RewEventArgs(7);
-							this.OnShuXingChange(e1_4);
+							this.OnShuXingChange(new RewEventArgs(7));
 							break;
 					}
 
@@ -1009,18 +997,15 @@ namespace dortefen
 				{
 					case 20:
 						this.ownerinfo.namefontsize=((updownbutton)sender).Value;
-						RewEventArgs e1_2=new RewEventArgs(7);
-						this.OnShuXingChange(e1_2);
+						this.OnShuXingChange(new RewEventArgs(7));
 						break;
 					case 22:
 						this.ownerinfo.phonefontsize=((updownbutton)sender).Value;
-						RewEventArgs e1_3=new RewEventArgs(7);
-						this.OnShuXingChange(e1_3);
+						this.OnShuXingChange(new RewEventArgs(7));
 						break;
 					case 24:
 						this.ownerinfo.emailfontsize=((updownbutton)sender).Value;
-						RewEventArgs e1_4=new RewEventArgs(7);
-						this.OnShuXingChange(e1_4);
+						this.OnShuXingChange(new RewEventArgs(7));
 						break;
 				}
 
@@ -1171,8 +1156,7 @@ namespace dortefen
 		/// </summary>
 		private void updownbutton38_ShuXingChange(object sender, RewEventArgs e) {
 			this.ownerinfo.Height=((updownbutton)sender).Value;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);		
+			this.OnShuXingChange(new RewEventArgs(7));
 }
 		private void label132_Click(object sender, System.EventArgs e) {
 			this.colorDialog1.Color = ((System.Windows.Forms.Label)sender).BackColor; 
@@ -1183,21 +1167,18 @@ namespace dortefen
 			{
 				((System.Windows.Forms.Label)sender).BackColor = this.colorDialog1.Color; 
 				this.ownerinfo.bgcolor=((System.Windows.Forms.Label)sender).BackColor;
-				RewEventArgs e1_2=new RewEventArgs(7);
-				this.OnShuXingChange(e1_2);		
+				this.OnShuXingChange(new RewEventArgs(7));
 			}
 		}
 
 		private void checkBox43_CheckedChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.Tbg=((System.Windows.Forms.CheckBox)sender).Checked;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);		
+			this.OnShuXingChange(new RewEventArgs(7));
 }
 
 		private void checkBox42_CheckedChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.Titlebg=((System.Windows.Forms.CheckBox)sender).Checked;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);		
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void label130_Click(object sender, System.EventArgs e) {
@@ -1208,8 +1189,7 @@ namespace dortefen
 			{
 				((System.Windows.Forms.Label)sender).BackColor = this.colorDialog1.Color; 
 				this.ownerinfo.b_bordercolor=((System.Windows.Forms.Label)sender).BackColor;
-				RewEventArgs e1_2=new RewEventArgs(7);
-				this.OnShuXingChange(e1_2);		
+				this.OnShuXingChange(new RewEventArgs(7));
 			}
 		}
 
@@ -1218,14 +1198,12 @@ namespace dortefen
 		/// </summary>
 		private void updownbutton39_ShuXingChange(object sender, RewEventArgs e) {
 			this.ownerinfo.b_borderWidth=((updownbutton)sender).Value;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void checkBox41_CheckedChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.showname=((System.Windows.Forms.CheckBox)sender).Checked;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);			
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		/// <summary>
@@ -1241,32 +1219,27 @@ namespace dortefen
 			{
 				this.ownerinfo.namex=-((updownbutton)sender).Value;
 			}
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);		
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void updownbutton45_ShuXingChange(object sender, RewEventArgs e) {
 			this.ownerinfo.namey=((updownbutton)sender).Value;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);	
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void textBox23_TextChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.nametext=((System.Windows.Forms.TextBox)sender).Text;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);	
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void textBox22_TextChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.nametext1=((System.Windows.Forms.TextBox)sender).Text;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);	
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void checkBox40_CheckedChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.showphone=((System.Windows.Forms.CheckBox)sender).Checked;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);	
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		/// <summary>
@@ -1282,32 +1255,27 @@ namespace dortefen
 			{
 				this.ownerinfo.phonex=-((updownbutton)sender).Value;
 			}
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);			
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void updownbutton43_ShuXingChange(object sender, RewEventArgs e) {
 			this.ownerinfo.phoney=((updownbutton)sender).Value;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);		
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void textBox21_TextChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.phonetext=((System.Windows.Forms.TextBox)sender).Text;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);	
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void textBox20_TextChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.phonetext1=((System.Windows.Forms.TextBox)sender).Text;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);	
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void checkBox39_CheckedChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.showemail=((System.Windows.Forms.CheckBox)sender).Checked;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);		
+			this.OnShuXingChange(new RewEventArgs(7));
 }
 
 		/// <summary>
@@ -1323,27 +1291,23 @@ namespace dortefen
 			{
 				this.ownerinfo.emailx=-((updownbutton)sender).Value;
 			}
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);	
+			this.OnShuXingChange(new RewEventArgs(7));
 
 		}
 
 		private void updownbutton41_ShuXingChange(object sender, RewEventArgs e) {
 			this.ownerinfo.emaily=((updownbutton)sender).Value;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);		
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void textBox19_TextChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.emailtext=((System.Windows.Forms.TextBox)sender).Text;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);	
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 
 		private void textBox18_TextChanged(object sender, System.EventArgs e) {
 			this.ownerinfo.emailtext1=((System.Windows.Forms.TextBox)sender).Text;
-			RewEventArgs e1_2=new RewEventArgs(7);
-			this.OnShuXingChange(e1_2);	
+			this.OnShuXingChange(new RewEventArgs(7));
 		}
 	}
 }

@@ -647,36 +647,30 @@ namespace dortefen
 		/// </summary>
 		private void textBox3_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			RewEventArgs eve;
 			switch ((int)groupBox4.Tag)
 			{
 				case 28:
 					profile.profilefontnamesel=((ComboBox)sender).Text;
-					eve= new RewEventArgs(9L);
-					this.OnShuXingChange(eve); 
+					this.OnShuXingChange(new RewEventArgs(9));
 					break;
 				case 29:
 					profile.profilefontname=((ComboBox)sender).Text;
-					eve= new RewEventArgs(9L);
-					this.OnShuXingChange(eve); 
+					this.OnShuXingChange(new RewEventArgs(9));
 					break;
 			}
 		}
 
 		private void checkBox9_CheckedChanged(object sender, System.EventArgs e)
 		{
-			RewEventArgs eve;
 			switch ((int)groupBox4.Tag)
 			{
 				case 28:
 					profile.profileboldsel=((CheckBox)sender).Checked;
-					eve= new RewEventArgs(9L);
-					this.OnShuXingChange(eve); 
+					this.OnShuXingChange(new RewEventArgs(9));
 					break;
 				case 29:
 					profile.profilebold=((CheckBox)sender).Checked;
-					eve= new RewEventArgs(9L);
-					this.OnShuXingChange(eve); 
+					this.OnShuXingChange(new RewEventArgs(9));
 					break;
 				default:
 					break;
@@ -691,7 +685,6 @@ namespace dortefen
 		/// </summary>
 		private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
 		{
-			RewEventArgs eve;
 			switch ((int)groupBox4.Tag)
 			{
 				case 29:
@@ -700,8 +693,7 @@ namespace dortefen
 						profile.profilex=Math.Abs(profile.profilex);
 					else
 						profile.profilex=-Math.Abs(profile.profilex);
-					eve= new RewEventArgs(9L);
-					this.OnShuXingChange(eve); 
+					this.OnShuXingChange(new RewEventArgs(9));
 					break;
 				default:
 					break;
@@ -721,18 +713,15 @@ namespace dortefen
 
 		private void label28_BackColorChanged(object sender, System.EventArgs e)
 		{
-			RewEventArgs eve;
 			switch ((int)groupBox4.Tag)
 			{
 				case 28:
 					profile.profilecolorsel=((Label)sender).BackColor;
-					eve= new RewEventArgs(9L);
-					this.OnShuXingChange(eve); 
+					this.OnShuXingChange(new RewEventArgs(9));
 					break;
 				case 29:
 					profile.profilecolor=((Label)sender).BackColor;
-					eve= new RewEventArgs(9L);
-					this.OnShuXingChange(eve); 
+					this.OnShuXingChange(new RewEventArgs(9));
 					break;
 				default:
 					break;
@@ -741,19 +730,16 @@ namespace dortefen
 
 		private void updownbutton9_ShuXingChange(object sender, RewEventArgs e)
 		{
-			RewEventArgs eve;
 
 			switch ((int)groupBox4.Tag)
 			{
 				case 28:
 					profile.profilefontsizesel=((updownbutton)sender).Value;
-					eve= new RewEventArgs(9L);
-					this.OnShuXingChange(eve); 
+					this.OnShuXingChange(new RewEventArgs(9));
 					break;
 				case 29:
 					profile.profilefontsize=((updownbutton)sender).Value;
-					eve= new RewEventArgs(9L);
-					this.OnShuXingChange(eve); 
+					this.OnShuXingChange(new RewEventArgs(9));
 					break;
 			}
 		}
@@ -844,15 +830,13 @@ namespace dortefen
 		private void textBox27_TextChanged(object sender, System.EventArgs e)
 		{
 			profile.profiletext=((TextBox)sender).Text;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void updownbutton50_ShuXingChange(object sender, RewEventArgs e)
 		{
 			profile.Height=((updownbutton)sender).Value;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void label153_Click(object sender, System.EventArgs e)
@@ -865,23 +849,20 @@ namespace dortefen
 			{
 				((Label)sender).BackColor=colorDialog1.Color;
 				profile.bgcolor=((Label)sender).BackColor;
-				RewEventArgs eve= new RewEventArgs(9L);
-				this.OnShuXingChange(eve); 
+				this.OnShuXingChange(new RewEventArgs(9));
 			}
 		}
 
 		private void checkBox53_CheckedChanged(object sender, System.EventArgs e)
 		{
 			profile.Tbg=((CheckBox)sender).Checked;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void checkBox54_CheckedChanged(object sender, System.EventArgs e)
 		{
 			profile.Titlebg=((CheckBox)sender).Checked;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void label152_Click(object sender, System.EventArgs e)
@@ -892,16 +873,14 @@ namespace dortefen
 			{
 				((Label)sender).BackColor=colorDialog1.Color;
 				profile.b_bordercolor=((Label)sender).BackColor;
-				RewEventArgs eve= new RewEventArgs(9L);
-				this.OnShuXingChange(eve); 
+				this.OnShuXingChange(new RewEventArgs(9));
 			}
 		}
 
 		private void updownbutton53_ShuXingChange(object sender, RewEventArgs e)
 		{
 			profile.b_borderWidth=((updownbutton)sender).Value;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void label163_Click(object sender, System.EventArgs e)
@@ -912,16 +891,14 @@ namespace dortefen
 			{
 				((Label)sender).BackColor=colorDialog1.Color;
 				profile.SelBgcolor=((Label)sender).BackColor;
-				RewEventArgs eve= new RewEventArgs(9L);
-				this.OnShuXingChange(eve); 
+				this.OnShuXingChange(new RewEventArgs(9));
 			}
 		}
 
 		private void checkBox56_CheckedChanged(object sender, System.EventArgs e)
 		{
 			profile.SelTbg=((CheckBox)sender).Checked;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void checkBox55_CheckedChanged(object sender, System.EventArgs e)
@@ -957,15 +934,13 @@ namespace dortefen
 			}
 			else 
 				profile.SelBmp=null;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void checkBox52_CheckedChanged(object sender, System.EventArgs e)
 		{
 			profile.showprofile=((CheckBox)sender).Checked;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void updownbutton51_ShuXingChange(object sender, RewEventArgs e)
@@ -976,22 +951,19 @@ namespace dortefen
 				profile.profilex=((updownbutton)sender).Value;
 			else
 				profile.profilex=-((updownbutton)sender).Value;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void updownbutton52_ShuXingChange(object sender, RewEventArgs e)
 		{
 			profile.profiley=((updownbutton)sender).Value;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
 		private void textBox26_TextChanged(object sender, System.EventArgs e)
 		{
 			profile.profiletext1=((TextBox)sender).Text;
-			RewEventArgs eve= new RewEventArgs(9L);
-			this.OnShuXingChange(eve); 
+			this.OnShuXingChange(new RewEventArgs(9));
 		}
 
     }

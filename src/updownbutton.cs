@@ -240,8 +240,7 @@ namespace dortefen
         this.vScrollBar1.Value = this.vScrollBar1.Maximum - int.Parse(this.textBox1.Text) + this.vScrollBar1.Minimum;
         this.vScrollBar2.Value = int.Parse(this.textBox1.Text);
         this.trackBar1.Value = int.Parse(this.textBox1.Text);
-        RewEventArgs e1 = new RewEventArgs(this.vScrollBar2.Value);
-        this.OnShuXingChange(e1);
+        this.OnShuXingChange(new RewEventArgs(this.vScrollBar2.Value));
       }
       catch(Exception ea)
       {

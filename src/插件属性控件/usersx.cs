@@ -199,29 +199,25 @@ namespace dortefen.插件属性控件
 		private void updownbutton26_ShuXingChange(object sender, RewEventArgs e)
 		{
 			this.user.height=((updownbutton)sender).Value;
-			RewEventArgs en=new RewEventArgs(10);
-			OnShuXingChange(en);
+			OnShuXingChange(new RewEventArgs(10));
 		}
 
 		private void textBox11_TextChanged(object sender, System.EventArgs e)
 		{
 			this.user.clsid=((TextBox)sender).Text;
-			RewEventArgs en=new RewEventArgs(10);
-			OnShuXingChange(en);
+			OnShuXingChange(new RewEventArgs(10));
 		}
 
 		private void textBox1_TextChanged(object sender, System.EventArgs e)
 		{
 			this.user.name=((TextBox)sender).Text;
-			RewEventArgs en=new RewEventArgs(10);
-			OnShuXingChange(en);
+			OnShuXingChange(new RewEventArgs(10));
 		}
 
 		private void textBox2_TextChanged(object sender, System.EventArgs e)
 		{
 			this.user.xml=((TextBox)sender).Text;
-			RewEventArgs en=new RewEventArgs(10);
-			OnShuXingChange(en);
+			OnShuXingChange(new RewEventArgs(10));
 		}
 	}
 }
