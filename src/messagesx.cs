@@ -13,14 +13,14 @@ namespace dortefen
 		{
 			add
 			{
-				i+=value;
+				shuXingChange+=value;
 			}
 			remove
 			{
-				i-=value;
+				shuXingChange-=value;
 			}
 		}
-		private RewEventHandler i=null;
+		private RewEventHandler shuXingChange=null;
 		private plugmessage message;
 		private System.Windows.Forms.ColorDialog colorDialog1;
 		private System.Windows.Forms.OpenFileDialog openFileDialog1;
@@ -943,12 +943,13 @@ namespace dortefen
 			this.Width=227;
 		}
 		/// <summary>
-		/// Raises ShuXingChange to the subscribers held in i; with no subscriber nothing happens.
+		/// Raises ShuXingChange to the subscribers held in shuXingChange; with no subscriber nothing
+		/// happens.
 		/// </summary>
 		protected virtual void OnShuXingChange(RewEventArgs e)
 		{ 
-			if ( i != null)
-				i(this, e); 		
+			if ( shuXingChange != null)
+				shuXingChange(this, e); 		
 		}
 
 		/// <summary>

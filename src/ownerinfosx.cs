@@ -6,19 +6,19 @@ namespace dortefen
 {
 	public class ownerinfosx : System.Windows.Forms.UserControl
 	{
-		private dortefen.RewEventHandler m;
+		private dortefen.RewEventHandler shuXingChange;
 		/// <summary>
 		/// Custom accessors so adding and removing handlers happens under a lock on this control.
 		/// </summary>
 		public event dortefen.RewEventHandler ShuXingChange {
 			add {
 				lock (this) {
-					m = (dortefen.RewEventHandler)Delegate.Combine (m, value);
+					shuXingChange = (dortefen.RewEventHandler)Delegate.Combine (shuXingChange, value);
 				}
 			}
 			remove {
 				lock (this) {
-					m = (dortefen.RewEventHandler)Delegate.Remove (m, value);
+					shuXingChange = (dortefen.RewEventHandler)Delegate.Remove (shuXingChange, value);
 				}
 			}
 		}
@@ -837,7 +837,7 @@ namespace dortefen
 		/// Every handler here passes 7 as the argument.
 		/// </summary>
 		protected virtual void OnShuXingChange(RewEventArgs e){
-			if(m!=null) this.m(this, e);
+			if(shuXingChange!=null) this.shuXingChange(this, e);
 		}
 		/// <summary>
 		/// Forces the control back to its designed 227 x 402 size whenever anything resizes it.
