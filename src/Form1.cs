@@ -1641,14 +1641,14 @@ namespace dortefen
 		}
 
 		/// <summary>
-		/// homescreen1() resets to the default layout. The casts below assume slots 0 to 9 hold
+		/// homescreen1.Reset() resets to the default layout. The casts below assume slots 0 to 9 hold
 		/// these ten kinds in this order, and the list items are added in the same order.
 		/// </summary>
 		private void menuItem2_Click(object sender, System.EventArgs e)
 		{
 			DangFile="";
-			homescreen1.homescreen1();
-			title1.title1();
+			homescreen1.Reset();
+			title1.Reset();
 			listBox1.Items.Clear();
 			defsx1.Def=(plugdef)homescreen1.plugarray[0];
 			listBox1.Items.Add("缺省设置");

@@ -44,7 +44,7 @@ namespace dortefen {
     /// Resets the control to its default panel set, the same as the constructor does. plugarray is
     /// cleared first so that AddPlug starts a new array instead of appending to the old one.
     /// </summary>
-    public void homescreen1() {
+    public void Reset() {
       this.colordata = new homecolor(1);
       this.PlugNum = 0;
       this.DangSel = 0;

@@ -100,7 +100,7 @@ namespace dortefen.窗体控件
 		/// <summary>
 		/// 新建主题：标题与作者回到空白。
 		/// </summary>
-		public void title1()
+		public void Reset()
 		{
 			textBox1.Text = "";
 			textBox2.Text = "";
@@ -122,7 +122,7 @@ namespace dortefen.窗体控件
 		/// </summary>
 		public void LoadXml(string fileName)
 		{
-			title1();
+			Reset();
 			try
 			{
 				XmlDocument doc = new XmlDocument();

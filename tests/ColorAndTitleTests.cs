@@ -63,11 +63,11 @@ public class ColorAndTitleTests
 		MemoryStream stream = new MemoryStream();
 		box.Write(new BinaryWriter(stream));
 
-		box.title1();
+		box.Reset();
 		Assert.Equal("", name.Text + author.Text);
 		box.LoadXml(file);
 		Assert.Equal("蓝色/me", name.Text + "/" + author.Text);
-		box.title1();
+		box.Reset();
 		stream.Position = 0;
 		box.Read(new BinaryReader(stream));
 		Assert.Equal("蓝色/me", name.Text + "/" + author.Text);
